@@ -1,0 +1,284 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using GoogleMobileAds.Api;
+using UnityEngine.Advertisements;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine.UI;
+
+public class ADManager : MonoBehaviour {
+    public static ADManager instance;
+    public bool googleplayStore;
+    [SerializeField]
+    string appID = "YOUR_ADMOB_APP_ID";
+    [SerializeField]
+    string bannerID = "YOUR_ADMOB_BANNER_ID";
+    [SerializeField]
+    string interstitalID = "YOUR_ADMOB_INTERSTITIAL_ID";
+    [SerializeField]
+    string videoRewardeID = "YOUR_ADMOB_REWARDED_ID";
+
+
+    int i, j, x, p;
+    public Text timeing;
+    public Text sumGift;
+
+    public GameObject giftMenu;
+    public Button ButtonShowVideo;
+    InterstitialAd interstitialAd;
+    BannerView bannerView;
+    RewardBasedVideoAd rewardBasedVideo;
+    
+
+    private string gameId = "YOUR_UNITY_ADS_GAME_ID";
+    public string placementIdٍRewarded = "rewardedVideo";
+    public string placementId = "video";
+
+
+    private void Start()
+    {
+        if(instance == null)
+        {
+            instance = this;
+        }
+
+
+        if (googleplayStore)
+        {
+            MobileAds.SetiOSAppPauseOnBackground(true);
+            MobileAds.Initialize(appID);
+            Advertisement.Initialize(gameId);
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+
+            LoadVideoAD();
+            RequestInterstitalAD();
+
+            rewardBasedVideo.OnAdLoaded += VideoAd_OnAdLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += VideoAd_OnAdFailedToLoad;
+            rewardBasedVideo.OnAdCompleted += VideoAd_OnAdCompleted;
+            rewardBasedVideo.OnAdRewarded += VideoAd_OnAdRewarded;
+            rewardBasedVideo.OnAdClosed += VideoAd_OnAdClosed;
+            getTimeInServer();
+        }
+    }
+
+
+    void RequestBanner() 
+    {
+        bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Bottom);
+        AdRequest request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
+        HideBanner();
+    }
+    void RequestInterstitalAD() 
+    {
+        interstitialAd = new InterstitialAd(interstitalID);
+        AdRequest request = new AdRequest.Builder().Build();
+        interstitialAd.LoadAd(request);
+    }
+    public void ShowInterstitalAD()
+    {
+        if (interstitialAd.IsLoaded())
+            interstitialAd.Show();
+        else
+            RequestInterstitalAD();
+    }
+    public void ShowBanner()
+    {
+        bannerView.Show();
+    }
+    public void HideBanner()
+    {
+        bannerView.Hide();
+    }
+
+    public void LoadVideoAD()
+    {
+        if(!rewardBasedVideo.IsLoaded())
+        {
+            AdRequest request = new AdRequest.Builder().Build();
+            rewardBasedVideo.LoadAd(request, videoRewardeID); 
+        }
+    }
+    public void ShowVideoRewardedAD()
+    {
+        if (rewardBasedVideo.IsLoaded())
+        {
+            rewardBasedVideo.Show();
+        }
+        else
+        {
+            LoadVideoAD();
+        }
+        Debug.Log("Video PLay Activeeeeeeeee");
+    }
+
+    void VideoAd_OnAdLoaded(object sender, System.EventArgs e)
+    {
+        Debug.Log("Video ADmob is Loaded");
+    }
+
+    void VideoAd_OnAdFailedToLoad(object sender,AdFailedToLoadEventArgs e)
+    {
+        Debug.Log("Video ADmob is Failed to Load");
+    }
+
+    void VideoAd_OnAdCompleted(object sender, System.EventArgs e)
+    {
+        Debug.Log("************************************************** Video ADmob is Completed ***********************************************");
+    }
+
+    void VideoAd_OnAdClosed(object sender, System.EventArgs e)
+    {
+        Debug.Log("Video ADmob is Closed");
+    }
+
+    void VideoAd_OnAdRewarded(object sender, System.EventArgs e)
+    {
+        Debug.Log("************************************** Video ADmob is Rewarded ****************************************");
+        gift();
+    }
+
+    public void ShowUnityVideoAd()
+    {
+        StartCoroutine(ShowAdVideoWhenReady());
+    }
+    IEnumerator ShowAdVideoWhenReady()
+    {
+        while (!Advertisement.IsReady(placementId))
+            yield return new WaitForSeconds(0.25f);
+        if (Advertisement.IsReady())
+        {
+            Advertisement.Show("video");
+        }
+    }
+
+
+    public void ShowUnityAd()
+    {
+        StartCoroutine(ShowAdWhenReady());
+    }
+    IEnumerator ShowAdWhenReady()
+    {
+        while (!Advertisement.IsReady(placementIdٍRewarded))
+            yield return new WaitForSeconds(0.25f);
+        if (Advertisement.IsReady())
+        {
+            
+        }
+    }
+
+    public void AdmobRewardedVideoShow()
+    {
+        ShowVideoRewardedAD();
+    }
+    public void UnityAdsRewardedShow()
+    {
+        ShowUnityAd();
+    }
+
+
+    void kamshodan()
+    {
+        x--;
+        if (x >= 0)
+        {
+            int allSecond = x / 60;
+            int h = allSecond / 60;
+            int min = allSecond % 60;
+            int sec = x % 60;
+            timeing.text = min + ":" + sec;
+            timeing.gameObject.SetActive(true);
+        }
+        else
+        {
+            getTimeInServer();
+            CancelInvoke("kamshodan");
+        }
+
+    }
+
+    IEnumerator time(WWW goldMineTimeCollection)
+    {
+        yield return goldMineTimeCollection;
+        if (goldMineTimeCollection.error == null)
+        {
+            i = int.Parse(goldMineTimeCollection.text);
+            if (i - PlayerPrefs.GetInt("timeVideo",0) > 600)
+            {
+                if (Advertisement.IsReady(placementIdٍRewarded))
+                {
+                    ButtonShowVideo.interactable = true;
+                    timeing.gameObject.SetActive(false);
+                }
+                else if (rewardBasedVideo.IsLoaded())
+                {
+                    ButtonShowVideo.interactable = true;
+                    timeing.gameObject.SetActive(false);
+                }
+                else
+                {
+                    ButtonShowVideo.interactable = false;
+                    timeing.gameObject.SetActive(false);
+                }
+            }
+            else
+            {
+                ButtonShowVideo.interactable = false;
+                timeing.gameObject.SetActive(true);
+                x = i - PlayerPrefs.GetInt("timeVideo");
+                x = 600 - x;
+                CancelInvoke("kamshodan");
+                InvokeRepeating("kamshodan", 1.0f, 1.0f);
+            }
+        }
+        else
+        {
+            ButtonShowVideo.interactable = false;
+            timeing.gameObject.SetActive(false);
+        }
+    }
+
+    public void getTimeInServer()
+    {
+        WWW goldMineTimeCollection = new WWW("http://time.example/time.php");
+        StartCoroutine(time(goldMineTimeCollection));
+    }
+
+    public void gift()
+    {
+        PlayerPrefs.SetInt("timeVideo", i);
+        giftMenu.SetActive(true);
+        ButtonShowVideo.interactable = false;
+        timeing.gameObject.SetActive(true);
+        x = i - PlayerPrefs.GetInt("timeVideo");
+        x = 600 - x;
+        CancelInvoke("kamshodan");
+        InvokeRepeating("kamshodan", 1.0f, 1.0f);
+        ObscuredInt p = 3000;
+        ObscuredPrefs.SetInt("coins", ObscuredPrefs.GetInt("coins") + p);
+        sumGift.text = p.ToString();
+        AndroidJavaObject notificat = new AndroidJavaObject("com.zeljkosassets.notifications.Notifier");
+        notificat.CallStatic("sendNotification", "FrontierBattle", "FrontierBattle", "Waiting time to see the video ended", 600);
+    }
+    public void okGift()
+    {
+        giftMenu.SetActive(false);
+    }
+
+    public void ShowBackToMenuVideo()
+    {
+        if (Advertisement.IsReady(placementId))
+        {
+            ShowUnityAd();
+        }
+        else if (rewardBasedVideo.IsLoaded())
+        {
+            ShowVideoRewardedAD();
+        }
+        else if (interstitialAd.IsLoaded())
+        {
+            interstitialAd.Show();
+        }
+    }
+}

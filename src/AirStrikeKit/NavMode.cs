@@ -1,0 +1,13 @@
+namespace AirStrikeKit
+{
+
+	/// <summary>
+	/// Third is 0, so an unset NavMode reads Third.
+	/// </summary>
+	public enum NavMode
+	{
+		Third,
+		Cockpit,
+		None
+	}
+}

@@ -1,0 +1,5 @@
+public enum PlayModeTakeOffAir
+{
+    Linear,
+    Catmull
+}

@@ -1,0 +1,114 @@
+using UnityEngine;
+using System.Collections;
+
+[ExecuteInEditMode]
+public class TakeOffAir : MonoBehaviour {
+
+    public bool startMission = false;
+    public Transform[] nodes;
+
+    /// <summary>
+    /// Any mode not listed falls to linear through default. seg must lie in 0 to nodes.Length - 2.
+    /// </summary>
+    public Vector3 PositionalRail(int seg, float ratio, PlayModeTakeOffAir mode)
+    {
+        switch (mode)
+        {
+            default:
+            case PlayModeTakeOffAir.Linear:
+                return LinearPosition(seg, ratio);
+            case PlayModeTakeOffAir.Catmull:
+                return CatmullPosition(seg, ratio);
+
+        }
+    }
+
+    //线性方式(平滑)
+    public Vector3 LinearPosition(int seg, float ratio)
+    {
+        var v1 = nodes[seg].position;
+        var v2 = nodes[seg + 1].position;
+        return Vector3.Lerp(v1, v2, ratio);
+    }
+
+
+    //catmull模式(样条）
+    public Vector3 CatmullPosition(int seg, float ratio)
+    {
+        Vector3 v1, v2, v3, v4;
+        // End segments repeat their own end node as the missing outer control point. Catmull needs
+        // at least three nodes.
+        if (seg == 0)
+        {
+            v1 = nodes[seg].position;
+            v2 = v1;
+            v3 = nodes[seg + 1].position;
+            v4 = nodes[seg + 2].position;
+        }
+        else if (seg == nodes.Length - 2)
+        {
+            v1 = nodes[seg - 1].position;
+            v2 = nodes[seg].position;
+            v3 = nodes[seg + 1].position;
+            v4 = v3;
+        }
+        else
+        {
+            v1 = nodes[seg - 1].position;
+            v2 = nodes[seg].position;
+            v3 = nodes[seg + 1].position;
+            v4 = nodes[seg + 2].position;
+        }
+
+        float ratio2 = ratio * ratio;
+        float ratio3 = ratio2 * ratio;
+
+        // Catmull-Rom cubic per axis: ratio 0 gives v2 and ratio 1 gives v3.
+        float x = .5f * (2 * v2.x + (-v1.x + v3.x) * ratio + (2 * v1.x - 5 * v2.x + 4 * v3.x - v4.x) * ratio2 + (-v1.x + 3 * v2.x - 3 * v3.x + v4.x) * ratio3);
+
+        float y = .5f * (2 * v2.y + (-v1.y + v3.y) * ratio + (2 * v1.y - 5 * v2.y + 4 * v3.y - v4.y) * ratio2 + (-v1.y + 3 * v2.y - 3 * v3.y + v4.y) * ratio3);
+
+        float z = .5f * (2 * v2.z + (-v1.z + v3.z) * ratio + (2 * v1.z - 5 * v2.z + 4 * v3.z - v4.z) * ratio2 + (-v1.z + 3 * v2.z - 3 * v3.z + v4.z) * ratio3);
+
+        return new Vector3(x, y, z);
+    }
+
+    //方向
+    public Quaternion Orientation(int seg, float ratio)
+    {
+        var q1 = nodes[seg].rotation;
+        var q2 = nodes[seg + 1].rotation;               
+        return Quaternion.Lerp(q1, q2, ratio);
+    }
+
+    /// <summary>
+    /// There is no tag check here, so any collider staying inside drives the button.
+    /// </summary>
+    void OnTriggerStay(Collider other)
+    {
+        if (startMission)
+        {
+            // A new coroutine starts on every physics step while inside, and each one shows the
+            // button half a second later. The string must match the method name.
+            StartCoroutine("NewMethod");
+            if (ControlFreak2.CF2Input.GetButtonDown("TakeOff"))
+            {
+                ButtonFuction.inst.TakeOffAir();
+                // Clearing the flag routes the next step to the hide branch, so take-off fires
+                // once.
+                startMission = false;
+            }
+        }
+        else
+        {
+            ButtonFuction.inst.DeActiveTakeOffButton();
+        }
+    }
+
+    IEnumerator NewMethod()
+    {
+        yield return new WaitForSeconds(.5f);
+        ButtonFuction.inst.ActiveTakeOffButton();
+    }
+
+}

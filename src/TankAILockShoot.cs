@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component adds no behaviour.
+/// </summary>
+public class TankAILockShoot : MonoBehaviour {
+	private void Start() {
+	}
+
+	private void Update() {
+	}
+}
