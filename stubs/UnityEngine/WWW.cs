@@ -1,0 +1,37 @@
+// Stand-in of the engine: WWW does a real HTTP GET in the background; a coroutine waits on it until it is done.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        private readonly Task<byte[]> request;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            request = client.GetByteArrayAsync(url);
+        }
+
+        public string url { get; }
+        public bool isDone => request.IsCompleted;
+        public override bool keepWaiting => !isDone;
+        public byte[] bytes => request.IsCompletedSuccessfully ? request.Result : new byte[0];
+        public string text => System.Text.Encoding.UTF8.GetString(bytes);
+
+        public string error
+        {
+            get
+            {
+                if (!request.IsCompleted || request.IsCompletedSuccessfully) return null;
+                Exception e = request.Exception?.GetBaseException();
+                return e?.Message ?? "request cancelled";
+            }
+        }
+
+        public void Dispose() { }
+    }
+}
