@@ -1,0 +1,34 @@
+// Stand-in of the Google Mobile Ads interstitial: a load always succeeds; showing a loaded ad uses it up.
+namespace GoogleMobileAds.Api
+{
+    public class InterstitialAd
+    {
+        private readonly string adUnitId;
+        private bool loaded;
+
+        public InterstitialAd(string adUnitId)
+        {
+            this.adUnitId = adUnitId;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded)
+            {
+                return;
+            }
+            loaded = false;
+            UnityEngine.Debug.Log("[ads] interstitial shown (" + adUnitId + ")");
+        }
+    }
+}
