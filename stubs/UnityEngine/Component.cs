@@ -45,9 +45,9 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         private bool enabledState = true;
-        internal bool awoken;
-        internal bool enabledCalled;
-        internal bool started;
+        [NonSerialized] internal bool awoken;
+        [NonSerialized] internal bool enabledCalled;
+        [NonSerialized] internal bool started;
 
         public bool enabled
         {
