@@ -33,6 +33,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) => ownGameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => ownGameObject.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => ownGameObject.GetComponentsInChildren<T>(includeInactive);
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => ownGameObject.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>() => ownGameObject.GetComponentInParent<T>();
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)

@@ -416,7 +416,7 @@ namespace UnityEngine
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Time.deltaTime = Time.fixedDeltaTime;
                 CallAll("FixedUpdate", true);
-                FixedStep?.Invoke(Time.fixedDeltaTime);
+                Physics.Step(Time.fixedDeltaTime);
                 ResumeCoroutines("fixed");
             }
             Time.deltaTime = frameDelta;
@@ -440,11 +440,9 @@ namespace UnityEngine
                 LoadSceneNow(name);
             }
             PlayerPrefs.Flush();
+            Input.EndFrame();
             FrameEnded?.Invoke();
         }
-
-        /// <summary>The physics step, run after FixedUpdate.</summary>
-        internal static event Action<float> FixedStep;
 
         private static void AdvanceLoading()
         {

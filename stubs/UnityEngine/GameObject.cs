@@ -26,7 +26,8 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, typeof(Transform), true) { }
 
-        public GameObject(string name, params Type[] components) : this(name, typeof(Transform), true)
+        public GameObject(string name, params Type[] components)
+            : this(name, Array.Find(components, typeof(Transform).IsAssignableFrom) ?? typeof(Transform), true)
         {
             foreach (Type t in components)
                 if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
@@ -57,6 +58,8 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (typeof(Transform).IsAssignableFrom(type)) return ownTransform;
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             EngineLoop.Refresh(this);
@@ -86,6 +89,9 @@ namespace UnityEngine
             foreach (Transform child in go.transform.Children())
                 Collect(child.gameObject, includeInactive, found);
         }
+
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+            => GetComponentsInChildren<Component>(includeInactive).Where(type.IsInstanceOfType).ToArray();
 
         public T GetComponentInParent<T>()
         {

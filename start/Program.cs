@@ -1,0 +1,42 @@
+// The start program: registers the scenes, starts the time server stand-in, loads "LoadingFirst" and runs the frame
+// loop on the commands typed on standard input (see README).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace GameStart
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            bool offline = args.Contains("--offline");
+            Boot(offline);
+            string line;
+            while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
+            {
+                if (line.Trim() == "quit") break;
+                try
+                {
+                    Commands.Run(line);
+                }
+                catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException)
+                {
+                    Console.WriteLine("? " + e.Message);
+                }
+            }
+            TimeServer.Stop();
+            return 0;
+        }
+
+        /// <summary>Registers the scenes, starts the time server (unless offline) and loads the boot scene.</summary>
+        public static void Boot(bool offline)
+        {
+            Scenes.Register(offline ? null : TimeServer.Start());
+            EngineLoop.LoadSceneNow("LoadingFirst");
+        }
+    }
+}
