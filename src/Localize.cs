@@ -24,6 +24,7 @@ public class Localize : LocalizeBase
 
 	public override void UpdateLocale()
 	{
+		if (!text) return;
 
 		// Any stored locale other than exactly "Farsi", including an empty or missing value, takes
 		// the English branch.

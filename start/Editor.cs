@@ -49,7 +49,8 @@ namespace GameStart
             }
         }
 
-        private static bool IsGameType(Type t) => t.Assembly != typeof(UnityEngine.Object).Assembly && t.Namespace?.StartsWith("System") != true;
+        // Everything but the engine's and the framework's own types is what a designer fills in.
+        private static bool IsGameType(Type t) => t != typeof(object) && t.Namespace?.StartsWith("UnityEngine") != true && t.Namespace?.StartsWith("System") != true;
 
         public static IEnumerable<FieldInfo> Fields(Type type)
         {
@@ -71,6 +72,7 @@ namespace GameStart
 
         private static void WireObject(object target, Type type, Transform owner, Dictionary<string, int> sizes, string prefix)
         {
+            if (prefix.Count(ch => ch == '.') > 6) return;
             foreach (FieldInfo f in Fields(type))
             {
                 object value = f.GetValue(target);
@@ -96,6 +98,11 @@ namespace GameStart
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                 {
                     if (value == null) f.SetValue(target, Activator.CreateInstance(ft));
+                }
+                else if (ft == typeof(string))
+                {
+                    // The engine reads an unset serialized string back as empty, not null.
+                    if (value == null) f.SetValue(target, "");
                 }
                 else if (Fillable(ft))
                 {
