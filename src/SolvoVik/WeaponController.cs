@@ -345,6 +345,17 @@ namespace SolvoVik {
 			}
 		}
 
+		/// <summary>
+		/// A projectile's hit: the life set for this wave runs down, and at none the object dies once.
+		/// </summary>
+		public void ApplyDamage(int damage) {
+			if (lifeEnemy <= 0) { return; }
+			lifeEnemy -= damage;
+			if (lifeEnemy <= 0 && GetComponent<AirStrikeKit.FlightOnDead>() != null) {
+				GetComponent<AirStrikeKit.FlightOnDead>().OnDead();
+			}
+		}
+
 
 
     }

@@ -17,6 +17,7 @@ namespace SolvoVik
         public GameObject Missile;
         public Transform[] MissileOuter = new Transform[0];
 
+        public int NumBullet = 1;       // projectiles each shot fires
         public float FireRate = 0.1f;   // seconds between shots
         public int Ammo = 10;           // rounds left in the clip
         public int AmmoMax = 10;        // clip size, refilled by a reload
@@ -91,20 +92,23 @@ namespace SolvoVik
                 LockTarget();
             }
 
-            Transform outer = transform;
-            if (MissileOuter.Length > 0)
+            for (int i = 0; i < NumBullet; i++)
             {
-                outer = MissileOuter[currentOuter];
-                currentOuter = (currentOuter + 1) % MissileOuter.Length;
-            }
+                Transform outer = transform;
+                if (MissileOuter.Length > 0)
+                {
+                    outer = MissileOuter[currentOuter];
+                    currentOuter = (currentOuter + 1) % MissileOuter.Length;
+                }
 
-            GameObject shot = (GameObject)Instantiate(Missile, outer.position, outer.rotation);
-            DamageBase damage = shot.GetComponent<DamageBase>();
-            if (damage)
-            {
-                damage.Owner = Owner;
-                damage.TargetTag = TargetTag;
-                damage.Target = Target;
+                GameObject shot = (GameObject)Instantiate(Missile, outer.position, outer.rotation);
+                DamageBase damage = shot.GetComponent<DamageBase>();
+                if (damage)
+                {
+                    damage.Owner = Owner;
+                    damage.TargetTag = TargetTag;
+                    damage.Target = Target;
+                }
             }
         }
 
