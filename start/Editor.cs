@@ -13,9 +13,16 @@ namespace GameStart
     public static class Editor
     {
         /// <summary>Length given to arrays that a builder did not size.</summary>
-        public const int DefaultArrayLength = 4;
+        public const int DefaultArrayLength = 17;
 
         private static readonly List<Component> placed = new List<Component>();
+        private static readonly HashSet<(Component, string)> unset = new HashSet<(Component, string)>();
+
+        /// <summary>Fields that the designer left empty on purpose (the script looks them up itself).</summary>
+        public static void Unset(Component c, params string[] fields)
+        {
+            foreach (string f in fields) unset.Add((c, f));
+        }
 
         /// <summary>Creates a scene object with components (a UI object when any of them is a UI type).</summary>
         public static GameObject Obj(string name, Transform parent, params Type[] components)
@@ -39,6 +46,7 @@ namespace GameStart
         private static bool IsUi(Type t) => t.Namespace == "UnityEngine.UI" || t.Name == "CanvasGroup";
 
         /// <summary>Fills the empty fields of every component placed since the last call, then forgets them.</summary>
+        /// <param name="sizes">Array lengths by "Type.field" (or by field name for every type).</param>
         public static void WireAll(Dictionary<string, int> sizes = null)
         {
             while (placed.Count > 0)
@@ -47,6 +55,7 @@ namespace GameStart
                 placed.Clear();
                 foreach (Component c in batch) Wire(c, sizes);
             }
+            unset.Clear();
         }
 
         // Everything but the engine's and the framework's own types is what a designer fills in.
@@ -67,14 +76,15 @@ namespace GameStart
         private static void Wire(Component c, Dictionary<string, int> sizes)
         {
             if (c == null) return;
-            WireObject(c, c.GetType(), c.transform, sizes, "");
+            WireObject(c, c.GetType(), c.transform, sizes, "", c.GetType().Name + ".", c);
         }
 
-        private static void WireObject(object target, Type type, Transform owner, Dictionary<string, int> sizes, string prefix)
+        private static void WireObject(object target, Type type, Transform owner, Dictionary<string, int> sizes, string prefix, string typePrefix, Component component)
         {
             if (prefix.Count(ch => ch == '.') > 6) return;
             foreach (FieldInfo f in Fields(type))
             {
+                if (unset.Contains((component, prefix + f.Name))) continue;
                 object value = f.GetValue(target);
                 string name = prefix + f.Name;
                 Type ft = f.FieldType;
@@ -82,12 +92,16 @@ namespace GameStart
                 {
                     var array = value as Array;
                     Type et = ft.GetElementType();
-                    if (!Fillable(et)) continue;
                     if (array == null || array.Length == 0)
                     {
-                        int n = sizes != null && sizes.TryGetValue(name, out int s) ? s : DefaultArrayLength;
+                        int n = sizes != null && (sizes.TryGetValue(typePrefix + name, out int s) || sizes.TryGetValue(name, out s)) ? s : DefaultArrayLength;
                         array = Array.CreateInstance(et, n);
+                        // A designer's list of names or numbers: the names say which entry they are.
+                        if (et == typeof(string))
+                            for (int i = 0; i < n; i++) array.SetValue(name + i, i);
+                        f.SetValue(target, array);
                     }
+                    if (!Fillable(et)) continue;
                     for (int i = 0; i < array.Length; i++)
                     {
                         object item = array.GetValue(i);
@@ -125,7 +139,7 @@ namespace GameStart
             {
                 try { value = Activator.CreateInstance(type, true); } catch (MissingMethodException) { return null; }
             }
-            WireObject(value, type, owner, sizes, name + ".");
+            WireObject(value, type, owner, sizes, name + ".", "", null);
             return value;
         }
 
@@ -150,7 +164,7 @@ namespace GameStart
                 return Obj(name, owner, type).GetComponent(type);
             }
             if (type.IsAbstract) return null;
-            var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+            var asset = (UnityEngine.Object)(type == typeof(Texture2D) ? new Texture2D(4, 4) : Activator.CreateInstance(type, true));
             asset.name = name;
             return asset;
         }

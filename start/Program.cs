@@ -1,10 +1,7 @@
 // The start program: registers the scenes, starts the time server stand-in, loads "LoadingFirst" and runs the frame
 // loop on the commands typed on standard input (see README).
 using System;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 namespace GameStart
@@ -28,14 +25,21 @@ namespace GameStart
                     Console.WriteLine("? " + e.Message);
                 }
             }
-            TimeServer.Stop();
+            timeServer?.Stop();
             return 0;
         }
+
+        private static TimeServer.TimeServerStandIn timeServer;
 
         /// <summary>Registers the scenes, starts the time server (unless offline) and loads the boot scene.</summary>
         public static void Boot(bool offline)
         {
-            Scenes.Register(offline ? null : TimeServer.Start());
+            if (!offline && timeServer == null)
+            {
+                timeServer = new TimeServer.TimeServerStandIn();
+                timeServer.Start(0);
+            }
+            Scenes.Register(offline ? null : timeServer.Url);
             EngineLoop.LoadSceneNow("LoadingFirst");
         }
     }
