@@ -20,6 +20,8 @@ namespace GameStart
             Time.fixedDeltaTime = EngineLoop.FrameTime;
             EngineLoop.RegisterScene("LoadingFirst", BuildBoot);
             EngineLoop.RegisterScene("MainMenu 1", BuildHangar);
+            EngineLoop.RegisterScene("Level1", () => BuildLevel(1));
+            EngineLoop.RegisterScene("Level2", () => BuildLevel(2));
             EngineLoop.FrameEnded -= EndFrame;
             EngineLoop.FrameEnded += EndFrame;
         }
