@@ -34,6 +34,7 @@ public class PlayerMotor : MonoBehaviour
     public float boostThrottle = 1f;
     public float slowThrottle = 0.35f;
     public float maxBank = 60f;             // degrees of bank at full stick; the bank turns the plane
+    public float maxPitch = 60f;            // degrees of climb or dive at full stick
     public float groundLevel = 0f;          // height of the ground under the mission area
     public float minHeight = 5f;            // lowest height above the ground in flight; lower at spawn means parked
     public float takeOffSpeed = 50f;        // speed at which the take-off roll lifts the nose
@@ -226,9 +227,9 @@ public class PlayerMotor : MonoBehaviour
         }
         else
         {
-            // The stick sets the bank and pitches the nose; let go, the plane levels out.
+            // The stick sets the bank and the climb or dive; let go, the plane levels out.
             roll = BankTo(RollInput * maxBank);
-            pitch = Mathf.Abs(PitchInput) > 0.05f ? PitchInput : PitchTo(0f);
+            pitch = PitchTo(PitchInput * maxPitch);
         }
 
         if (transform.position.y < groundLevel + minHeight)
