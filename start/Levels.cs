@@ -24,7 +24,7 @@ namespace GameStart
             gc.MusicSource = Add<AudioSource>("Music", gc.transform);
             gc.airPlayer = k.Planes;
             var story = Add<StoryModeManager>("StoryModeManager");
-            var hints = Add<PanelManager>("TutorialPanels", canvas);
+            var hints = Add<PanelManager>("InLevelTutorial", canvas);
             WaveHud hud = LevelHud(canvas, gc, story, hints);
 
             // Level bands: a spawn on the runway and the band's spawner (waves saved under WaveComplete1..8).
@@ -71,6 +71,7 @@ namespace GameStart
             var lights = Add<SetLightmapsManually>("LightmapManager");
             lights.level1 = level == 1;
             lights.directionLight = Add<Light>("Directional Light", lights.transform);
+            lights.directionLight.flare = new Flare { name = "SunFlare" };
             lights.rainFX = Add<EllipsoidParticleEmitter>("Rain", lights.transform);
             Unset(lights, "gameData");
             sizes["m_lightMapSize"] = 10;

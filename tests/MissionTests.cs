@@ -1,0 +1,138 @@
+// Missions from the hangar, on the commands a player would type: the survival mission (job 13), a story mission
+// (job 14), and the level lighting with the runway cinematics (job 22).
+using CodeStage.AntiCheat.ObscuredTypes;
+using GameDataManagment;
+using GameStart;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public abstract class MissionWorld : TestWorld
+{
+    protected MissionWorld()
+    {
+        Random.InitState(7);
+    }
+
+    protected static GameDataManager Data => GameDataManager.Instance;
+    protected static GameController Game => Object.FindObjectOfType<GameController>();
+    protected static GameObject Player => GameObject.Find("Player");
+    protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
+
+    /// <summary>From the hangar, picks a survival stage and starts it as its buttons do.</summary>
+    protected static void StartSurvival(int stage)
+    {
+        Run("click ModeSelection.LevelSelected " + stage, "click ModeSelection.Level" + stage + "ButtonFun", "wait 2.5", "click ModeSelection.TapToStartFun", "wait 0.5");
+        Assert.Equal("Level" + stage, EngineLoop.ActiveScene);
+    }
+
+    /// <summary>From the hangar, picks a story mission and starts it as its buttons do.</summary>
+    protected static void StartStory(int mission)
+    {
+        Run("click ModeSelection.LevelSelectedStoryMode " + mission, "click ModeSelection.StoryLevelStart", "wait 2.5", "click ModeSelection.TapToStartFun", "wait 0.5");
+    }
+}
+
+public class MissionTests : MissionWorld
+{
+    [Fact]
+    public void SurvivalMissionIsFoughtPausedAndLandedThenTheHangarCountsIt()
+    {
+        ToHangar();
+        StartSurvival(1);
+        Assert.Equal(Scenes.BandSpawn(0), Player.transform.position);
+
+        Run("press TakeOff", "release TakeOff", "wait 4");
+        Assert.True(Player.transform.position.y > 30f);
+
+        // The gun locks the aim assist; missiles home on the first wave's jet.
+        Run("press MachinGunFire", "wait 0.5", "release MachinGunFire");
+        Assert.True(LockAbility.inst.lockAbilitybool);
+        Run("press MainWeaponFire", "wait 5", "release MainWeaponFire");
+        Assert.Equal(1, (int)Game.enemyDeathInGame);
+        Assert.True(Game.enemyF16InGame > 0 && Game.xpGame > 0 && Game.coinGame > 0);
+        Assert.Equal(Game.scoreGame.ToString(), TextOf("ScoreText"));
+
+        Run("press AntiMissileFire", "wait 0.5", "release AntiMissileFire");
+        Assert.Equal(1995, (int)Data.Coin);
+        Assert.Equal("- 5 COIN", TextOf("AntimissileWeaponCoin"));
+
+        // Pause: music off in the settings, 3 gold to 60 coins, resume.
+        Data.Gold = 10;
+        Run("press PuseButton", "release PuseButton");
+        Assert.Equal(0f, Time.timeScale);
+        Run("click GameController.OpenSettingPanel", "click GameController.SelectionMusicToggle 0", "click GameController.BackToPauseMnue");
+        Assert.True(Game.MusicSource.mute);
+        Run("click GameController.OpenCoinBuyPanel", "click GameController.ChangeGoldToCoinSlider", "click Slider.set_value 3", "click GameController.BuyCoin");
+        Assert.Equal(7, (int)Data.Gold);
+        Assert.Equal(2055, (int)Data.Coin);
+        Run("click GameController.DeActiveMassageCoinBuy", "click GameController.BackToPauseMnue", "press PuseButton", "release PuseButton");
+        Assert.Equal(1f, Time.timeScale);
+
+        // Over the landing zone: glide, roll out, "MISSION COMPLETE", the hangar.
+        Run("press Landing", "release Landing", "wait 12");
+        Assert.True(Game.gameOverPanel.activeSelf);
+        Run("wait 6");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+        Assert.True(Data.endGameActive);
+        Assert.Equal(1, (int)Data.enemyDeathTotal);
+        Assert.True(Data.coinNow > 0 && Data.airEnemyDeath > 0);
+        Assert.Equal((int)Data.scorePlayerGame, (int)Data.highScoreLevel1);
+    }
+
+    [Fact]
+    public void StoryMissionRunsItsWavesAndMessagesThenSavesTheNextMission()
+    {
+        ToHangar();
+        StartStory(0);
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
+        Assert.True(Player.transform.position.y > 100f);
+        Run("wait 1.5");
+        Assert.Equal("Mission 1: Border Patrol", TextOf("MassageOne"));
+
+        Run("press MainWeaponFire", "wait 5", "release MainWeaponFire", "wait 2");
+        Assert.Equal(1, (int)Game.enemyDeathInGame);
+        Assert.Equal(1, ObscuredPrefs.GetInt("missin_1"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("LastStoryMission"));
+
+        Run("wait 5");
+        Assert.Equal("Mission complete. Good work, commander.", TextOf("MassageOne"));
+        Run("wait 10");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+        Assert.Equal(1, (int)Data.mission[1]);
+    }
+
+    [Fact]
+    public void RunwayCinematicsPlayByDayAndNightBringsItsLightmapsWaterAndRain()
+    {
+        ToHangar();
+        // A survival mission is flown by day: the take-off rail, the follow camera, the landing rail.
+        StartSurvival(1);
+        Assert.Equal("levelDay", RenderSettings.skybox.name);
+        Assert.Equal("m_lightMapSize3.m_lightmapArray", LightmapSettings.lightmaps[1].lightmapColor.name);
+        Run("press TakeOff", "release TakeOff", "wait 0.5");
+        CameraFuctionPlayer cam = CameraFuctionPlayer.inst;
+        Assert.True(cam.TakeOff);
+        Assert.True(Vector3.Distance(cam.transform.position, cam.cinematicCamTakOff.nodes[0].position) < 20f);
+        Run("wait 4");
+        Assert.False(cam.TakeOff);
+        Assert.True(Vector3.Distance(cam.transform.localPosition, new Vector3(0f, 5f, -20f)) < 1f);
+        Run("press Landing", "release Landing", "wait 0.5");
+        Assert.True(cam.landing);
+        Assert.True(Vector3.Distance(cam.transform.position, cam.cinematicCamLanding.nodes[0].position) < 20f);
+        Run("wait 18");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+
+        // Story mission 4 is flown at night in Level2: night lightmaps and sky, no sun flare, dark water, rain.
+        StartStory(3);
+        Assert.Equal("Level2", EngineLoop.ActiveScene);
+        var lights = Object.FindObjectOfType<SetLightmapsManually>();
+        Assert.Equal("levelNight", RenderSettings.skybox.name);
+        Assert.Null(lights.directionLight.flare);
+        Assert.Equal("m_lightMapSize4.m_lightmapArray", LightmapSettings.lightmaps[0].lightmapColor.name);
+        Assert.Equal("level2Mat0", lights.WaterChangeMat[0].material.name);
+        Assert.False(lights.rainFX.emit);
+        Run("wait 3");
+        Assert.True(lights.rainFX.emit);
+    }
+}
