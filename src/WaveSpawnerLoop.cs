@@ -93,9 +93,9 @@ public class WaveSpawnerLoop : MonoBehaviour
         // so waves[0] only runs if 0 was saved.
         nextWave = ObscuredPrefs.GetInt("WaveComplete" + currentLevel, 1);
 
-        // True when the saved index is the last wave or past it; the scripted waves are then
-        // skipped and the random endless spawning takes over.
-        if (nextWave + 1 > waves.Length - 1)
+        // True when the saved index is past the last wave: the scripted waves have all been played,
+        // so the random endless spawning takes over.
+        if (nextWave > waves.Length - 1)
         {
             finisheWave = true;
             finishedEnabled = true;

@@ -1,0 +1,165 @@
+// The rules the missions rest on: the level band picks the spawn slot, the saved wave resumes a band, the wave sets
+// the enemies' level, damage kills once and rewards, the enemies fight back, and the first launch's waves end the
+// mission through GameOverPlay. Levels are loaded with the state the hangar leaves.
+using System.Linq;
+using CodeStage.AntiCheat.ObscuredTypes;
+using GameStart;
+using SolvoVik;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MissionRulesTests : MissionWorld
+{
+    private static WaveSpawnerLoop LoadSurvival(string scene = "Level1")
+    {
+        Data.DeActiveStoryMode();
+        SceneManager.LoadScene(scene);
+        Run("wait 0.2");
+        return Object.FindObjectOfType<WaveSpawnerLoop>();
+    }
+
+    private static GameObject[] Enemies() => GameObject.FindGameObjectsWithTag("Enemy");
+
+    private static GameObject Place(GameObject prefab, Vector3 at, Vector3 facing)
+        => (GameObject)Object.Instantiate(prefab, at, Quaternion.LookRotation(facing));
+
+    // Runs frames until a shot (not a flare) that owner fired at the player is in the air.
+    private static bool Fires(GameObject owner, float seconds)
+    {
+        for (float t = 0f; t < seconds; t += 0.1f)
+        {
+            Run("wait 0.1");
+            if (Object.FindObjectsOfType<DamageBase>().Any(d => d.Owner == owner && d.name != "Flare(Clone)" && d.TargetTag.Contains("Player"))) return true;
+        }
+        return false;
+    }
+
+    [Fact]
+    public void LevelBandPicksTheSpawnSlotAndStartsOnlyThatBandsSpawner()
+    {
+        ToHangar();
+        foreach (var (playerLevel, stage, slot) in new[] { (9, 1, 0), (10, 1, 1), (24, 1, 2), (30, 2, 3) })
+        {
+            Data.levelPlayer = playerLevel;
+            WaveSpawnerLoop spawner = LoadSurvival("Level" + stage);
+            Assert.Equal(Scenes.BandSpawn(slot), Player.transform.position);
+            Assert.Single(Object.FindObjectsOfType<WaveSpawnerLoop>());
+            Assert.Equal(4 * (stage - 1) + slot + 1, spawner.currentLevel);
+        }
+    }
+
+    [Fact]
+    public void SavedWaveResumesTheBandAndPastTheLastOneEndlessJetsComeAtTheWavesLevel()
+    {
+        ToHangar();
+        ObscuredPrefs.SetInt("WaveComplete1", 3);
+        LoadSurvival();
+        Run("wait 9");
+        Assert.Equal("3", TextOf("WaveCounter"));
+        Assert.Equal(new[] { "F18 (Enemy)(Clone)", "J37 (Enemy)(Clone)" }, Enemies().Select(e => e.name).OrderBy(n => n));
+
+        // Saved at the last scripted wave: that wave is played, not skipped.
+        ObscuredPrefs.SetInt("WaveComplete1", 5);
+        WaveSpawnerLoop spawner = LoadSurvival();
+        Run("wait 10");
+        Assert.False(spawner.finisheWave);
+        Assert.Contains("Mig31 (Enemy)(Clone)", Enemies().Select(e => e.name));
+
+        // Past the scripted waves: endless jets, at the level of wave 30 (level 4).
+        ObscuredPrefs.SetInt("WaveComplete1", 30);
+        spawner = LoadSurvival();
+        Assert.True(spawner.finisheWave);
+        Run("wait 11");
+        WeaponController jet = Enemies().First().GetComponent<WeaponController>();
+        Assert.Equal(4, jet.levelEnemy);
+        Assert.Equal(jet.lifeList[3], jet.lifeEnemy);
+        Assert.Equal(30, Data.waveMax);
+    }
+
+    [Fact]
+    public void DamageKillsOnceAndTheKillIsScored()
+    {
+        ToHangar();
+        WaveSpawnerLoop spawner = LoadSurvival();
+        Transform player = Player.transform;
+
+        // A gun round hurts the jet; the player's missiles kill it.
+        GameObject jet = Place(spawner.waves[1].enemy, player.position + new Vector3(0f, 10f, 300f), Vector3.back);
+        WeaponController stats = jet.GetComponent<WeaponController>();
+        int life = stats.lifeEnemy;
+        jet.SendMessage("ApplyDamage", 10);
+        Assert.Equal(life - 10, stats.lifeEnemy);
+        Run("press MainWeaponFire", "wait 2", "release MainWeaponFire");
+        Assert.True(jet == null);
+        Assert.Equal(stats.scoreList[0], (int)Game.scoreGame);
+        Assert.Equal(stats.xpList[0], (int)Game.xpGame);
+        Assert.Equal(stats.coinList[0], (int)Game.coinGame);
+        Assert.True(Game.enemyF16InGame > 0);
+        Assert.Equal(Game.scoreGame.ToString(), TextOf("ScoreText"));
+
+        // Two deadly hits in one frame reward one kill.
+        GameObject tank = Place(spawner.waves[4].enemyGround2, player.position + new Vector3(0f, 0f, 800f), Vector3.back);
+        tank.SendMessage("ApplyDamage", 1000);
+        tank.SendMessage("ApplyDamage", 1000);
+        Run("wait 0.1");
+        Assert.True(tank == null);
+        Assert.Equal(2, (int)Game.enemyDeathInGame);
+        Assert.True(Game.enemyMissileTankInGame > 0);
+    }
+
+    [Fact]
+    public void EnemyJetsAttackThePlayerAndEvadeHisMissiles()
+    {
+        ToHangar();
+        WaveSpawnerLoop spawner = LoadSurvival();
+        Run("press TakeOff", "release TakeOff", "wait 4");
+        Transform player = Player.transform;
+        GameObject jet = Place(spawner.waves[1].enemy, player.position + player.forward * 450f, -player.forward);
+        Assert.True(Fires(jet, 2f));
+
+        // A missile in the air: the jet throws flares, speeds up or slows down.
+        var motor = jet.GetComponent<EnemyMotor>();
+        float speed = motor.airFighterSpeed;
+        Run("press MainWeaponFire", "release MainWeaponFire", "wait 0.1");
+        Assert.True(jet != null);
+        bool flares = Object.FindObjectsOfType<DamageBase>().Any(d => d.Owner == jet && d.name == "Flare(Clone)");
+        Assert.True(flares || motor.airFighterSpeed != speed);
+    }
+
+    [Fact]
+    public void TanksDriveTheirRouteAndShootThePlayerInRange()
+    {
+        ToHangar();
+        WaveSpawnerLoop spawner = LoadSurvival();
+        Vector3 start = Player.transform.position + new Vector3(0f, 0f, 450f);
+        GameObject tank = Place(spawner.waves[2].enemyGround1, start, Vector3.back);
+        tank.GetComponent<TankAI>().waypointNameLevel = "WayPointEG1";
+        Run("wait 1");
+        Assert.True(Vector3.Distance(start, tank.transform.position) > 5f);
+        Assert.True(Fires(tank, 3f));
+    }
+
+    [Fact]
+    public void FirstLaunchShowsTheHintsAndItsLastWaveEndsTheMissionThroughGameOverPlay()
+    {
+        ToHangar();
+        Run("click MenuFuction.DeletSaveData");
+        StartSurvival(1);
+        Assert.True(Game.firstLunchBool);
+        Assert.Equal(Game.FirstLunchlevelTransform.position, Player.transform.position);
+        Assert.True(GameObject.Find("TutorialPanel0") != null);
+
+        for (int s = 0; s < 30 && !Game.gameOverPanel.activeSelf; s++)
+        {
+            foreach (GameObject enemy in Enemies()) enemy.SendMessage("ApplyDamage", 1000);
+            Run("wait 1");
+        }
+        Assert.True(Game.gameOverPanel.activeSelf && Game.goToHangerButton.activeSelf);
+        Assert.Equal(3, (int)Game.enemyDeathInGame);
+        Assert.Equal(1, (int)Data.playerDeathNow);
+        Assert.Equal(1, ObscuredPrefs.GetInt("FirstLunche"));
+        Run("click GameController.GoToHangerButton", "wait 1");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+    }
+}
