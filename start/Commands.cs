@@ -79,6 +79,9 @@ namespace GameStart
             if (t == typeof(string)) return s;
             if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
             if (t.IsEnum) return Enum.Parse(t, s, true);
+            // A pointer event (a drop, a pointer entering or leaving): the argument names the object being dragged.
+            if (t == typeof(UnityEngine.EventSystems.PointerEventData))
+                return new UnityEngine.EventSystems.PointerEventData(null) { pointerDrag = GameObject.Find(s) };
             if (typeof(UnityEngine.Object).IsAssignableFrom(t))
                 return t == typeof(GameObject) ? GameObject.Find(s) : GameObject.Find(s)?.GetComponent(t);
             return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
