@@ -89,12 +89,12 @@ public class MainWeaponSelection : MonoBehaviour
 	/// </summary>
 	public void MainWeaponFun(int MachinGunNum)
 	{	
-		// An unbought weapon is still previewed, but the equipped main weapon falls back to index
-		// 0. The main slot never stays set to something unowned.
+		// An unbought weapon is still previewed; the equipped main weapon stays, or falls back to
+		// index 0 when it is not owned. The main slot never stays set to something unowned.
 		if((bool)gameData.mainWeapon[MachinGunNum].bought)
 		{
 			gameData.ActiveMainWeapon(MachinGunNum);
-		}else{
+		}else if(!(bool)gameData.mainWeapon[(int)gameData.mainWeaponActive].bought){
 			gameData.ActiveMainWeapon(0);
 		}
 		ammoForBuy = MachinGunNum;

@@ -512,6 +512,7 @@ namespace GameDataManagment
             feature.bought = ObscuredPrefs.GetInt("SUPPORTEDTEAMActive") == 1;
 
             secondWeaponBouth = ObscuredPrefs.GetInt("SecondWeaponBouth") == 1;
+            featureActive1 = ObscuredPrefs.GetString("Feature1Active");
 
             avatarActive = ObscuredPrefs.GetInt("AvatarActive", 0);
 
@@ -1072,8 +1073,8 @@ new Parameter(FirebaseAnalytics.ParameterItemName, "TANK330" + "_Bought"));
             ObscuredPrefs.SetInt("SecondWeaponActive", secoWeaponActive);
         }
         /// <summary>
-        /// Feature selections are stored as strings under their own keys. Load does not read these
-        /// keys back.
+        /// Feature selections are stored as strings under their own keys. Load reads the first one
+        /// back.
         /// </summary>
         public void ActiveFeature1(string data)
         {
