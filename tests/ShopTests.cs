@@ -1,0 +1,303 @@
+// The hangar's menu and shop (jobs 5 to 8): pages, counters, exit and save wipe; aircraft; weapons and machine guns;
+// the feature slot. Each test starts the game through the start program and drives it with its commands.
+using System.Linq;
+using CodeStage.AntiCheat.ObscuredTypes;
+using GameDataManagment;
+using GameStart;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ShopTests : TestWorld
+{
+    private static GameDataManager Data => GameDataManager.Instance;
+
+    private static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
+
+    private static bool Active(string name) => GameObject.Find(name) != null;
+
+    private static void Press(string button)
+    {
+        var b = GameObject.Find(button).GetComponent<Button>();
+        Assert.True(b.interactable, button + " is disabled");
+        b.onClick.Invoke();
+        EngineLoop.Frame();
+    }
+
+    /// <summary>A save as the first mission leaves it: not a first launch, the second slot locked again.</summary>
+    private static void SavedGame(int coin, int gold, int level = 1)
+    {
+        ObscuredPrefs.SetInt("FirstLunche", 2);
+        ObscuredPrefs.SetInt("Coin", coin);
+        ObscuredPrefs.SetInt("Gold", gold);
+        ObscuredPrefs.SetInt("LevelPlayer", level);
+        ObscuredPrefs.SetInt("SecondWeaponBouth", 0);
+    }
+
+    /// <summary>Quits and starts again on the same save.</summary>
+    private static void Restart()
+    {
+        EngineLoop.Reset();
+        ToHangar();
+    }
+
+    // ---- job 5: pages, counters, exit prompt, save wipe ----
+
+    [Fact]
+    public void APageFadesInWhileTheOldOneFadesOutAndTheTopBarShowsOnlyOnTheFirstPage()
+    {
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Assert.False(Scenes.HangarPages[0].gameObject.activeSelf);
+        Assert.True(Active("WeaponPanel"));
+        var page = GameObject.Find("WeaponPanel");
+        Assert.Equal(1f, page.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(Vector3.one, page.transform.localScale);
+        Assert.Equal(0f, MenuFuction.instance.p_UpBarPanel.alpha);
+
+        Run("click MenuFuction.newShopSubPanel 0", "wait 1");
+        Assert.True(Active("MainMenuPanel") && !Active("WeaponPanel"));
+        Assert.Equal(1f, MenuFuction.instance.p_UpBarPanel.alpha);
+    }
+
+    [Fact]
+    public void TheCoinCounterCountsFromTheOldAmountToTheNewOne()
+    {
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
+        Press("YesBuyButton");
+        int shown = int.Parse(TextOf("CoinTextMain"));
+        Assert.InRange(shown, 501, 1999);
+        Run("wait 1");
+        Assert.Equal("500", TextOf("CoinTextMain"));
+    }
+
+    [Fact]
+    public void EscapeAsksAndYesQuitsAfterFourSeconds()
+    {
+        ToHangar();
+        Run("key Escape");
+        Assert.True(Active("ExitPanel"));
+        Run("click MenuFuction.DeActiveExitPanel");
+        Assert.False(Active("ExitPanel"));
+
+        Run("key Escape");
+        Press("ExitYes");
+        Assert.False(GameObject.Find("ExitNo").GetComponent<Button>().interactable);
+        Run("wait 3.9");
+        Assert.False(EngineLoop.QuitRequested);
+        Run("wait 0.2");
+        Assert.True(EngineLoop.QuitRequested);
+    }
+
+    [Fact]
+    public void TheSaveWipeMakesTheNextStartAFirstLaunch()
+    {
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1",
+            "click AirFighterSelection.BuyButtonAirFighteCoin", "wait 1", "click MenuFuction.DeletSaveData");
+        Assert.Contains("DeleteSaveData", Log);
+
+        Restart();
+        Assert.Equal("2000", TextOf("CoinTextMain"));
+        Assert.False(Data.airFighter[1].bought);
+        Assert.Equal(0, (int)Data.airActive);
+    }
+
+    // ---- job 6: aircraft ----
+
+    [Fact]
+    public void AnAircraftBoughtWithCoinIsPaidEquippedAndKept()
+    {
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Assert.Equal("HARRIAR", TextOf("AirFighterNameText"));
+        Assert.Equal("1500", TextOf("AirFighterCoinPriceText"));
+        Run("click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
+        Assert.True(Active("BuyAirFighterPanel"));
+        Press("YesBuyButton");
+        Run("wait 1");
+
+        Assert.True(Active("MainMenuPanel") && !Active("PriceDetailPanel"));
+        Assert.Equal(500, (int)Data.Coin);
+        Assert.Equal(1, (int)Data.airActive);
+        Assert.Contains("Analytics event: select_content item_name=HARRIAR_Bought", Log);
+
+        Restart();
+        Assert.Equal("500", TextOf("CoinTextMain"));
+        Assert.Equal("HARRIAR", TextOf("AirFighterNameText"));
+        Assert.True(Data.airFighter[1].bought);
+    }
+
+    [Fact]
+    public void BrowsingShowsTheLevelGateTheCashOnlyAndTheComingSoonAircraftAndEquipsOwnedOnes()
+    {
+        SavedGame(coin: 100000, gold: 0);
+        ObscuredPrefs.SetInt("HARRIAR", 1);
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Assert.Equal(1, (int)Data.airActive);
+
+        // MIG29 needs level 2 for coins; gold has no level.
+        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Assert.Equal(1, (int)Data.airActive);
+        Assert.False(GameObject.Find("CoinPriceButton").GetComponent<Button>().interactable);
+        Assert.True(GameObject.Find("GoldPriceButton").GetComponent<Button>().interactable);
+
+        // Back past the first aircraft wraps to the last: not out yet; before it, one sold for money only.
+        Run("click AirFighterSelection.PrevAirFighter", "wait 1", "click AirFighterSelection.PrevAirFighter", "wait 1",
+            "click AirFighterSelection.PrevAirFighter", "wait 1");
+        Assert.Equal("MQ1", TextOf("AirFighterNameText"));
+        Assert.True(Active("ComingSoonText") && !Active("CoinPriceButton") && !Active("GoldPriceButton"));
+        Run("click AirFighterSelection.PrevAirFighter", "wait 1");
+        Assert.True(Active("MoneyBuyButton") && !Active("CoinPriceButton") && !Active("ComingSoonText"));
+    }
+
+    [Fact]
+    public void TooFewCoinsOpenTheNotEnoughPageWhoseButtonLeadsToTheCoinShop()
+    {
+        SavedGame(coin: 1000, gold: 0);
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
+        Assert.True(Active("NotEnoughPanel"));
+        Assert.Contains("ﻪﮑﺳ", TextOf("NotEnoughText"));
+        Press("GoToShopButton");
+        Run("wait 1");
+        Assert.True(Active("CoinShopPanel"));
+        Assert.Equal(1000, (int)Data.Coin);
+        Assert.False(Data.airFighter[1].bought);
+    }
+
+    [Fact]
+    public void GoldBuysNeedAConnectionInEveryShop()
+    {
+        SavedGame(coin: 0, gold: 500, level: 10);
+        ToHangar(offline: true);
+        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithGold", "wait 1");
+        Assert.True(Active("MainMenuPanel") && !Active("BuyAirFighterPanel"));
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 13");
+        Press("buyWithGoldMain");
+        Run("click MenuFuction.newShopSubPanel 3", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 4");
+        Press("buyWithGold");
+
+        Assert.Equal(3, Log.Count(l => l == "Message: You need to be connected to the Internet to buy gold"));
+        Assert.Equal(500, (int)Data.Gold);
+        Assert.False(Data.airFighter[1].bought || Data.mainWeapon[13].bought || Data.machineGun[4].bought);
+    }
+
+    [Fact]
+    public void AnAircraftBoughtWithGoldOnlineIsPaidInGold()
+    {
+        SavedGame(coin: 0, gold: 100);
+        ToHangar();
+        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.NextAirFighter", "wait 1",
+            "click AirFighterSelection.BuyAirFighterWithGold", "wait 1");
+        Press("YesBuyButton");
+        Run("wait 1");
+        Assert.Equal("70", TextOf("GoldTextMain"));
+        Assert.True(Data.airFighter[2].bought);
+        Assert.Equal(2, (int)Data.airActive);
+    }
+
+    // ---- job 7: weapons and machine guns ----
+
+    [Fact]
+    public void AMainWeaponBoughtWithCoinIsEquippedAndHungOnThePlane()
+    {
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 1");
+        Assert.Equal("400", TextOf("coinMainWeaponPriceText"));
+        Press("buyWithCoinMain");
+        Run("wait 1");
+
+        Assert.Equal(1600, (int)Data.Coin);
+        Assert.Equal(1, (int)Data.mainWeaponActive);
+        Assert.Equal(1, ObscuredPrefs.GetInt("AIM6Active"));
+        Assert.Contains("equipmented", TextOf("mainWeaaponEquipmentText"));
+        Assert.True(Active("AIM6_MainLeft") && Active("AIM6_MainRight"));
+        Assert.False(Active("AIM6Lock"));
+    }
+
+    [Fact]
+    public void PreviewingAWeaponNotOwnedAndGoingBackKeepsTheEquippedOne()
+    {
+        SavedGame(coin: 0, gold: 0);
+        ObscuredPrefs.SetInt("AIM6Active", 1);
+        ObscuredPrefs.SetInt("MainWeaponActive", 1);
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 5");
+        Assert.True(Active("LAU21_MainLeft") && !Active("AIM6_MainLeft"));
+        Run("click MainWeaponSelection.BackMainWeaponFun");
+        Assert.Equal(1, (int)Data.mainWeaponActive);
+        Assert.True(Active("AIM6_MainLeft"));
+    }
+
+    [Fact]
+    public void TheCarouselSnapsToTheChosenWeaponAndPlaysItsLock()
+    {
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click ScrollRectSnap.GoToButton 3", "wait 2");
+        var carousel = GameObject.Find("MainWeaponCarousel").GetComponent<ScrollRectSnap>();
+        Assert.Equal(-900f, carousel.panel.anchoredPosition.x);
+        Assert.True(carousel.lockObj[3].isPlaying);
+        Assert.Null(GameObject.Find("Weapon0Lock"));
+        Assert.Equal("3", TextOf("mainWeaponLevelCount"));
+    }
+
+    [Fact]
+    public void ASecondWeaponIsBoughtOnlyOnceTheSlotIsUnlockedWithGold()
+    {
+        SavedGame(coin: 5000, gold: 300);
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Assert.True(Active("SecondSectionLocked"));
+        Assert.False(GameObject.Find("SecondSectionButton").GetComponent<Button>().interactable);
+
+        Run("click MainWeaponSelection.SeconWeaponDisableBut");
+        Assert.True(Active("SecondSlotUnlockPanel"));
+        Assert.False(GameObject.Find("UnlockWithCoinButton").GetComponent<Button>().interactable);
+        Press("UnlockWithGoldButton");
+        Run("wait 1");
+        Assert.Equal(0, (int)Data.Gold);
+        Assert.Equal(1, ObscuredPrefs.GetInt("SecondWeaponBouth"));
+        Assert.False(Active("SecondSectionLocked") || Active("SecondSlotUnlockPanel"));
+
+        Run("click MainWeaponSelection.secondWeaponFun 1");
+        Press("buyWithCoinSeco");
+        Assert.Equal(5000 - 400, (int)Data.Coin);
+        Assert.Equal(1, (int)Data.secoWeaponActive);
+        Assert.True(Active("AIM6_SecondLeft"));
+    }
+
+    [Fact]
+    public void AMachineGunBoughtWithCoinIsEquipped()
+    {
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 3", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 1");
+        Press("buyWithCoin");
+        Assert.Equal(1200, (int)Data.Coin);
+        Assert.Equal(1, (int)Data.machinGunActive);
+        Assert.Equal(1, ObscuredPrefs.GetInt("VULCAN6Active"));
+        Assert.Contains("equipmented", TextOf("machinGunEquipmentText"));
+    }
+
+    // ---- job 8: the feature slot ----
+
+    [Fact]
+    public void AFeatureDroppedOnTheSlotIsShownSavedAndKeptOnTheNextStart()
+    {
+        ToHangar();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Assert.Equal("ANTIMISSILE", TextOf("Feature1Text"));
+        Run("click DropMe.OnPointerEnter FeatureAC130");
+        Assert.Equal(Color.yellow, GameObject.Find("FeatureSlot1").GetComponent<Image>().color);
+        Run("click DropMe.OnDrop FeatureAC130", "click DropMe.OnPointerExit FeatureAC130");
+        Assert.Equal(Color.white, GameObject.Find("FeatureSlot1").GetComponent<Image>().color);
+        Assert.Equal("AC-13", TextOf("Feature1Text"));
+        Assert.Equal("AC-13", ObscuredPrefs.GetString("Feature1Active"));
+
+        Restart();
+        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Assert.Equal("AC-13", TextOf("Feature1Text"));
+    }
+}
