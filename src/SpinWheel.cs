@@ -65,7 +65,7 @@ public class SpinWheel : MonoBehaviour {
 			if (!spinning)
 			{
 				SpinButton.onClick.RemoveAllListeners();
-				SpinButton.onClick.AddListener(BuyDollarSpin);
+				SpinButton.onClick.AddListener(SpinActive);
 				collectSpinGift.onClick.RemoveAllListeners();
 				collectSpinGift.onClick.AddListener(CollectGiftFun);
 
@@ -233,7 +233,7 @@ public class SpinWheel : MonoBehaviour {
 		{
 			Debug.Log("Active 1 Dollar");
 			SpinButton.onClick.RemoveAllListeners();
-			SpinButton.onClick.AddListener(BuyDollarSpin);
+			SpinButton.onClick.AddListener(BuyInAppDollarSpine);
 			tapToSpin.SetActive(true);
 			FreePrize.SetActive(false);
 			DollarPrize.SetActive(false);
@@ -258,7 +258,6 @@ public class SpinWheel : MonoBehaviour {
 	public void CollectGiftFun()
 	{
 		ObscuredPrefs.SetInt("1DollarSpin", 0);
-		getTimeInServer();
 		i = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
 		switch (itemNumber)
 		{
@@ -506,6 +505,7 @@ public class SpinWheel : MonoBehaviour {
 		}
 		SpinButton.onClick.RemoveAllListeners();
 		SpinButton.onClick.AddListener(BuyInAppDollarSpine);
+		getTimeInServer();
 	}
 
 	public void CollectFift1Dollar()
