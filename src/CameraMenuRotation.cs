@@ -148,7 +148,7 @@ public class CameraMenuRotation : MonoBehaviour
 		{
 			gameData.PlusCoin((int)gameData.coinNow);
 		}
-		if (noInternet)
+		if (!noInternet)
 		{
 			if (ObscuredPrefs.GetInt("XpDouble") == 2)
 			{
