@@ -51,6 +51,8 @@ public class ButtonsCallBacks : MonoBehaviour
                 PurchaseNotDone();
                 return;
             }
+            // A new subscription's daily gold is counted from the day it is bought (one day paid now).
+            ObscuredPrefs.SetInt("LastDatCillectGoldSilverSub", TimeManager.sharedInstance.getCurrentTimeNowSeconds() - 86400);
             SubscripeManager.sharedInstance.SaveTimeSilver();
         });
     }
@@ -67,6 +69,8 @@ public class ButtonsCallBacks : MonoBehaviour
                 PurchaseNotDone();
                 return;
             }
+            // A new subscription's daily gold is counted from the day it is bought (one day paid now).
+            ObscuredPrefs.SetInt("LastDatCillectGoldGoldSub", TimeManager.sharedInstance.getCurrentTimeNowSeconds() - 86400);
             SubscripeManager.sharedInstance.SaveTimeGold();
         });
     }
