@@ -22,7 +22,12 @@ namespace GameStart
                     EngineLoop.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    Click(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                    if (words[1].Contains('.')) Click(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                    else Tap(words[1]);
+                    EngineLoop.Frame();
+                    break;
+                case "slide":
+                    Find<Slider>(words[1]).value = float.Parse(words[2], CultureInfo.InvariantCulture);
                     EngineLoop.Frame();
                     break;
                 case "type":
@@ -74,6 +79,17 @@ namespace GameStart
             }
         }
 
+        private static T Find<T>(string objectName) where T : Component
+            => GameObject.Find(objectName)?.GetComponent<T>() ?? throw new ArgumentException("no active " + typeof(T).Name + " named " + objectName);
+
+        /// <summary>A tap on the button with that name: only an active, interactable one answers.</summary>
+        public static void Tap(string objectName)
+        {
+            Button button = Find<Button>(objectName);
+            if (!button.interactable) throw new InvalidOperationException(objectName + " is not interactable");
+            button.onClick.Invoke();
+        }
+
         private static object Convert(string s, Type t)
         {
             if (t == typeof(string)) return s;
@@ -91,8 +107,7 @@ namespace GameStart
 
         public static void Type(string objectName, string text)
         {
-            var field = GameObject.Find(objectName)?.GetComponent<InputField>() ?? throw new ArgumentException("no input field " + objectName);
-            field.text = text;
+            Find<InputField>(objectName).text = text;
             EngineLoop.Frame();
         }
 

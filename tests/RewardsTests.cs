@@ -24,14 +24,7 @@ public class RewardsTests : TestWorld
 
     private static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
-    /// <summary>A tap on the named button, as the engine's pointer click: only on an active, interactable one.</summary>
-    private static void Tap(string name)
-    {
-        var button = GameObject.Find(name)?.GetComponent<Button>();
-        Assert.True(button != null && button.interactable, name + " cannot be tapped");
-        button.onClick.Invoke();
-        Run("wait 0.1");
-    }
+    private static void Tap(string name) => Run("click " + name, "wait 0.1");
 
     private static void ReloadHangar()
     {
@@ -86,9 +79,7 @@ public class RewardsTests : TestWorld
     {
         ToHangar();
         Data.Gold = 10;
-        var slider = GameObject.Find("GoldToCoinSlider").GetComponent<Slider>();
-        Run("click CameraMenuRotation.ChangeGoldToCoinSlider");
-        slider.value = 3;
+        Run("click CameraMenuRotation.ChangeGoldToCoinSlider", "slide GoldToCoinSlider 3");
         Assert.Contains("60", TextOf("GoldToCoinText"));
         Tap("BuyCoinToGold");
         Assert.Equal(("7", "2060"), (TextOf("GoldTextMain"), TextOf("CoinTextMain")));
