@@ -116,6 +116,8 @@ namespace GameStart
             air.airFighterAttak = Bars("AttackBar");
             Button AirButton(string name, Transform parent) => Obj(name, parent, typeof(Image), typeof(Button)).GetComponent<Button>();
             air.airFighterNameText = Add<Text>("AirFighterNameText", airUi.transform);
+            ButtonTo("PrevAirButton", airUi.transform, air.PrevAirFighter);
+            ButtonTo("NextAirButton", airUi.transform, air.NextAirFighter);
             air.FeaturAirfighterButton = AirButton("FeatureAirButton", airUi.transform);
             air.freeCamButton = AirButton("FreeCamButton", airUi.transform);
             air.airPanel = Add<Image>("AirImage", airUi.transform);
@@ -130,8 +132,8 @@ namespace GameStart
             air.airFighterDetailText = Add<Text>("AirFighterDetailText", price);
             air.airFighterCoinPriceText = Add<Text>("AirFighterCoinPriceText", price);
             air.airFighterGoldPriceText = Add<Text>("AirFighterGoldPriceText", price);
-            air.CoinPriceButton = AirButton("CoinPriceButton", price);
-            air.GoldPriceButton = AirButton("GoldPriceButton", price);
+            air.CoinPriceButton = ButtonTo("CoinPriceButton", price, air.BuyAirFighterWithCoin);
+            air.GoldPriceButton = ButtonTo("GoldPriceButton", price, air.BuyAirFighterWithGold);
             air.MoneyBuyButton = AirButton("MoneyBuyButton", price);
             air.levelRequairedText = Add<Text>("LevelRequiredText", price).gameObject;
             air.levelRequairedText.GetComponent<Text>().text = "Level required for coins";
@@ -171,7 +173,8 @@ namespace GameStart
             weapon.weaponButtnSection = AirButton("SecondSectionButton", secondSection.transform);
             weapon.SecondWeaponText = Add<Text>("SecondWeaponText", secondSection.transform);
             weapon.SecondWeaponText.text = "SECOND WEAPON";
-            weapon.weaponButtonSectionDisabled = Obj("SecondSectionLocked", secondSection.transform, typeof(Image));
+            // A tap on the locked section opens the unlock panel.
+            weapon.weaponButtonSectionDisabled = ButtonTo("SecondSectionLocked", secondSection.transform, weapon.SeconWeaponDisableBut).gameObject;
             weapon.DisableTextButton = Add<Text>("SecondSlotLockedText", weapon.weaponButtonSectionDisabled.transform).gameObject;
             weapon.DisableTextButton.GetComponent<Text>().text = "Unlock the second weapon: 300 gold, or 70000 coins from level 4";
             weapon.lockAnim = Add<Animation>("SecondSlotLock", weapon.weaponButtonSectionDisabled.transform);

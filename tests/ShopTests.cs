@@ -16,14 +16,6 @@ public class ShopTests : TestWorld
 
     private static bool Active(string name) => GameObject.Find(name) != null;
 
-    private static void Press(string button)
-    {
-        var b = GameObject.Find(button).GetComponent<Button>();
-        Assert.True(b.interactable, button + " is disabled");
-        b.onClick.Invoke();
-        EngineLoop.Frame();
-    }
-
     /// <summary>A save as the first mission leaves it: not a first launch, the second slot locked again.</summary>
     private static void SavedGame(int coin, int gold, int level = 1)
     {
@@ -64,8 +56,8 @@ public class ShopTests : TestWorld
     public void TheCoinCounterCountsFromTheOldAmountToTheNewOne()
     {
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
-        Press("YesBuyButton");
+        Run("click NextAirButton", "wait 1", "click CoinPriceButton", "wait 1");
+        Run("click YesBuyButton");
         int shown = int.Parse(TextOf("CoinTextMain"));
         Assert.InRange(shown, 501, 1999);
         Run("wait 1");
@@ -78,11 +70,11 @@ public class ShopTests : TestWorld
         ToHangar();
         Run("key Escape");
         Assert.True(Active("ExitPanel"));
-        Run("click MenuFuction.DeActiveExitPanel");
+        Run("click ExitNo");
         Assert.False(Active("ExitPanel"));
 
         Run("key Escape");
-        Press("ExitYes");
+        Run("click ExitYes");
         Assert.False(GameObject.Find("ExitNo").GetComponent<Button>().interactable);
         Run("wait 3.9");
         Assert.False(EngineLoop.QuitRequested);
@@ -94,8 +86,8 @@ public class ShopTests : TestWorld
     public void TheSaveWipeMakesTheNextStartAFirstLaunch()
     {
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1",
-            "click AirFighterSelection.BuyButtonAirFighteCoin", "wait 1", "click MenuFuction.DeletSaveData");
+        Run("click NextAirButton", "wait 1", "click CoinPriceButton", "wait 1",
+            "click YesBuyButton", "wait 1", "click MenuFuction.DeletSaveData");
         Assert.Contains("DeleteSaveData", Log);
 
         Restart();
@@ -110,12 +102,12 @@ public class ShopTests : TestWorld
     public void AnAircraftBoughtWithCoinIsPaidEquippedAndKept()
     {
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Run("click NextAirButton", "wait 1");
         Assert.Equal("HARRIAR", TextOf("AirFighterNameText"));
         Assert.Equal("1500", TextOf("AirFighterCoinPriceText"));
-        Run("click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
+        Run("click CoinPriceButton", "wait 1");
         Assert.True(Active("BuyAirFighterPanel"));
-        Press("YesBuyButton");
+        Run("click YesBuyButton");
         Run("wait 1");
 
         Assert.True(Active("MainMenuPanel") && !Active("PriceDetailPanel"));
@@ -135,21 +127,21 @@ public class ShopTests : TestWorld
         SavedGame(coin: 100000, gold: 0);
         ObscuredPrefs.SetInt("HARRIAR", 1);
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Run("click NextAirButton", "wait 1");
         Assert.Equal(1, (int)Data.airActive);
 
         // MIG29 needs level 2 for coins; gold has no level.
-        Run("click AirFighterSelection.NextAirFighter", "wait 1");
+        Run("click NextAirButton", "wait 1");
         Assert.Equal(1, (int)Data.airActive);
         Assert.False(GameObject.Find("CoinPriceButton").GetComponent<Button>().interactable);
         Assert.True(GameObject.Find("GoldPriceButton").GetComponent<Button>().interactable);
 
         // Back past the first aircraft wraps to the last: not out yet; before it, one sold for money only.
-        Run("click AirFighterSelection.PrevAirFighter", "wait 1", "click AirFighterSelection.PrevAirFighter", "wait 1",
-            "click AirFighterSelection.PrevAirFighter", "wait 1");
+        Run("click PrevAirButton", "wait 1", "click PrevAirButton", "wait 1",
+            "click PrevAirButton", "wait 1");
         Assert.Equal("MQ1", TextOf("AirFighterNameText"));
         Assert.True(Active("ComingSoonText") && !Active("CoinPriceButton") && !Active("GoldPriceButton"));
-        Run("click AirFighterSelection.PrevAirFighter", "wait 1");
+        Run("click PrevAirButton", "wait 1");
         Assert.True(Active("MoneyBuyButton") && !Active("CoinPriceButton") && !Active("ComingSoonText"));
     }
 
@@ -158,10 +150,10 @@ public class ShopTests : TestWorld
     {
         SavedGame(coin: 1000, gold: 0);
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithCoin", "wait 1");
+        Run("click NextAirButton", "wait 1", "click CoinPriceButton", "wait 1");
         Assert.True(Active("NotEnoughPanel"));
         Assert.Contains("ﻪﮑﺳ", TextOf("NotEnoughText"));
-        Press("GoToShopButton");
+        Run("click GoToShopButton");
         Run("wait 1");
         Assert.True(Active("CoinShopPanel"));
         Assert.Equal(1000, (int)Data.Coin);
@@ -173,12 +165,12 @@ public class ShopTests : TestWorld
     {
         SavedGame(coin: 0, gold: 500, level: 10);
         ToHangar(offline: true);
-        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.BuyAirFighterWithGold", "wait 1");
+        Run("click NextAirButton", "wait 1", "click GoldPriceButton", "wait 1");
         Assert.True(Active("MainMenuPanel") && !Active("BuyAirFighterPanel"));
         Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 13");
-        Press("buyWithGoldMain");
+        Run("click buyWithGoldMain");
         Run("click MenuFuction.newShopSubPanel 3", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 4");
-        Press("buyWithGold");
+        Run("click buyWithGold");
 
         Assert.Equal(3, Log.Count(l => l == "Message: You need to be connected to the Internet to buy gold"));
         Assert.Equal(500, (int)Data.Gold);
@@ -190,9 +182,9 @@ public class ShopTests : TestWorld
     {
         SavedGame(coin: 0, gold: 100);
         ToHangar();
-        Run("click AirFighterSelection.NextAirFighter", "wait 1", "click AirFighterSelection.NextAirFighter", "wait 1",
-            "click AirFighterSelection.BuyAirFighterWithGold", "wait 1");
-        Press("YesBuyButton");
+        Run("click NextAirButton", "wait 1", "click NextAirButton", "wait 1",
+            "click GoldPriceButton", "wait 1");
+        Run("click YesBuyButton");
         Run("wait 1");
         Assert.Equal("70", TextOf("GoldTextMain"));
         Assert.True(Data.airFighter[2].bought);
@@ -205,9 +197,9 @@ public class ShopTests : TestWorld
     public void AMainWeaponBoughtWithCoinIsEquippedAndHungOnThePlane()
     {
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 1");
+        Run("click WeaponButton", "wait 1", "click MainWeaponSelection.MainWeaponFun 1");
         Assert.Equal("400", TextOf("coinMainWeaponPriceText"));
-        Press("buyWithCoinMain");
+        Run("click buyWithCoinMain");
         Run("wait 1");
 
         Assert.Equal(1600, (int)Data.Coin);
@@ -225,7 +217,7 @@ public class ShopTests : TestWorld
         ObscuredPrefs.SetInt("AIM6Active", 1);
         ObscuredPrefs.SetInt("MainWeaponActive", 1);
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 5");
+        Run("click WeaponButton", "wait 1", "click MainWeaponSelection.MainWeaponFun 5");
         Assert.True(Active("LAU21_MainLeft") && !Active("AIM6_MainLeft"));
         Run("click MainWeaponSelection.BackMainWeaponFun");
         Assert.Equal(1, (int)Data.mainWeaponActive);
@@ -236,7 +228,7 @@ public class ShopTests : TestWorld
     public void TheCarouselSnapsToTheChosenWeaponAndPlaysItsLock()
     {
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click ScrollRectSnap.GoToButton 3", "wait 2");
+        Run("click WeaponButton", "wait 1", "click ScrollRectSnap.GoToButton 3", "wait 2");
         var carousel = GameObject.Find("MainWeaponCarousel").GetComponent<ScrollRectSnap>();
         Assert.Equal(-900f, carousel.panel.anchoredPosition.x);
         Assert.True(carousel.lockObj[3].isPlaying);
@@ -249,21 +241,21 @@ public class ShopTests : TestWorld
     {
         SavedGame(coin: 5000, gold: 300);
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Run("click WeaponButton", "wait 1");
         Assert.True(Active("SecondSectionLocked"));
         Assert.False(GameObject.Find("SecondSectionButton").GetComponent<Button>().interactable);
 
-        Run("click MainWeaponSelection.SeconWeaponDisableBut");
+        Run("click SecondSectionLocked");
         Assert.True(Active("SecondSlotUnlockPanel"));
         Assert.False(GameObject.Find("UnlockWithCoinButton").GetComponent<Button>().interactable);
-        Press("UnlockWithGoldButton");
+        Run("click UnlockWithGoldButton");
         Run("wait 1");
         Assert.Equal(0, (int)Data.Gold);
         Assert.Equal(1, ObscuredPrefs.GetInt("SecondWeaponBouth"));
         Assert.False(Active("SecondSectionLocked") || Active("SecondSlotUnlockPanel"));
 
         Run("click MainWeaponSelection.secondWeaponFun 1");
-        Press("buyWithCoinSeco");
+        Run("click buyWithCoinSeco");
         Assert.Equal(5000 - 400, (int)Data.Coin);
         Assert.Equal(1, (int)Data.secoWeaponActive);
         Assert.True(Active("AIM6_SecondLeft"));
@@ -273,8 +265,8 @@ public class ShopTests : TestWorld
     public void AMachineGunBoughtWithCoinIsEquipped()
     {
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 3", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 1");
-        Press("buyWithCoin");
+        Run("click MachineGunButton", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 1");
+        Run("click buyWithCoin");
         Assert.Equal(1200, (int)Data.Coin);
         Assert.Equal(1, (int)Data.machinGunActive);
         Assert.Equal(1, ObscuredPrefs.GetInt("VULCAN6Active"));
@@ -287,7 +279,7 @@ public class ShopTests : TestWorld
     public void AFeatureDroppedOnTheSlotIsShownSavedAndKeptOnTheNextStart()
     {
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Run("click WeaponButton", "wait 1");
         Assert.Equal("ANTIMISSILE", TextOf("Feature1Text"));
         Run("click DropMe.OnPointerEnter FeatureAC130");
         Assert.Equal(Color.yellow, GameObject.Find("FeatureSlot1").GetComponent<Image>().color);
@@ -297,7 +289,7 @@ public class ShopTests : TestWorld
         Assert.Equal("AC-13", ObscuredPrefs.GetString("Feature1Active"));
 
         Restart();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Run("click WeaponButton", "wait 1");
         Assert.Equal("AC-13", TextOf("Feature1Text"));
     }
 }
