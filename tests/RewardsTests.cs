@@ -24,7 +24,7 @@ public class RewardsTests : TestWorld
 
     private static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
-    private static void Tap(string name) => Run("click " + name, "wait 0.1");
+    private static void Tap(string name) => Run("click " + name, "wait 1");
 
     private static void ReloadHangar()
     {
