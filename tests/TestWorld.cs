@@ -16,7 +16,7 @@ public abstract class TestWorld : IDisposable
 
     protected TestWorld()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs.json"));
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json"));
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
