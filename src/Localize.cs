@@ -36,30 +36,28 @@ public class Localize : LocalizeBase
 				case 0:
 					text.font = farsi;
 					text.alignment = TextAnchor.MiddleCenter;
-					// This negates the spacing that is already set, so every Farsi update flips
-					// the sign again; a spacing of 1 becomes -1, then back to 1 on the next Farsi
-					// update.
-					text.lineSpacing = text.lineSpacing * -1;
+					// Farsi lines are spaced negatively, however often the text is refreshed.
+					text.lineSpacing = -Mathf.Abs(text.lineSpacing);
 					break;
 				case 1:
 					text.font = farsi;
 					text.alignment = TextAnchor.MiddleRight;
-					text.lineSpacing = text.lineSpacing * -1;
+					text.lineSpacing = -Mathf.Abs(text.lineSpacing);
 					break;
 				case -1 :
 					text.font = farsi;
 					text.alignment = TextAnchor.MiddleLeft;
-					text.lineSpacing = text.lineSpacing * -1;
+					text.lineSpacing = -Mathf.Abs(text.lineSpacing);
 					break;
 				case 3 :
 					text.font = farsi;
 					text.alignment = TextAnchor.MiddleLeft;
-					text.lineSpacing = text.lineSpacing * -1;
+					text.lineSpacing = -Mathf.Abs(text.lineSpacing);
 					break;
 				default:
 					text.font = farsi;
 					text.alignment = TextAnchor.MiddleRight;
-					text.lineSpacing = text.lineSpacing * -1;
+					text.lineSpacing = -Mathf.Abs(text.lineSpacing);
 					break;
 			}
 		} 
@@ -70,29 +68,28 @@ public class Localize : LocalizeBase
 				case 0:
 					text.font = englisi;
 					text.alignment = TextAnchor.MiddleCenter;
-					// Multiplying by 1 leaves the current spacing as it is; it does not undo an
-					// earlier Farsi negation.
-					text.lineSpacing = text.lineSpacing * 1;
+					// English lines are spaced positively, undoing an earlier Farsi refresh.
+					text.lineSpacing = Mathf.Abs(text.lineSpacing);
 					break;
 				case 1:
 					text.font = englisi;
 					text.alignment = TextAnchor.MiddleRight;
-					text.lineSpacing = text.lineSpacing * 1;
+					text.lineSpacing = Mathf.Abs(text.lineSpacing);
 					break;
 				case -1:
 					text.font = englisi;
 					text.alignment = TextAnchor.MiddleLeft;
-					text.lineSpacing = text.lineSpacing * 1;
+					text.lineSpacing = Mathf.Abs(text.lineSpacing);
 					break;
 				case 3:
 					text.font = englisi;
 					text.alignment = TextAnchor.MiddleRight;
-					text.lineSpacing = text.lineSpacing * 1;
+					text.lineSpacing = Mathf.Abs(text.lineSpacing);
 					break;
 				default:
 					text.font = englisi;
 					text.alignment = TextAnchor.MiddleLeft;
-					text.lineSpacing = text.lineSpacing * 1;
+					text.lineSpacing = Mathf.Abs(text.lineSpacing);
 					break;
 			}
 		}

@@ -219,7 +219,7 @@ public class ModeSelection : MonoBehaviour {
             case 1:
                 if (energyMNG.sumFual >= 1)
                 {
-                    int ran = Random.Range(0, 1);
+                    int ran = Random.Range(0, 2);
 
                     if (ran == 0)
                     {
@@ -276,7 +276,7 @@ public class ModeSelection : MonoBehaviour {
                 // The second stage needs 2 energy, against 1 for the first.
                 if (energyMNG.sumFual >= 2)
                 {
-                    int ran = Random.Range(0, 1);
+                    int ran = Random.Range(0, 2);
 
                     if (ran == 0)
                     {

@@ -113,13 +113,12 @@ public class ScreenShot : MonoBehaviour {
             // EncodeToJPG needs the texture to be readable in its import settings, or this call
             // fails.
             var bytes = bote_IR.EncodeToJPG();
-            // This file name must match m_shareImageRelativePathIR or m_shareImageRelativePathEN,
-            // because GetImageFullPathIR and GetImageFullPathEN read the path from those fields.
-            var file = Application.persistentDataPath + "/BattleOfTheEagles_FRLow.JPG";
+            // Written under the same path that the shares attach (GetImageFullPathIR/EN).
+            var file = GetImageFullPathIR();
             System.IO.File.WriteAllBytes(file, bytes);
         } else {
             var bytes = bote_EN.EncodeToJPG();
-            var file = Application.persistentDataPath + "/BattleOfTheEagles_ENLow.JPG";
+            var file = GetImageFullPathEN();
             System.IO.File.WriteAllBytes(file, bytes);
         }
     }
