@@ -40,8 +40,9 @@ namespace GameStart
             Transform t = modes.transform;
             // The page's title picture, drawn in each language.
             Obj("ModeTitleImage", t, typeof(Image), typeof(LocalizechangeSprit));
-            Label("SurvivalLabel", t, "Survival");
+            Label("SurvivalLabel", ButtonTo("SurvivalButton", t, modes.CheckButtonSurvival).transform, "Survival");
             Label("StoryLabel", t, "Story");
+            modes.backButton = ButtonTo("ModeBackButton", t, modes.BackToMenu);
             ButtonTo("Level1Button", t, () => modes.LevelSelected(1));
             modes.level2Button = ButtonTo("Level2Button", t, () => modes.LevelSelected(2));
             // Armed at run time by LevelSelected with the stage's loader.

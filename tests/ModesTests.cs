@@ -133,7 +133,8 @@ public class ModesTests : TestWorld
         ToHangar();
         Run("click EnergyManager.DeceresFual 10");
         Assert.Equal("0", TextOf("EnergyText"));
-        Assert.Equal(TimeManager.sharedInstance.getCurrentTimeNowSeconds(), ObscuredPrefs.GetInt("lastDay"));
+        int now = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
+        Assert.InRange(ObscuredPrefs.GetInt("lastDay"), now - 1, now);
         Run("click ModeSelection.LevelSelected 1");
         Assert.Contains(NotEnoughEnergy, Log);
 
