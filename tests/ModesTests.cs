@@ -21,14 +21,7 @@ public class ModesTests : TestWorld
 
     private static bool Shown(string name) => GameObject.Find(name) != null;
 
-    /// <summary>A tap on the named button, as the engine's pointer click: only on an active, interactable one.</summary>
-    private static void Tap(string name)
-    {
-        var button = GameObject.Find(name)?.GetComponent<Button>();
-        Assert.True(button != null && button.interactable, name + " cannot be tapped");
-        button.onClick.Invoke();
-        Run("wait 0.1");
-    }
+    private static void Tap(string name) => Run("click " + name, "wait 0.1");
 
     /// <summary>Back to the hangar, as a mission's end loads it.</summary>
     private static void ReloadHangar()
