@@ -47,19 +47,32 @@ namespace GameStart
             // Pause menu, in-flight settings and gold to coin.
             gc.pauseMenuUI = Panel("PauseMenu", canvas);
             gc.pauseMenuPanel = Panel("PauseMenuPanel", gc.pauseMenuUI.transform, true);
-            gc.settingPanelUI = Panel("SettingPanel", gc.pauseMenuUI.transform);
-            gc.soundHandler = Add<ToggleController>("SoundToggle", gc.settingPanelUI.transform);
-            gc.musicHandler = Add<ToggleController>("MusicToggle", gc.settingPanelUI.transform);
-            gc.invertHandler = Add<ToggleController>("InvertToggle", gc.settingPanelUI.transform);
+            Transform pause = gc.pauseMenuPanel.transform;
+            ButtonTo("ResumeButton", pause, gc.Resume);
+            ButtonTo("SettingButton", pause, gc.OpenSettingPanel);
+            ButtonTo("CoinShopButton", pause, () => { gc.OpenCoinBuyPanel(); gc.ChangeGoldToCoinSlider(); });
+            ButtonTo("MainMenuButton", pause, gc.ActiveYesOrNoPanel);
             gc.yesOrNoPanel = Panel("YesOrNoPanel", gc.pauseMenuUI.transform);
+            ButtonTo("YesButton", gc.yesOrNoPanel.transform, gc.LoadMainMenu);
+            ButtonTo("NoButton", gc.yesOrNoPanel.transform, gc.DeActiveYesOrNoPanel);
+
+            gc.settingPanelUI = Panel("SettingPanel", gc.pauseMenuUI.transform);
+            Transform settings = gc.settingPanelUI.transform;
+            gc.soundHandler = Switch("Sound", settings, gc.SelectionSoundToggle);
+            gc.musicHandler = Switch("Music", settings, gc.SelectionMusicToggle);
+            gc.invertHandler = Switch("Invert", settings, gc.SelectionInvertToggle);
+            ButtonTo("SettingBackButton", settings, gc.BackToPauseMnue);
+
             gc.coinBuyPanel = Panel("CoinBuyPanel", gc.pauseMenuUI.transform);
             gc.changeSliderCoin = Add<Slider>("GoldToCoinSlider", gc.coinBuyPanel.transform);
             gc.changeSliderCoin.wholeNumbers = true;
             gc.changeSliderCoin.onValueChanged.AddListener(v => gc.ChangeGoldToCoinSlider());
             gc.goldToCoin = Add<Text>("GoldToCoinText", gc.coinBuyPanel.transform);
             gc.goldToCoinButton = ButtonTo("BuyCoinToGold", gc.coinBuyPanel.transform, gc.BuyCoin);
+            ButtonTo("CoinBackButton", gc.coinBuyPanel.transform, gc.BackToPauseMnue);
             gc.BuyCoinMassagePanel = Panel("BuyCoinMassagePanel", gc.coinBuyPanel.transform);
             gc.MasssageCoin = Add<Text>("MassageCoinText", gc.BuyCoinMassagePanel.transform);
+            ButtonTo("CoinMassageOkButton", gc.BuyCoinMassagePanel.transform, gc.DeActiveMassageCoinBuy);
 
             // End of the mission: results, then "mission complete" and the way back to the hangar.
             gc.gameOverPanel = Panel("GameOverPanel", canvas);
@@ -87,6 +100,15 @@ namespace GameStart
             }
             gc.firstLuncheObjct = new[] { Obj("TakeOffArrow", canvas, typeof(Image)), Obj("FireArrow", canvas, typeof(Image)) };
             return hud;
+        }
+
+        // An in-flight switch: its picture shows the setting; its off and on buttons choose 0 or 1.
+        private static ToggleController Switch(string name, Transform parent, System.Action<int> select)
+        {
+            var toggle = Add<ToggleController>(name + "Switch", parent);
+            ButtonTo(name + "OffButton", toggle.transform, () => select(0));
+            ButtonTo(name + "OnButton", toggle.transform, () => select(1));
+            return toggle;
         }
     }
 }

@@ -145,7 +145,7 @@ public class MissionRulesTests : MissionWorld
     {
         ToHangar();
         Run("click MenuFuction.DeletSaveData");
-        StartSurvival(1);
+        StartSurvival();
         Assert.True(Game.firstLunchBool);
         Assert.Equal(Game.FirstLunchlevelTransform.position, Player.transform.position);
         Assert.True(GameObject.Find("TutorialPanel0") != null);
@@ -159,7 +159,7 @@ public class MissionRulesTests : MissionWorld
         Assert.Equal(3, (int)Game.enemyDeathInGame);
         Assert.Equal(1, (int)Data.playerDeathNow);
         Assert.Equal(1, ObscuredPrefs.GetInt("FirstLunche"));
-        Run("click GameController.GoToHangerButton", "wait 1");
+        Run("click GoToHangerButton", "wait 1");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
     }
 }

@@ -19,17 +19,19 @@ public abstract class MissionWorld : TestWorld
     protected static GameObject Player => GameObject.Find("Player");
     protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
 
-    /// <summary>From the hangar, picks a survival stage and starts it as its buttons do.</summary>
-    protected static void StartSurvival(int stage)
+    /// <summary>From the hangar, taps the first survival stage (until it comes by day, when asked) and starts it.</summary>
+    protected static void StartSurvival(bool day = false)
     {
-        Run("click ModeSelection.LevelSelected " + stage, "click ModeSelection.Level" + stage + "ButtonFun", "wait 2.5", "click ModeSelection.TapToStartFun", "wait 0.5");
-        Assert.Equal("Level" + stage, EngineLoop.ActiveScene);
+        Run("click Level1Button");
+        for (int i = 0; day && !Data.dayMode && i < 20; i++) Run("click Level1Button");
+        Run("click StartBattle", "wait 2.5", "click TapToStart", "wait 0.5");
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
     }
 
-    /// <summary>From the hangar, picks a story mission and starts it as its buttons do.</summary>
+    /// <summary>From the hangar, picks a story mission (what its button calls) and starts it.</summary>
     protected static void StartStory(int mission)
     {
-        Run("click ModeSelection.LevelSelectedStoryMode " + mission, "click ModeSelection.StoryLevelStart", "wait 2.5", "click ModeSelection.TapToStartFun", "wait 0.5");
+        Run("click ModeSelection.LevelSelectedStoryMode " + mission, "click StoryModeStartButton", "wait 2.5", "click TapToStart", "wait 0.5");
     }
 }
 
@@ -39,7 +41,7 @@ public class MissionTests : MissionWorld
     public void SurvivalMissionIsFoughtPausedAndLandedThenTheHangarCountsIt()
     {
         ToHangar();
-        StartSurvival(1);
+        StartSurvival();
         Assert.Equal(Scenes.BandSpawn(0), Player.transform.position);
 
         Run("press TakeOff", "release TakeOff", "wait 4");
@@ -61,12 +63,14 @@ public class MissionTests : MissionWorld
         Data.Gold = 10;
         Run("press PuseButton", "release PuseButton");
         Assert.Equal(0f, Time.timeScale);
-        Run("click GameController.OpenSettingPanel", "click GameController.SelectionMusicToggle 0", "click GameController.BackToPauseMnue");
+        Run("click SettingButton", "click MusicOffButton", "click SettingBackButton");
         Assert.True(Game.MusicSource.mute);
-        Run("click GameController.OpenCoinBuyPanel", "click GameController.ChangeGoldToCoinSlider", "click Slider.set_value 3", "click GameController.BuyCoin");
+        Assert.Equal(0, ObscuredPrefs.GetInt("MusicSetting"));
+        Run("click CoinShopButton", "slide GoldToCoinSlider 3", "click BuyCoinToGold");
         Assert.Equal(7, (int)Data.Gold);
         Assert.Equal(2055, (int)Data.Coin);
-        Run("click GameController.DeActiveMassageCoinBuy", "click GameController.BackToPauseMnue", "press PuseButton", "release PuseButton");
+        Assert.Equal("3 Change To 60", TextOf("MassageCoinText"));
+        Run("click CoinMassageOkButton", "click CoinBackButton", "press PuseButton", "release PuseButton");
         Assert.Equal(1f, Time.timeScale);
 
         // Over the landing zone: glide, roll out, "MISSION COMPLETE", the hangar.
@@ -107,7 +111,7 @@ public class MissionTests : MissionWorld
     {
         ToHangar();
         // A survival mission is flown by day: the take-off rail, the follow camera, the landing rail.
-        StartSurvival(1);
+        StartSurvival(day: true);
         Assert.Equal("levelDay", RenderSettings.skybox.name);
         Assert.Equal("m_lightMapSize3.m_lightmapArray", LightmapSettings.lightmaps[1].lightmapColor.name);
         Run("press TakeOff", "release TakeOff", "wait 0.5");
