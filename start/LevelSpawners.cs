@@ -83,7 +83,7 @@ namespace GameStart
             GameObject go = Obj("WaveSpawnerFirstLunch", parent, typeof(WaveSpawner));
             go.SetActive(false);
             var s = go.GetComponent<WaveSpawner>();
-            s.spawnPoint = Points("AirSpawn", go.transform, new Vector3(950f, 200f, 1000f), new Vector3(1050f, 200f, 1000f));
+            s.spawnPoint = Points("AirSpawn", go.transform, new Vector3(950f, 200f, 1400f), new Vector3(1050f, 200f, 1400f));
             s.waveCounter = hud.Counter;
             s.vaweMassege = hud.Message;
             s.m_Animator = hud.Animator;

@@ -52,7 +52,8 @@ namespace GameStart
                 TankRoute(route, new Vector3(route == TankRoutes[0] ? 800f : 1200f, 0f, 1300f), 150f);
             }
 
-            // Take-off around the spawns, landing ahead of them (LandingAir shows its button within 500 units).
+            // Take-off around the spawns; the landing zone lies ahead of them, out of reach of the spawned jets' sight
+            // (LandingAir shows its button while the player is within 500 units).
             var takeOff = Add<TakeOffAir>("TakeOffZone");
             takeOff.startMission = true;
             takeOff.transform.position = new Vector3(1000f, 0f, 0f);
@@ -60,10 +61,10 @@ namespace GameStart
             takeOffArea.isTrigger = true;
             takeOffArea.size = new Vector3(300f, 30f, 120f);
             var landing = Add<LandingAir>("LandingZone");
-            landing.transform.position = new Vector3(1000f, 0f, 700f);
+            landing.transform.position = new Vector3(1000f, 0f, 450f);
             var landingArea = Add<SphereCollider>(landing.gameObject);
             landingArea.isTrigger = true;
-            landingArea.radius = 450f;
+            landingArea.radius = 400f;
             Unset(landing, "player");
             sizes["nodes"] = 3;
 

@@ -78,10 +78,11 @@ public class MissionTests : MissionWorld
         Assert.True(Game.gameOverPanel.activeSelf);
         Run("wait 6");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
-        Assert.True(Data.endGameActive);
         Assert.Equal(1, (int)Data.enemyDeathTotal);
-        Assert.True(Data.coinNow > 0 && Data.airEnemyDeath > 0);
+        Assert.True(Data.airEnemyDeath > 0 && Data.coinNow > 0);
         Assert.Equal((int)Data.scorePlayerGame, (int)Data.highScoreLevel1);
+        Run("wait 6");
+        Assert.Equal((Data.coinNow.ToString(), Data.scorePlayerGame.ToString(), Data.xpGameNow.ToString()), (TextOf("CoinEndGame"), TextOf("ScoreEndGame"), TextOf("XpEndGame")));
     }
 
     [Fact]
