@@ -352,6 +352,8 @@ public class GameController : MonoBehaviour
         Time.timeScale = 1f;       
         GameFinished();       
         pauseMenuUI.SetActive(false);
+        // The pause flag is static: left set, the next mission's first pause press would resume.
+        GameIsPaused = false;
 
     }
 

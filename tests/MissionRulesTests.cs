@@ -162,4 +162,20 @@ public class MissionRulesTests : MissionWorld
         Run("click GoToHangerButton", "wait 1");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
     }
+
+    [Fact]
+    public void QuittingFromThePauseMenuEndsTheMissionAndTheNextOnePausesOnTheFirstPress()
+    {
+        ToHangar();
+        StartSurvival();
+        Run("press PuseButton", "release PuseButton", "click MainMenuButton", "click YesButton");
+        Assert.True(Game.gameOverPanel.activeSelf);
+        Run("wait 5");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+
+        StartSurvival();
+        Run("press PuseButton", "release PuseButton");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Game.pauseMenuUI.activeSelf);
+    }
 }
