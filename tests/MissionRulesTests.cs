@@ -116,7 +116,17 @@ public class MissionRulesTests : MissionWorld
         Run("press TakeOff", "release TakeOff", "wait 4");
         Transform player = Player.transform;
         GameObject jet = Place(spawner.waves[1].enemy, player.position + player.forward * 450f, -player.forward);
-        Assert.True(Fires(jet, 2f));
+        DamageBase shot = null;
+        for (float t = 0f; t < 3f && shot == null; t += 0.05f)
+        {
+            Run("wait 0.05");
+            shot = Object.FindObjectsOfType<DamageBase>().FirstOrDefault(d => d.Owner == jet && d.name != "Flare(Clone)" && d.TargetTag.Contains("Player")
+                && Vector3.Distance(d.transform.position, player.position) is > 150f and < 250f);
+        }
+        Assert.True(shot != null);
+        // The anti-missile clears the shots coming at the plane.
+        Run("press AntiMissileFire", "release AntiMissileFire");
+        Assert.True(shot == null);
 
         // A missile in the air: the jet throws flares, speeds up or slows down.
         var motor = jet.GetComponent<EnemyMotor>();

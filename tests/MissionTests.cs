@@ -9,9 +9,15 @@ using Xunit;
 
 public abstract class MissionWorld : TestWorld
 {
+    // A fresh game process: a fixed random sequence, no pause left by an earlier mission, touch controls let go.
     protected MissionWorld()
     {
         Random.InitState(7);
+        GameController.GameIsPaused = false;
+        foreach (string button in new[] { "TakeOff", "Landing", "PuseButton", "MachinGunFire", "MainWeaponFire", "AntiMissileFire" })
+            ControlFreak2.CF2Input.Release(button);
+        ControlFreak2.CF2Input.SetAxis("Horizontal", 0f);
+        ControlFreak2.CF2Input.EndFrame();
     }
 
     protected static GameDataManager Data => GameDataManager.Instance;
@@ -46,10 +52,14 @@ public class MissionTests : MissionWorld
 
         Run("press TakeOff", "release TakeOff", "wait 4");
         Assert.True(Player.transform.position.y > 30f);
+        Run("axis Horizontal 0.5", "wait 1", "axis Horizontal 0");
+        Assert.True(Player.transform.forward.x > 0.05f);
 
-        // The gun locks the aim assist; missiles home on the first wave's jet.
-        Run("press MachinGunFire", "wait 0.5", "release MachinGunFire");
+        // The gun fires and locks the aim assist; missiles home on the first wave's jet.
+        Run("press MachinGunFire", "wait 0.5");
+        Assert.Contains(Object.FindObjectsOfType<SolvoVik.DamageBase>(), d => d.name == "PlayerBullet(Clone)");
         Assert.True(LockAbility.inst.lockAbilitybool);
+        Run("release MachinGunFire");
         Run("press MainWeaponFire", "wait 5", "release MainWeaponFire");
         Assert.Equal(1, (int)Game.enemyDeathInGame);
         Assert.True(Game.enemyF16InGame > 0 && Game.xpGame > 0 && Game.coinGame > 0);
