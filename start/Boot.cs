@@ -13,8 +13,16 @@ namespace GameStart
 
         private static void BuildBoot()
         {
-            Transform canvas = Obj("Canvas", null).transform;
+            // The services: kept across scenes (TimeManager and FireBaseAnalyticsFun keep their object). AccountInfo
+            // comes first: SignToGoogle.Start logs in through AccountInfo.Instance, which AccountInfo's Start sets.
+            GameObject services = Obj("Services", null);
+            Add<AccountInfo>(services);
+            Add<SignToGoogle>(services);
+            Add<TimeManager>(services).timeServerUrl = TimeUrl ?? "";
+            Add<FireBaseAnalyticsFun>(services);
 
+            // The boot canvas: gone with the scene.
+            Transform canvas = Obj("Canvas", null).transform;
             var loader = Add<LoadFirstLevel>("LoadFirstLevel");
             loader.LevelAfterSponsors = "MainMenu 1";
             loader.FirstLunchLevel = "MainMenu 1";
@@ -23,28 +31,34 @@ namespace GameStart
             loader.loadingBarObj = Panel("LoadingBar", loader.loadingPanel.transform);
             loader.loadingBar = Add<Slider>("LoadingSlider", loader.loadingBarObj.transform);
             loader.loadingText = Add<Text>("LoadingText", loader.loadingPanel.transform);
+            // Each answer also tells SignToGoogle, which stores it for the next start and signs in (or logs in to
+            // the backend without Google).
             loader.askGooglePlayLogin = Panel("SignInQuestionPanel", canvas);
-            ButtonTo("Yes", loader.askGooglePlayLogin.transform, loader.Yes);
-            ButtonTo("No", loader.askGooglePlayLogin.transform, loader.No);
+            var google = services.GetComponent<SignToGoogle>();
+            ButtonTo("Yes", loader.askGooglePlayLogin.transform, () => { loader.Yes(); google.StartYesSighnInGoogle(); });
+            ButtonTo("No", loader.askGooglePlayLogin.transform, () => { loader.No(); google.StartNoSignInGoogle(); });
 
-            GameObject services = Obj("Services", null);
-            Add<SignToGoogle>(services);
-            Add<AccountInfo>(services);
-            Add<TimeManager>(services).timeServerUrl = TimeUrl ?? "";
-            Add<FireBaseAnalyticsFun>(services);
-            var overlay = Add<LoadingManagerProgress>("LoadingManagerProgress", canvas);
+            // The overlay and pop-ups over every scene: their own root, which they keep across scenes.
+            Transform overlayCanvas = Obj("OverlayCanvas", null).transform;
+            var overlay = Add<LoadingManagerProgress>("LoadingManagerProgress", overlayCanvas);
             overlay.popUpMassagePanel = Panel("MessagePopUpPanel", overlay.transform);
-            overlay.popUpWithButtonPanel = Panel("ButtonPopUpPanel", overlay.transform);
+            overlay.popUpMassageText = Add<Text>("MessagePopUpText", overlay.popUpMassagePanel.transform);
+            // The settings' "go online" question: its button signs in to Google from the settings.
+            overlay.popUpWithButtonPanel = Panel("GoOnlinePopUpPanel", overlay.transform);
+            GameObject goOnline = overlay.popUpWithButtonPanel;
+            ButtonTo("SignInGoogleButton", goOnline.transform, () => { google.GoogleSingInButtonSetting(); goOnline.SetActive(false); });
+            ButtonTo("CloseButton", goOnline.transform, () => goOnline.SetActive(false));
             overlay.loadingPanel = Panel("MiddleLoadingPanel", overlay.transform);
-            Add<PopupView>("PopupView", canvas);
-            DontDestroyOnLoad(overlay.gameObject);
+            var popups = Add<PopupView>("PopupView", overlayCanvas);
+            popups.messagePanel = Panel("TitledMessagePanel", popups.transform);
+            popups.messageTitleText = Add<Text>("TitledMessageTitle", popups.messagePanel.transform);
+            popups.messageText = Add<Text>("TitledMessageText", popups.messagePanel.transform);
+            popups.ratePanel = Panel("RatePopUpPanel", popups.transform);
 
             var data = Add<GameDataManager>("GameDataManager");
             Catalogue(data);
             Unset(data, "goldText", "coinText", "slideText");
             WireAll(new Dictionary<string, int> { ["airFighter"] = 13, ["mainWeapon"] = 17, ["secondWeapon"] = 6, ["machineGun"] = 6, ["mission"] = 11 });
         }
-
-        private static void DontDestroyOnLoad(GameObject go) => UnityEngine.Object.DontDestroyOnLoad(go);
     }
 }
