@@ -1,4 +1,5 @@
-// The game's pop-up windows that stay over every scene: the failed Google sign-in notice, a titled
+// The game's pop-up windows that stay over every scene: the failed Google sign-in notice (the
+// native "try again?" dialog, answered through AndroidConnectingGoogle's callback), a titled
 // message, and the one-time "rate the game" request. Titles and messages come in reading order
 // (Farsi included) and are put in display form here. The scene wires the panels, the texts and
 // the panels' buttons.
@@ -9,8 +10,6 @@ using UnityEngine.UI;
 public class PopupView : MonoBehaviour
 {
     public static PopupView instance;
-
-    public GameObject googleLoginPanel;
 
     public GameObject messagePanel;
     public Text messageTitleText;
@@ -35,7 +34,7 @@ public class PopupView : MonoBehaviour
     public void GoogleLoginPopUp()
     {
         Debug.Log("Pop-up: Google sign-in failed");
-        googleLoginPanel.SetActive(true);
+        new NativeConnectingGoogle("Google Play", "Problem signing in with the Google Play account. Try again?", "Try again", "No").initGoogleLogin();
     }
 
     public void OnMessagePopUp(string title, string massage)
