@@ -293,10 +293,12 @@ namespace GameDataManagment
             ObscuredPrefs.SetInt("TotalPlayerDeath", playerTotalDeath);
 
             // connectToPlayfab is checked first so the profile chain is only read when connected.
-            // A null DisplayName skips the online score update.
+            // A null DisplayName skips the online score updates: the total, and this game's score on
+            // the daily and weekly boards.
             if (AccountInfo.connectToPlayfab && AccountInfo.instance.InfoFab.PlayerProfile.DisplayName != null)
             {
                 AccountInfo.Instance.UpdateTotalScore();
+                AccountInfo.Instance.UpdateDataInfoDayliWeeklyScore(scorePlayerGame);
             }
 
             if (googleManager.userSignedIn)
