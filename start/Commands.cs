@@ -56,11 +56,13 @@ namespace GameStart
         {
             string[] parts = words[0].Split('.');
             Type type = FindType(parts[0]) ?? throw new ArgumentException("no type " + parts[0]);
-            var target = UnityEngine.Object.FindObjectsOfType(type).FirstOrDefault() ?? throw new ArgumentException("no active " + parts[0]);
+            var target = UnityEngine.Object.FindObjectsOfType(type).FirstOrDefault();
             string[] args = words.Skip(1).ToArray();
             MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == parts[1] && x.GetParameters().Length == args.Length)
                 ?? throw new ArgumentException("no method " + words[0] + " with " + args.Length + " arguments");
+            // A static method (such as a native dialog's Create) needs no object of the type in the scene.
+            if (target == null && !m.IsStatic) throw new ArgumentException("no active " + parts[0]);
             object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
             try
             {

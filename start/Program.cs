@@ -1,5 +1,6 @@
 // The start program: registers the scenes, starts the time server stand-in, loads "LoadingFirst" and runs the frame
-// loop on the commands typed on standard input (see README).
+// loop on the commands typed on standard input (see README). Options: --offline (no time server), --no-google (Google
+// sign-in fails).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -11,6 +12,8 @@ namespace GameStart
         public static int Main(string[] args)
         {
             bool offline = args.Contains("--offline");
+            // No Google account on the device: every Google sign-in fails (the retry dialog's path).
+            GooglePlayGames.PlayGamesPlatform.SignInRefused = args.Contains("--no-google");
             Boot(offline);
             string line;
             while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
