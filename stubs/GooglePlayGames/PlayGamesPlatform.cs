@@ -17,6 +17,18 @@ namespace GooglePlayGames
         // Set by the start program or a test: sign-in fails while true (no account on the device).
         public static bool SignInRefused;
 
+        // Control API (the stand-in's own, for tests): a fresh device and account, with no platform, no signed-in player
+        // and no saved games, and sign-in allowed.
+        public static void Reset()
+        {
+            if (instance != null && Social.Active == instance)
+            {
+                Social.Active = null;
+            }
+            instance = null;
+            SignInRefused = false;
+        }
+
         // Logs what the service does through Debug.Log.
         public static bool DebugLogEnabled { get; set; }
 
