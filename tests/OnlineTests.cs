@@ -1,0 +1,281 @@
+// Jobs 2, 3, 4 and 23: Google sign-in and the cloud save, the PlayFab account, the leaderboards, the native dialogs.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using GameDataManagment;
+using GameStart;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi.SavedGame;
+using PlayFab;
+using PlayFab.ClientModels;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using ObscuredPrefs = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs;
+
+/// <summary>A fresh device for each test (no Google account signed in, no cloud save) and the start's commands.</summary>
+public abstract class OnlineWorld : TestWorld
+{
+    protected OnlineWorld()
+    {
+        PlayGamesPlatform.Reset();
+        NewProcess();
+    }
+
+    // The game's statics that a new process starts without (the others are objects gone with the scene).
+    private static void NewProcess()
+    {
+        AccountInfo.instance = null;
+        AccountInfo.connectToPlayfab = false;
+    }
+
+    /// <summary>The sign-in question's buttons: each tells the loader and SignToGoogle.</summary>
+    protected static void Answer(bool yes)
+        => Run(yes ? "click LoadFirstLevel.Yes" : "click LoadFirstLevel.No", yes ? "click SignToGoogle.StartYesSighnInGoogle" : "click SignToGoogle.StartNoSignInGoogle");
+
+    /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade).</summary>
+    protected static void ToQuestion(bool offline = false)
+    {
+        Program.Boot(offline);
+        Run("wait 14");
+        Assert.True(Active("SignInQuestionPanel"));
+    }
+
+    /// <summary>Starts the game, answers the question and waits for the hangar.</summary>
+    protected static void Start(bool yes, bool offline = false)
+    {
+        ToQuestion(offline);
+        Answer(yes);
+        Run("wait 6");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+    }
+
+    /// <summary>The game started again, as a new process: the saved prefs, the servers and the device stay.</summary>
+    protected static void Restart(bool offline = false)
+    {
+        EngineLoop.Reset();
+        NewProcess();
+        Program.Boot(offline);
+    }
+
+    /// <summary>Another player of the title, with a display name and an all-time score.</summary>
+    protected static void Rival(string name, int score)
+    {
+        PlayFabClientAPI.LoginWithCustomID(new LoginWithCustomIDRequest { CustomId = name, CreateAccount = true }, r => { }, e => { });
+        PlayFabServer.AnswerPendingCalls();
+        PlayFabClientAPI.UpdateUserTitleDisplayName(new UpdateUserTitleDisplayNameRequest { DisplayName = name }, r => { }, e => { });
+        var stat = new StatisticUpdate { StatisticName = "PLAYER_SCORE_EN", Value = score };
+        PlayFabClientAPI.UpdatePlayerStatistics(new UpdatePlayerStatisticsRequest { Statistics = new List<StatisticUpdate> { stat } }, r => { }, e => { });
+        PlayFabServer.AnswerPendingCalls();
+    }
+
+    /// <summary>The player's gold on the server.</summary>
+    protected static int ServerGold()
+    {
+        int gold = 0;
+        var parts = new GetPlayerCombinedInfoRequestParams { GetUserVirtualCurrency = true };
+        PlayFabClientAPI.GetPlayerCombinedInfo(new GetPlayerCombinedInfoRequest { InfoRequestParameters = parts },
+            r => r.InfoResultPayload.UserVirtualCurrency.TryGetValue("PG", out gold), e => { });
+        PlayFabServer.AnswerPendingCalls();
+        return gold;
+    }
+
+    protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
+
+    protected static bool Active(string name) => GameObject.Find(name) != null;
+
+    /// <summary>What the cloud save holds, split into its fields ("" when there is none).</summary>
+    protected static string[] Cloud()
+    {
+        string save = "";
+        ISavedGameClient client = PlayGamesPlatform.Instance.SavedGame;
+        client.OpenWithAutomaticConflictResolution("BattleOfTheEagles", DataSource.ReadCacheOrNetwork, ConflictResolutionStrategy.UseLongestPlaytime,
+            (status, meta) => client.ReadBinaryData(meta, (s, data) => save = Encoding.ASCII.GetString(data)));
+        return save.Split('|');
+    }
+}
+
+public class GoogleTests : OnlineWorld
+{
+    [Fact]
+    public void YesSignsInAndUploadsThenTheNextStartSignsInAndDownloads()
+    {
+        Start(yes: true);
+        Assert.True(SignToGoogle.SharedInstance.userSignedIn);
+        Assert.Equal("2000", Cloud()[2]);
+
+        // Progress lost on the device comes back from the cloud at the next start, with no question asked.
+        ObscuredPrefs.SetInt("Coin", 5);
+        Restart();
+        Run("wait 16");
+        Assert.Contains("PlayGames: read saved game: Success, 205 bytes", Log);
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+        Assert.Equal("2000", TextOf("CoinTextMain"));
+    }
+
+    [Fact]
+    public void TheSettingsOnlineToggleSignsInAndUploadsOrTurnsItselfOffWhenRefused()
+    {
+        Start(yes: false);
+        ObscuredPrefs.SetInt("Coin", 1234);
+
+        PlayGamesPlatform.SignInRefused = true;
+        Run("click SettingMenu.OnlineStatus");
+        Assert.True(Active("GoOnlinePopUpPanel"));
+        Run("click SignToGoogle.GoogleSingInButtonSetting", "wait 5");
+        Assert.False(SignToGoogle.SharedInstance.userSignedIn);
+        Assert.Contains("[dialog] Google Play: Problem signing in with the Google Play account. Try again? [Try again] [No]", Log);
+        Assert.Equal("Problem To Logging with the Google Play Account", TextOf("MessagePopUpText"));
+        Assert.False(GameObject.FindObjectOfType<SettingMenu>().onlineHandler.isOn);
+        Assert.Equal(2, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
+
+        PlayGamesPlatform.SignInRefused = false;
+        Run("click SignToGoogle.GoogleSingInButtonSetting", "wait 5");
+        Assert.True(SignToGoogle.SharedInstance.userSignedIn);
+        Assert.Equal(1, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
+        Assert.Equal("1234", Cloud()[2]);
+    }
+
+    [Fact]
+    public void ARefusedSignInAtBootAsksToRetryAndTheRetrySignsIn()
+    {
+        PlayGamesPlatform.SignInRefused = true;
+        ToQuestion();
+        Answer(yes: true);
+        Assert.Contains("[dialog] Google Play: Problem signing in with the Google Play account. Try again? [Try again] [No]", Log);
+
+        PlayGamesPlatform.SignInRefused = false;
+        Run("click AndroidConnectingGoogle.OnConnectingGoogleCallBack 0", "wait 6");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+        Assert.True(SignToGoogle.SharedInstance.userSignedIn);
+        Assert.Equal(0, ObscuredPrefs.GetInt("DonotSave"));
+    }
+}
+
+public class PlayFabAccountTests : OnlineWorld
+{
+    [Fact]
+    public void TheDeviceLogsInGoldFollowsTheGameAndANameIsRegistered()
+    {
+        Start(yes: false);
+        Assert.True(AccountInfo.connectToPlayfab);
+        Assert.Equal(SignToGoogle.SharedInstance.playFabID, ObscuredPrefs.GetString("PlayFabId"));
+
+        Run("click GameDataManager.PlusGold 50", "wait 0.1", "click GameDataManager.PlusGold -20", "wait 0.1");
+        Assert.Equal("30", TextOf("GoldTextMain"));
+        Assert.Equal(30, ServerGold());
+
+        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+        Assert.Equal("Username Has Been Successfully Registered", TextOf("MessagePopUpText"));
+        Assert.Equal("Ace", ObscuredPrefs.GetString("USERNAME"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("Registered"));
+        Assert.Equal("Ace", SignToGoogle.SharedInstance.userNamePlayFab);
+    }
+
+    [Fact]
+    public void ATakenOrEmptyNameIsRefused()
+    {
+        Rival("Ace", 10);
+        Start(yes: false);
+
+        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+        Assert.Equal("This name is unavailable Please choose another name", TextOf("MessagePopUpText"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("Registered"));
+
+        Run("type UserNameInput", "click LeaderBoardManager.Register", "wait 0.2");
+        Assert.Equal("Please Insert a UserName", TextOf("NamePopUpText"));
+        Assert.True(GameObject.Find("NamePopUp").GetComponent<Animator>().IsTriggerSet("PopUpStart"));
+        Assert.Null(SignToGoogle.SharedInstance.userNamePlayFab);
+    }
+
+    [Fact]
+    public void GoldIsNotSyncedAfterAStartWithoutConnection()
+    {
+        // Yes to Google with no connection: the loader takes the no-internet load and marks the save as offline.
+        Start(yes: true, offline: true);
+        Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
+        Run("click GameDataManager.PlusGold 50", "wait 0.1");
+        Assert.Equal("50", TextOf("GoldTextMain"));
+        Assert.Equal(0, ServerGold());
+    }
+}
+
+public class LeaderBoardTests : OnlineWorld
+{
+    [Fact]
+    public void TheAllTimeBoardRanksThePlayersAndShowsTheOwnRank()
+    {
+        Rival("Zed", 500);
+        Start(yes: false);
+        GameDataManager.Instance.totalScore = 120;
+        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+
+        Run("click LeaderBoardManager.LeaderBoardeButtonFun", "wait 0.2");
+        Assert.Equal(new[] { "Zed", "500", "Ace", "120" }, new[] { TextOf("AllTimeName1"), TextOf("AllTimeScore1"), TextOf("AllTimeName2"), TextOf("AllTimeScore2") });
+        Assert.False(Active("AllTimeRow3"));
+        Assert.Equal(("Ace", "2"), (TextOf("AllTimePlayerName"), TextOf("AllTimePlayerRank")));
+        Assert.False(Active("MiddleLoadingPanel"));
+    }
+
+    [Fact]
+    public void AMissionScoreReachesTheDailyAndWeeklyBoards()
+    {
+        Start(yes: false);
+        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+
+        // Back from a mission: the summary's collect button.
+        GameDataManager.Instance.scorePlayerGame = 75;
+        Run("click CameraMenuRotation.endGameDeActive", "wait 0.2");
+        Run("click LeaderBoardManager.CeackLeaderBoardDaily", "wait 0.2");
+        Assert.Equal(("Ace", "75"), (TextOf("DailyName1"), TextOf("DailyScore1")));
+        Assert.Equal(("Ace", "1"), (TextOf("DailyPlayerName"), TextOf("DailyPlayerRank")));
+        Run("click LeaderBoardManager.CeackLeaderBoardWeekly", "wait 0.2");
+        Assert.Equal(("Ace", "75"), (TextOf("WeeklyName1"), TextOf("WeeklyScore1")));
+    }
+
+    [Fact]
+    public void WithoutANameTheBoardButtonOpensTheRegistrationAndWithoutConnectionItRefuses()
+    {
+        Start(yes: false);
+        Run("click LeaderBoardManager.LeaderBoardeButtonFun", "wait 1");
+        Assert.Equal(12, MenuFuction.instance.currentPageIndex);
+
+        AccountInfo.connectToPlayfab = false;
+        Run("click LeaderBoardManager.LeaderBoardeButtonFun");
+        Assert.Equal("Cannot connect to server", TextOf("TitledMessageTitle"));
+    }
+}
+
+public class NativeDialogTests : OnlineWorld
+{
+    [Fact]
+    public void TheExitAndTamperedCopyDialogsAnswerThroughTheirCallbacks()
+    {
+        Start(yes: false);
+
+        Run("click AndroidExit.Create Exit Leave?", "click AndroidExit.OnExitPopUpCallBack 1");
+        Assert.Contains("[dialog] Exit: Leave? [Yes] [No]", Log);
+        Assert.Contains("Interstitial dropped", Log);
+        Assert.False(EngineLoop.QuitRequested);
+        Assert.Null(GameObject.Find("AndroidExitPopup"));
+
+        Run("click AndroidCrackApp.Create Tampered Copy", "click AndroidCrackApp.OnCrackAppPopUpCallBack 1");
+        Assert.Contains("[dialog] Tampered: Copy [Yes] [No]", Log);
+        Assert.False(EngineLoop.QuitRequested);
+        Run("click AndroidCrackApp.Create Tampered Copy", "click AndroidCrackApp.OnCrackAppPopUpCallBack 0");
+        Assert.True(EngineLoop.QuitRequested);
+    }
+
+    [Fact]
+    public void NoToTheRetryDialogAtBootLoadsWithoutGoogleAndMarksTheSaveOffline()
+    {
+        PlayGamesPlatform.SignInRefused = true;
+        ToQuestion();
+        Answer(yes: true);
+        Run("click AndroidConnectingGoogle.OnConnectingGoogleCallBack 1");
+        Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
+        Run("wait 6");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+        Assert.False(SignToGoogle.SharedInstance.userSignedIn);
+    }
+}
