@@ -22,7 +22,12 @@ namespace GameStart
                     EngineLoop.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    Click(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                    if (words[1].Contains('.')) Click(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                    else Tap(words[1]);
+                    EngineLoop.Frame();
+                    break;
+                case "slide":
+                    Find<Slider>(words[1]).value = float.Parse(words[2], CultureInfo.InvariantCulture);
                     EngineLoop.Frame();
                     break;
                 case "type":
@@ -76,11 +81,25 @@ namespace GameStart
             }
         }
 
+        private static T Find<T>(string objectName) where T : Component
+            => GameObject.Find(objectName)?.GetComponent<T>() ?? throw new ArgumentException("no active " + typeof(T).Name + " named " + objectName);
+
+        /// <summary>A tap on the button with that name: only an active, interactable one answers.</summary>
+        public static void Tap(string objectName)
+        {
+            Button button = Find<Button>(objectName);
+            if (!button.interactable) throw new InvalidOperationException(objectName + " is not interactable");
+            button.onClick.Invoke();
+        }
+
         private static object Convert(string s, Type t)
         {
             if (t == typeof(string)) return s;
             if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
             if (t.IsEnum) return Enum.Parse(t, s, true);
+            // A pointer event (a drop, a pointer entering or leaving): the argument names the object being dragged.
+            if (t == typeof(UnityEngine.EventSystems.PointerEventData))
+                return new UnityEngine.EventSystems.PointerEventData(null) { pointerDrag = GameObject.Find(s) };
             if (typeof(UnityEngine.Object).IsAssignableFrom(t))
                 return t == typeof(GameObject) ? GameObject.Find(s) : GameObject.Find(s)?.GetComponent(t);
             return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
@@ -93,8 +112,7 @@ namespace GameStart
 
         public static void Type(string objectName, string text)
         {
-            var field = GameObject.Find(objectName)?.GetComponent<InputField>() ?? throw new ArgumentException("no input field " + objectName);
-            field.text = text;
+            Find<InputField>(objectName).text = text;
             EngineLoop.Frame();
         }
 
