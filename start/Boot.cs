@@ -42,9 +42,9 @@ namespace GameStart
             Transform overlayCanvas = Obj("OverlayCanvas", null).transform;
             var overlay = Add<LoadingManagerProgress>("LoadingManagerProgress", overlayCanvas);
             overlay.popUpMassagePanel = Panel("MessagePopUpPanel", overlay.transform);
-            overlay.popUpMassageText = Add<Text>("MessagePopUpText", overlay.popUpMassagePanel.transform);
+            overlay.popUpMassageText = Add<Text>("popUpMassageText", overlay.popUpMassagePanel.transform);
             // The settings' "go online" question: its button signs in to Google from the settings.
-            overlay.popUpWithButtonPanel = Panel("GoOnlinePopUpPanel", overlay.transform);
+            overlay.popUpWithButtonPanel = Panel("ButtonPopUpPanel", overlay.transform);
             GameObject goOnline = overlay.popUpWithButtonPanel;
             ButtonTo("SignInGoogleButton", goOnline.transform, () => { google.GoogleSingInButtonSetting(); goOnline.SetActive(false); });
             ButtonTo("CloseButton", goOnline.transform, () => goOnline.SetActive(false));

@@ -16,7 +16,8 @@ namespace GameStart
         private static void HangarOnline(Transform canvas, Dictionary<string, int> sizes)
         {
             var boards = Add<LeaderBoardManager>("LeaderBoardManager", canvas);
-            Transform page = Obj("LeaderBoardPage", boards.transform).transform;
+            // The boards are on the leaderboard page (4), the name registration on its page (12).
+            Transform page = HangarPages[4];
             SetField(boards, "leaderBoardGameObjectsMain", Rows("AllTime", page));
             SetField(boards, "leaderBoardGameObjects", Rows("Daily", page));
             SetField(boards, "leaderBoardGameObjectsWeekly", Rows("Weekly", page));
@@ -27,9 +28,9 @@ namespace GameStart
             ButtonTo("AllTimeTab", page, boards.CeackLeaderBoardMain);
             ButtonTo("DailyTab", page, boards.CeackLeaderBoardDaily);
             ButtonTo("WeeklyTab", page, boards.CeackLeaderBoardWeekly);
-            boards.leaderBoardButton = ButtonTo("LeaderBoardButton", canvas, boards.LeaderBoardeButtonFun);
+            boards.leaderBoardButton = ButtonTo("LeaderBoardButton", HangarPages[0], boards.LeaderBoardeButtonFun);
 
-            Transform register = Obj("RegisterNamePage", boards.transform).transform;
+            Transform register = HangarPages[12];
             SetField(boards, "registeUserName", Add<InputField>("UserNameInput", register));
             boards.registerNameButton = ButtonTo("RegisterNameButton", register, boards.Register);
             boards.popUpMassage = Add<Animator>("NamePopUp", register);

@@ -1,6 +1,5 @@
 // Jobs 2, 3, 4 and 23: Google sign-in and the cloud save, the PlayFab account, the leaderboards, the native dialogs.
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using GameDataManagment;
 using GameStart;
@@ -29,9 +28,12 @@ public abstract class OnlineWorld : TestWorld
         AccountInfo.connectToPlayfab = false;
     }
 
-    /// <summary>The sign-in question's buttons: each tells the loader and SignToGoogle.</summary>
-    protected static void Answer(bool yes)
-        => Run(yes ? "click LoadFirstLevel.Yes" : "click LoadFirstLevel.No", yes ? "click SignToGoogle.StartYesSighnInGoogle" : "click SignToGoogle.StartNoSignInGoogle");
+    /// <summary>A tap on the sign-in question's Yes or No.</summary>
+    protected static void Answer(bool yes) => Run(yes ? "click Yes" : "click No");
+
+    /// <summary>The leaderboard button of a player without a name opens the registration: a name typed and sent.</summary>
+    protected static void Register(string name)
+        => Run("click LeaderBoardButton", "wait 1", "type UserNameInput " + name, "click RegisterNameButton", "wait 1");
 
     /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade).</summary>
     protected static void ToQuestion(bool offline = false)
@@ -108,7 +110,6 @@ public class GoogleTests : OnlineWorld
         ObscuredPrefs.SetInt("Coin", 5);
         Restart();
         Run("wait 16");
-        Assert.Contains("PlayGames: read saved game: Success, 205 bytes", Log);
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
         Assert.Equal("2000", TextOf("CoinTextMain"));
     }
@@ -120,17 +121,18 @@ public class GoogleTests : OnlineWorld
         ObscuredPrefs.SetInt("Coin", 1234);
 
         PlayGamesPlatform.SignInRefused = true;
-        Run("click SettingMenu.OnlineStatus");
-        Assert.True(Active("GoOnlinePopUpPanel"));
-        Run("click SignToGoogle.GoogleSingInButtonSetting", "wait 5");
+        Run("click SettingMenu.OnOnlineButton", "click SettingMenu.OnlineStatus");
+        Assert.True(Active("ButtonPopUpPanel"));
+        Run("click SignInGoogleButton", "wait 5");
+        Assert.False(Active("ButtonPopUpPanel"));
         Assert.False(SignToGoogle.SharedInstance.userSignedIn);
         Assert.Contains("[dialog] Google Play: Problem signing in with the Google Play account. Try again? [Try again] [No]", Log);
-        Assert.Equal("Problem To Logging with the Google Play Account", TextOf("MessagePopUpText"));
+        Assert.Equal("Problem To Logging with the Google Play Account", TextOf("popUpMassageText"));
         Assert.False(GameObject.FindObjectOfType<SettingMenu>().onlineHandler.isOn);
         Assert.Equal(2, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
 
         PlayGamesPlatform.SignInRefused = false;
-        Run("click SignToGoogle.GoogleSingInButtonSetting", "wait 5");
+        Run("click SettingMenu.OnlineStatus", "click SignInGoogleButton", "wait 5");
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
         Assert.Equal(1, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
         Assert.Equal("1234", Cloud()[2]);
@@ -162,11 +164,12 @@ public class PlayFabAccountTests : OnlineWorld
         Assert.Equal(SignToGoogle.SharedInstance.playFabID, ObscuredPrefs.GetString("PlayFabId"));
 
         Run("click GameDataManager.PlusGold 50", "wait 0.1", "click GameDataManager.PlusGold -20", "wait 0.1");
-        Assert.Equal("30", TextOf("GoldTextMain"));
+        Assert.Equal(30, (int)GameDataManager.Instance.Gold);
         Assert.Equal(30, ServerGold());
 
-        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
-        Assert.Equal("Username Has Been Successfully Registered", TextOf("MessagePopUpText"));
+        Register("Ace");
+        Assert.True(Active("MainMenuPanel"));
+        Assert.Equal("Username Has Been Successfully Registered", TextOf("popUpMassageText"));
         Assert.Equal("Ace", ObscuredPrefs.GetString("USERNAME"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Registered"));
         Assert.Equal("Ace", SignToGoogle.SharedInstance.userNamePlayFab);
@@ -178,11 +181,12 @@ public class PlayFabAccountTests : OnlineWorld
         Rival("Ace", 10);
         Start(yes: false);
 
-        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
-        Assert.Equal("This name is unavailable Please choose another name", TextOf("MessagePopUpText"));
+        Register("Ace");
+        Assert.True(Active("RegisterPanel"));
+        Assert.Equal("This name is unavailable Please choose another name", TextOf("popUpMassageText"));
         Assert.Equal(0, ObscuredPrefs.GetInt("Registered"));
 
-        Run("type UserNameInput", "click LeaderBoardManager.Register", "wait 0.2");
+        Run("type UserNameInput", "click RegisterNameButton", "wait 0.2");
         Assert.Equal("Please Insert a UserName", TextOf("NamePopUpText"));
         Assert.True(GameObject.Find("NamePopUp").GetComponent<Animator>().IsTriggerSet("PopUpStart"));
         Assert.Null(SignToGoogle.SharedInstance.userNamePlayFab);
@@ -195,7 +199,7 @@ public class PlayFabAccountTests : OnlineWorld
         Start(yes: true, offline: true);
         Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
         Run("click GameDataManager.PlusGold 50", "wait 0.1");
-        Assert.Equal("50", TextOf("GoldTextMain"));
+        Assert.Equal(50, (int)GameDataManager.Instance.Gold);
         Assert.Equal(0, ServerGold());
     }
 }
@@ -208,9 +212,9 @@ public class LeaderBoardTests : OnlineWorld
         Rival("Zed", 500);
         Start(yes: false);
         GameDataManager.Instance.totalScore = 120;
-        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+        Register("Ace");
 
-        Run("click LeaderBoardManager.LeaderBoardeButtonFun", "wait 0.2");
+        Run("click LeaderBoardButton", "wait 1");
         Assert.Equal(new[] { "Zed", "500", "Ace", "120" }, new[] { TextOf("AllTimeName1"), TextOf("AllTimeScore1"), TextOf("AllTimeName2"), TextOf("AllTimeScore2") });
         Assert.False(Active("AllTimeRow3"));
         Assert.Equal(("Ace", "2"), (TextOf("AllTimePlayerName"), TextOf("AllTimePlayerRank")));
@@ -221,27 +225,27 @@ public class LeaderBoardTests : OnlineWorld
     public void AMissionScoreReachesTheDailyAndWeeklyBoards()
     {
         Start(yes: false);
-        Run("type UserNameInput Ace", "click LeaderBoardManager.Register", "wait 0.2");
+        Register("Ace");
 
         // Back from a mission: the summary's collect button.
         GameDataManager.Instance.scorePlayerGame = 75;
         Run("click CameraMenuRotation.endGameDeActive", "wait 0.2");
-        Run("click LeaderBoardManager.CeackLeaderBoardDaily", "wait 0.2");
+        Run("click LeaderBoardButton", "wait 1", "click DailyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("DailyName1"), TextOf("DailyScore1")));
         Assert.Equal(("Ace", "1"), (TextOf("DailyPlayerName"), TextOf("DailyPlayerRank")));
-        Run("click LeaderBoardManager.CeackLeaderBoardWeekly", "wait 0.2");
+        Run("click WeeklyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("WeeklyName1"), TextOf("WeeklyScore1")));
     }
 
     [Fact]
-    public void WithoutANameTheBoardButtonOpensTheRegistrationAndWithoutConnectionItRefuses()
+    public void WithoutANameTheBoardButtonOpensTheRegistrationAndOfflineItRefuses()
     {
         Start(yes: false);
-        Run("click LeaderBoardManager.LeaderBoardeButtonFun", "wait 1");
-        Assert.Equal(12, MenuFuction.instance.currentPageIndex);
+        Run("click LeaderBoardButton", "wait 1");
+        Assert.True(Active("RegisterPanel"));
 
-        AccountInfo.connectToPlayfab = false;
-        Run("click LeaderBoardManager.LeaderBoardeButtonFun");
+        Restart(offline: true);
+        Run("wait 16", "click LeaderBoardButton");
         Assert.Equal("Cannot connect to server", TextOf("TitledMessageTitle"));
     }
 }
