@@ -33,7 +33,7 @@ public class BootTests : OnlineWorld
     [Fact]
     public void TheStoredNoIsUsedOnTheNextStartWithoutAsking()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
         ObscuredPrefs.SetInt("Coin", 1500);
 
         Restart();

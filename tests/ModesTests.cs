@@ -13,8 +13,6 @@ public class ModesTests : TestWorld
 {
     private const string NotEnoughEnergy = "Message: ﺪﺷﺎﺑ ﯽﻤﻧ ﯽﻓﺎﮐ ﺎﻤﺷ ﯼﮊﺮﻧﺍ";
 
-    private static GameDataManager Data => GameDataManager.Instance;
-
     private static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
     private static string TextOf(string name) => Find<Text>(name).text;
@@ -22,13 +20,6 @@ public class ModesTests : TestWorld
     private static bool Shown(string name) => GameObject.Find(name) != null;
 
     private static void Tap(string name) => Run("click " + name, "wait 0.1");
-
-    /// <summary>Back to the hangar, as a mission's end loads it.</summary>
-    private static void ReloadHangar()
-    {
-        SceneManager.LoadScene("MainMenu 1");
-        Run("wait 1");
-    }
 
     // ---- 11 mode selection ----
 

@@ -15,50 +15,9 @@ using ObscuredPrefs = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs;
 /// <summary>A fresh device for each test (no Google account signed in, no cloud save) and the start's commands.</summary>
 public abstract class OnlineWorld : TestWorld
 {
-    protected OnlineWorld()
-    {
-        PlayGamesPlatform.Reset();
-        NewProcess();
-    }
-
-    // The game's statics that a new process starts without (the others are objects gone with the scene).
-    private static void NewProcess()
-    {
-        AccountInfo.instance = null;
-        AccountInfo.connectToPlayfab = false;
-    }
-
-    /// <summary>A tap on the sign-in question's Yes or No.</summary>
-    protected static void Answer(bool yes) => Run(yes ? "click Yes" : "click No");
-
     /// <summary>The leaderboard button of a player without a name opens the registration: a name typed and sent.</summary>
     protected static void Register(string name)
         => Run("click LeaderBoardButton", "wait 1", "type UserNameInput " + name, "click RegisterNameButton", "wait 1");
-
-    /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade).</summary>
-    protected static void ToQuestion(bool offline = false)
-    {
-        Program.Boot(offline);
-        Run("wait 14");
-        Assert.True(Active("SignInQuestionPanel"));
-    }
-
-    /// <summary>Starts the game, answers the question and waits for the hangar.</summary>
-    protected static void Start(bool yes, bool offline = false)
-    {
-        ToQuestion(offline);
-        Answer(yes);
-        Run("wait 6");
-        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
-    }
-
-    /// <summary>The game started again, as a new process: the saved prefs, the servers and the device stay.</summary>
-    protected static void Restart(bool offline = false)
-    {
-        EngineLoop.Reset();
-        NewProcess();
-        Program.Boot(offline);
-    }
 
     /// <summary>Another player of the title, with a display name and an all-time score.</summary>
     protected static void Rival(string name, int score)
@@ -81,20 +40,6 @@ public abstract class OnlineWorld : TestWorld
         PlayFabServer.AnswerPendingCalls();
         return gold;
     }
-
-    protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
-
-    protected static bool Active(string name) => GameObject.Find(name) != null;
-
-    /// <summary>What the cloud save holds, split into its fields ("" when there is none).</summary>
-    protected static string[] Cloud()
-    {
-        string save = "";
-        ISavedGameClient client = PlayGamesPlatform.Instance.SavedGame;
-        client.OpenWithAutomaticConflictResolution("BattleOfTheEagles", DataSource.ReadCacheOrNetwork, ConflictResolutionStrategy.UseLongestPlaytime,
-            (status, meta) => client.ReadBinaryData(meta, (s, data) => save = Encoding.ASCII.GetString(data)));
-        return save.Split('|');
-    }
 }
 
 public class GoogleTests : OnlineWorld
@@ -102,9 +47,8 @@ public class GoogleTests : OnlineWorld
     [Fact]
     public void YesSignsInAndUploadsThenTheNextStartSignsInAndDownloads()
     {
-        Start(yes: true);
+        ToHangar(signIn: true);
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
-        Assert.Equal("2000", Cloud()[2]);
 
         // Progress lost on the device comes back from the cloud at the next start, with no question asked.
         ObscuredPrefs.SetInt("Coin", 5);
@@ -117,7 +61,7 @@ public class GoogleTests : OnlineWorld
     [Fact]
     public void TheSettingsOnlineToggleSignsInAndUploadsOrTurnsItselfOffWhenRefused()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
         ObscuredPrefs.SetInt("Coin", 1234);
 
         PlayGamesPlatform.SignInRefused = true;
@@ -135,7 +79,10 @@ public class GoogleTests : OnlineWorld
         Run("click SettingMenu.OnlineStatus", "click SignInGoogleButton", "wait 5");
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
         Assert.Equal(1, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
-        Assert.Equal("1234", Cloud()[2]);
+        ObscuredPrefs.SetInt("Coin", 5);
+        Restart();
+        Run("wait 16");
+        Assert.Equal("1234", TextOf("CoinTextMain"));
     }
 
     [Fact]
@@ -159,7 +106,7 @@ public class PlayFabAccountTests : OnlineWorld
     [Fact]
     public void TheDeviceLogsInGoldFollowsTheGameAndANameIsRegistered()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
         Assert.True(AccountInfo.connectToPlayfab);
         Assert.Equal(SignToGoogle.SharedInstance.playFabID, ObscuredPrefs.GetString("PlayFabId"));
 
@@ -179,7 +126,7 @@ public class PlayFabAccountTests : OnlineWorld
     public void ATakenOrEmptyNameIsRefused()
     {
         Rival("Ace", 10);
-        Start(yes: false);
+        ToHangar(signIn: false);
 
         Register("Ace");
         Assert.True(Active("RegisterPanel"));
@@ -196,7 +143,7 @@ public class PlayFabAccountTests : OnlineWorld
     public void GoldIsNotSyncedAfterAStartWithoutConnection()
     {
         // Yes to Google with no connection: the loader takes the no-internet load and marks the save as offline.
-        Start(yes: true, offline: true);
+        ToHangar(signIn: true, offline: true);
         Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
         Run("click GameDataManager.PlusGold 50", "wait 0.1");
         Assert.Equal(50, (int)GameDataManager.Instance.Gold);
@@ -210,7 +157,7 @@ public class LeaderBoardTests : OnlineWorld
     public void TheAllTimeBoardRanksThePlayersAndShowsTheOwnRank()
     {
         Rival("Zed", 500);
-        Start(yes: false);
+        ToHangar(signIn: false);
         GameDataManager.Instance.totalScore = 120;
         Register("Ace");
 
@@ -224,7 +171,7 @@ public class LeaderBoardTests : OnlineWorld
     [Fact]
     public void AMissionScoreReachesTheDailyAndWeeklyBoards()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
         Register("Ace");
 
         // Back from a mission: the summary's collect button.
@@ -240,7 +187,7 @@ public class LeaderBoardTests : OnlineWorld
     [Fact]
     public void WithoutANameTheBoardButtonOpensTheRegistrationAndOfflineItRefuses()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
         Run("click LeaderBoardButton", "wait 1");
         Assert.True(Active("RegisterPanel"));
 
@@ -255,7 +202,7 @@ public class NativeDialogTests : OnlineWorld
     [Fact]
     public void TheExitAndTamperedCopyDialogsAnswerThroughTheirCallbacks()
     {
-        Start(yes: false);
+        ToHangar(signIn: false);
 
         Run("click AndroidExit.Create Exit Leave?", "click AndroidExit.OnExitPopUpCallBack 1");
         Assert.Contains("[dialog] Exit: Leave? [Yes] [No]", Log);

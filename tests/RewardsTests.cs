@@ -11,26 +11,10 @@ public class RewardsTests : TestWorld
 {
     private const int Day = 86400;
 
-    public RewardsTests()
-    {
-        // The billing stand-in keeps its purchases for the process: each test starts unpaid.
-        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
-            BillingStandIn.RevokeForTest(sku);
-    }
-
-    private static GameDataManager Data => GameDataManager.Instance;
 
     private static int Now => TimeManager.sharedInstance.getCurrentTimeNowSeconds();
 
-    private static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
-
     private static void Tap(string name) => Run("click " + name, "wait 1");
-
-    private static void ReloadHangar()
-    {
-        SceneManager.LoadScene("MainMenu 1");
-        Run("wait 1");
-    }
 
     /// <summary>The state a finished mission leaves in GameDataManager before the hangar loads.</summary>
     private static void FinishMission(int coins, int xp, int score)

@@ -10,12 +10,6 @@ using Xunit;
 
 public class ShopTests : TestWorld
 {
-    private static GameDataManager Data => GameDataManager.Instance;
-
-    private static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
-
-    private static bool Active(string name) => GameObject.Find(name) != null;
-
     /// <summary>A save as the first mission leaves it: not a first launch, the second slot locked again.</summary>
     private static void SavedGame(int coin, int gold, int level = 1)
     {
@@ -24,13 +18,6 @@ public class ShopTests : TestWorld
         ObscuredPrefs.SetInt("Gold", gold);
         ObscuredPrefs.SetInt("LevelPlayer", level);
         ObscuredPrefs.SetInt("SecondWeaponBouth", 0);
-    }
-
-    /// <summary>Quits and starts again on the same save.</summary>
-    private static void Restart()
-    {
-        EngineLoop.Reset();
-        ToHangar();
     }
 
     // ---- job 5: pages, counters, exit prompt, save wipe ----
@@ -90,7 +77,9 @@ public class ShopTests : TestWorld
             "click YesBuyButton", "wait 1", "click MenuFuction.DeletSaveData");
         Assert.Contains("DeleteSaveData", Log);
 
+        // The wipe forgets the sign-in answer too, so the next start asks again.
         Restart();
+        Run("wait 14", "click No", "wait 6");
         Assert.Equal("2000", TextOf("CoinTextMain"));
         Assert.False(Data.airFighter[1].bought);
         Assert.Equal(0, (int)Data.airActive);
@@ -115,7 +104,7 @@ public class ShopTests : TestWorld
         Assert.Equal(1, (int)Data.airActive);
         Assert.Contains("Analytics event: select_content item_name=HARRIAR_Bought", Log);
 
-        Restart();
+        RestartToHangar();
         Assert.Equal("500", TextOf("CoinTextMain"));
         Assert.Equal("HARRIAR", TextOf("AirFighterNameText"));
         Assert.True(Data.airFighter[1].bought);
@@ -288,7 +277,7 @@ public class ShopTests : TestWorld
         Assert.Equal("AC-13", TextOf("Feature1Text"));
         Assert.Equal("AC-13", ObscuredPrefs.GetString("Feature1Active"));
 
-        Restart();
+        RestartToHangar();
         Run("click WeaponButton", "wait 1");
         Assert.Equal("AC-13", TextOf("Feature1Text"));
     }

@@ -1,10 +1,14 @@
-// Every test starts from an empty engine, empty saved prefs and a fresh PlayFab stand-in; tests run one at a time
-// (the engine is global). The game is started through the start program's own code, as `dotnet run --project start`.
+// Every test starts from an empty engine, empty saved prefs, and fresh server, store and sign-in stand-ins, as a new
+// process on a new device would; tests run one at a time (the engine is global). The game is started through the
+// start program's own code, as `dotnet run --project start`, and driven with its commands.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using GameDataManagment;
 using GameStart;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,6 +25,10 @@ public abstract class TestWorld : IDisposable
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
         PlayFab.PlayFabServer.Reset();
+        GooglePlayGames.PlayGamesPlatform.Reset();
+        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
+            Billing.BillingStandIn.RevokeForTest(sku);
+        NewProcess();
         Debug.Logged += Log.Add;
     }
 
@@ -30,17 +38,65 @@ public abstract class TestWorld : IDisposable
         EngineLoop.Reset();
     }
 
+    // The game's statics that a new process starts without (the others are objects gone with the scene).
+    private static void NewProcess()
+    {
+        AccountInfo.instance = null;
+        AccountInfo.connectToPlayfab = false;
+    }
+
+    protected static GameDataManager Data => GameDataManager.Instance;
+
+    protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
+
+    protected static bool Active(string name) => GameObject.Find(name) != null;
+
     /// <summary>Runs typed commands of the start program.</summary>
     protected static void Run(params string[] commands)
     {
         foreach (string c in commands) Commands.Run(c);
     }
 
-    /// <summary>Starts the game and answers the sign-in question (No unless said), up to the hangar.</summary>
-    protected static void ToHangar(bool signIn = false, bool offline = false)
+    /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade).</summary>
+    protected static void ToQuestion(bool offline = false)
     {
         Program.Boot(offline);
-        Run("wait 3", signIn ? "click LoadFirstLevel.Yes" : "click LoadFirstLevel.No", "wait 6");
+        Run("wait 14");
+        Assert.True(Active("SignInQuestionPanel"));
+    }
+
+    /// <summary>A tap on the sign-in question's Yes or No.</summary>
+    protected static void Answer(bool yes) => Run(yes ? "click Yes" : "click No");
+
+    /// <summary>Starts the game, answers the sign-in question (No unless said) and waits for the hangar.</summary>
+    protected static void ToHangar(bool signIn = false, bool offline = false)
+    {
+        ToQuestion(offline);
+        Answer(signIn);
+        Run("wait 6");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+    }
+
+    /// <summary>The game started again, as a new process: the saved prefs, the servers and the device stay.</summary>
+    protected static void Restart(bool offline = false)
+    {
+        EngineLoop.Reset();
+        NewProcess();
+        Program.Boot(offline);
+    }
+
+    /// <summary>Started again on a save that already holds the sign-in answer: no question, straight to the hangar.</summary>
+    protected static void RestartToHangar(bool offline = false)
+    {
+        Restart(offline);
+        Run("wait 16");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+    }
+
+    /// <summary>Back to the hangar, as a mission's end loads it.</summary>
+    protected static void ReloadHangar()
+    {
+        SceneManager.LoadScene("MainMenu 1");
+        Run("wait 1");
     }
 }
