@@ -3,7 +3,6 @@
 // one to three WaveSpawnerStory stages each). Wave slots name the enemy prefabs; waypoints name the tank routes.
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using static GameStart.Editor;
 
 namespace GameStart
@@ -16,7 +15,7 @@ namespace GameStart
         private static T Wave<T>(string name, float rate, GameObject[] air, GameObject[] ground) where T : new()
         {
             var wave = new T();
-            var fields = typeof(T);
+            System.Type fields = typeof(T);
             string[] airSlots = { "enemy", "enemy2", "enemy3", "enemy4", "enemy5", "enemy6", "enemy7", "enemy8" };
             string[] airRates = { "rate", "rate2", "rate3", "rate4", "rate5", "rate6", "rate7", "rate8" };
             fields.GetField("name").SetValue(wave, name);
