@@ -9,21 +9,18 @@ using Xunit;
 
 public abstract class MissionWorld : TestWorld
 {
-    // A fresh game process: a fixed random sequence, no pause left by an earlier mission, touch controls let go.
+    // A fixed random sequence, and the touch controls let go.
     protected MissionWorld()
     {
         Random.InitState(7);
-        GameController.GameIsPaused = false;
         foreach (string button in new[] { "TakeOff", "Landing", "PuseButton", "MachinGunFire", "MainWeaponFire", "AntiMissileFire" })
             ControlFreak2.CF2Input.Release(button);
         ControlFreak2.CF2Input.SetAxis("Horizontal", 0f);
         ControlFreak2.CF2Input.EndFrame();
     }
 
-    protected static GameDataManager Data => GameDataManager.Instance;
     protected static GameController Game => Object.FindObjectOfType<GameController>();
     protected static GameObject Player => GameObject.Find("Player");
-    protected static string TextOf(string name) => GameObject.Find(name)?.GetComponent<Text>().text;
 
     /// <summary>From the hangar, taps the first survival stage (until it comes by day, when asked) and starts it.</summary>
     protected static void StartSurvival(bool day = false)

@@ -43,6 +43,7 @@ public abstract class TestWorld : IDisposable
     {
         AccountInfo.instance = null;
         AccountInfo.connectToPlayfab = false;
+        GameController.GameIsPaused = false;
     }
 
     protected static GameDataManager Data => GameDataManager.Instance;
