@@ -26,13 +26,8 @@ public class ButtonsCallBacks : MonoBehaviour
     /// </summary>
     public void OnPurchasePack7()
     {
-        BillingStandIn.Purchase(Pack7Sku, paid =>
+        Buy(Pack7Sku, () =>
         {
-            if (!paid)
-            {
-                PurchaseNotDone();
-                return;
-            }
             BillingStandIn.Consume(Pack7Sku);
             SpinWheel spinWheel = (SpinWheel)FindObjectOfType(typeof(SpinWheel));
             spinWheel.BuyDollarSpin();
@@ -44,17 +39,7 @@ public class ButtonsCallBacks : MonoBehaviour
     /// </summary>
     public void OnPurchaseSilverSub()
     {
-        BillingStandIn.Purchase(SilverSubSku, paid =>
-        {
-            if (!paid)
-            {
-                PurchaseNotDone();
-                return;
-            }
-            // A new subscription's daily gold is counted from the day it is bought (one day paid now).
-            ObscuredPrefs.SetInt("LastDatCillectGoldSilverSub", TimeManager.sharedInstance.getCurrentTimeNowSeconds() - 86400);
-            SubscripeManager.sharedInstance.SaveTimeSilver();
-        });
+        Buy(SilverSubSku, () => StartSubscription("LastDatCillectGoldSilverSub", () => SubscripeManager.sharedInstance.SaveTimeSilver()));
     }
 
     /// <summary>
@@ -62,17 +47,7 @@ public class ButtonsCallBacks : MonoBehaviour
     /// </summary>
     public void OnPurchaseGoldSub()
     {
-        BillingStandIn.Purchase(GoldSubSku, paid =>
-        {
-            if (!paid)
-            {
-                PurchaseNotDone();
-                return;
-            }
-            // A new subscription's daily gold is counted from the day it is bought (one day paid now).
-            ObscuredPrefs.SetInt("LastDatCillectGoldGoldSub", TimeManager.sharedInstance.getCurrentTimeNowSeconds() - 86400);
-            SubscripeManager.sharedInstance.SaveTimeGold();
-        });
+        Buy(GoldSubSku, () => StartSubscription("LastDatCillectGoldGoldSub", () => SubscripeManager.sharedInstance.SaveTimeGold()));
     }
 
     /// <summary>
@@ -80,29 +55,48 @@ public class ButtonsCallBacks : MonoBehaviour
     /// </summary>
     public void CheckSubscripBouth()
     {
-        if (ObscuredPrefs.GetInt("BuySilverSub") == 1)
+        Recheck("BuySilverSub", SilverSubSku, () => SubscripeManager.sharedInstance.SaveTimeSilver(), "Silver");
+        Recheck("BuyGoldSub", GoldSubSku, () => SubscripeManager.sharedInstance.SaveTimeGold(), "Gold");
+    }
+
+    // Asks the store for the item; only a paid purchase runs onPaid.
+    private void Buy(string sku, System.Action onPaid)
+    {
+        BillingStandIn.Purchase(sku, paid =>
         {
-            if (BillingStandIn.IsOwned(SilverSubSku))
+            if (paid)
             {
-                SubscripeManager.sharedInstance.SaveTimeSilver();
+                onPaid();
             }
             else
             {
-                ObscuredPrefs.SetInt("BuySilverSub", 0);
-                Debug.Log("Silver subscription ended");
+                PurchaseNotDone();
             }
+        });
+    }
+
+    // A new subscription's daily gold is counted from the day it is bought (one day paid now).
+    private static void StartSubscription(string lastClaimKey, System.Action saveTime)
+    {
+        ObscuredPrefs.SetInt(lastClaimKey, TimeManager.sharedInstance.getCurrentTimeNowSeconds() - 86400);
+        saveTime();
+    }
+
+    // A subscription whose period ran out starts a new period if the store still owns it, else it is cleared.
+    private static void Recheck(string boughtKey, string sku, System.Action saveTime, string name)
+    {
+        if (ObscuredPrefs.GetInt(boughtKey) != 1)
+        {
+            return;
         }
-        if (ObscuredPrefs.GetInt("BuyGoldSub") == 1)
+        if (BillingStandIn.IsOwned(sku))
         {
-            if (BillingStandIn.IsOwned(GoldSubSku))
-            {
-                SubscripeManager.sharedInstance.SaveTimeGold();
-            }
-            else
-            {
-                ObscuredPrefs.SetInt("BuyGoldSub", 0);
-                Debug.Log("Gold subscription ended");
-            }
+            saveTime();
+        }
+        else
+        {
+            ObscuredPrefs.SetInt(boughtKey, 0);
+            Debug.Log(name + " subscription ended");
         }
     }
 
