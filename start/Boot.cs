@@ -26,6 +26,7 @@ namespace GameStart
             var loader = Add<LoadFirstLevel>("LoadFirstLevel");
             loader.LevelAfterSponsors = "MainMenu 1";
             loader.FirstLunchLevel = "MainMenu 1";
+            loader.farsi = Farsi;
             loader.Sponsors = new[] { new Texture2D(4, 4) { name = "Sponsor" } };
             loader.loadingPanel = Panel("LoadingPanel", canvas);
             loader.loadingBarObj = Panel("LoadingBar", loader.loadingPanel.transform);

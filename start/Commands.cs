@@ -1,10 +1,10 @@
-// The typed commands of the start program: wait, click, type, press, release, axis, key, show.
+// The typed commands of the start program: wait, click, slide, drag, type, press, release, axis, key, show.
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace GameStart
@@ -22,12 +22,15 @@ namespace GameStart
                     EngineLoop.RunSeconds(float.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    if (words[1].Contains('.')) Click(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
-                    else Tap(words[1]);
+                    Tap(rest);
                     EngineLoop.Frame();
                     break;
                 case "slide":
                     Find<Slider>(words[1]).value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                    EngineLoop.Frame();
+                    break;
+                case "drag":
+                    Drag(words[1], words[2]);
                     EngineLoop.Frame();
                     break;
                 case "type":
@@ -56,59 +59,29 @@ namespace GameStart
             }
         }
 
-        /// <summary>What a wired button, toggle or slider does: calls a public method on the active component of a type.</summary>
-        public static object Click(params string[] words)
-        {
-            string[] parts = words[0].Split('.');
-            Type type = FindType(parts[0]) ?? throw new ArgumentException("no type " + parts[0]);
-            var target = UnityEngine.Object.FindObjectsOfType(type).FirstOrDefault();
-            string[] args = words.Skip(1).ToArray();
-            MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
-                .FirstOrDefault(x => x.Name == parts[1] && x.GetParameters().Length == args.Length)
-                ?? throw new ArgumentException("no method " + words[0] + " with " + args.Length + " arguments");
-            // A static method (such as a native dialog's Create) needs no object of the type in the scene.
-            if (target == null && !m.IsStatic) throw new ArgumentException("no active " + parts[0]);
-            object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-            try
-            {
-                return m.Invoke(m.IsStatic ? null : target, values);
-            }
-            catch (TargetInvocationException e)
-            {
-                EngineLoop.Exceptions.Add(e.InnerException);
-                Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-                return null;
-            }
-        }
-
         private static T Find<T>(string objectName) where T : Component
             => GameObject.Find(objectName)?.GetComponent<T>() ?? throw new ArgumentException("no active " + typeof(T).Name + " named " + objectName);
 
-        /// <summary>A tap on the button with that name: only an active, interactable one answers.</summary>
+        /// <summary>A tap on the button with that name: only an active, interactable one answers. An open native
+        /// dialog is in front of the game: a tap on one of its answers answers it.</summary>
         public static void Tap(string objectName)
         {
+            if (AndroidNative.Answer(objectName)) return;
             Button button = Find<Button>(objectName);
             if (!button.interactable) throw new InvalidOperationException(objectName + " is not interactable");
             button.onClick.Invoke();
         }
 
-        private static object Convert(string s, Type t)
+        /// <summary>What a finger dragging an object onto another does: the pointer enters it, drops, and leaves.</summary>
+        public static void Drag(string itemName, string slotName)
         {
-            if (t == typeof(string)) return s;
-            if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
-            if (t.IsEnum) return Enum.Parse(t, s, true);
-            // A pointer event (a drop, a pointer entering or leaving): the argument names the object being dragged.
-            if (t == typeof(UnityEngine.EventSystems.PointerEventData))
-                return new UnityEngine.EventSystems.PointerEventData(null) { pointerDrag = GameObject.Find(s) };
-            if (typeof(UnityEngine.Object).IsAssignableFrom(t))
-                return t == typeof(GameObject) ? GameObject.Find(s) : GameObject.Find(s)?.GetComponent(t);
-            return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+            GameObject item = GameObject.Find(itemName) ?? throw new ArgumentException("no active object named " + itemName);
+            GameObject slot = GameObject.Find(slotName) ?? throw new ArgumentException("no active object named " + slotName);
+            var data = new PointerEventData(null) { pointerDrag = item };
+            foreach (var h in slot.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
+            foreach (var h in slot.GetComponents<IDropHandler>()) h.OnDrop(data);
+            foreach (var h in slot.GetComponents<IPointerExitHandler>()) h.OnPointerExit(data);
         }
-
-        public static Type FindType(string name)
-            => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
-                .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
-                .FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
 
         public static void Type(string objectName, string text)
         {

@@ -15,10 +15,11 @@ namespace GameStart
             var energy = Add<EnergyManager>("EnergyManager", canvas);
             energy.energyText = Add<Text>("EnergyText", canvas);
             Label("EnergyLabel", canvas, "Energy");
-            ModeSelectionPart(canvas, sizes);
+            // A video fills the energy bar.
+            ButtonTo("EnergyVideoButton", canvas, energy.SeeVideoAndGetFual);
             // The battle button is the one an empty or offline energy bar holds shut.
-            energy.energyButton = Object.FindObjectOfType<ModeSelection>().StartBattle;
-            SettingsPart(canvas);
+            energy.energyButton = ModeSelectionPart(HangarPages[6], sizes).StartBattle;
+            SettingsPart(HangarPages[9]);
             CameraPart(canvas);
             ScreenShotPart(canvas);
             TutorialPart(canvas, sizes);
@@ -34,15 +35,19 @@ namespace GameStart
 
         // ---- survival stages, the level 2 purchase, story missions and the level loading ----
 
-        private static void ModeSelectionPart(Transform canvas, Dictionary<string, int> sizes)
+        private static ModeSelection ModeSelectionPart(Transform page, Dictionary<string, int> sizes)
         {
-            var modes = Add<ModeSelection>("ModeSelection", canvas);
+            Transform canvas = page.parent;
+            var modes = Add<ModeSelection>("ModeSelection", page);
             Transform t = modes.transform;
             // The page's title picture, drawn in each language.
             Obj("ModeTitleImage", t, typeof(Image), typeof(LocalizechangeSprit));
             Label("SurvivalLabel", ButtonTo("SurvivalButton", t, modes.CheckButtonSurvival).transform, "Survival");
             Label("StoryLabel", t, "Story");
             modes.backButton = ButtonTo("ModeBackButton", t, modes.BackToMenu);
+            // Too little gold for the second stage: the "not enough" page and its button to the shop.
+            modes.notEnoughCoinGold = HangarPages[7].Find("NotEnoughText").GetComponent<Text>();
+            modes.goToCoinGoldShop = HangarPages[7].Find("GoToShopButton").GetComponent<Button>();
             ButtonTo("Level1Button", t, () => modes.LevelSelected(1));
             modes.level2Button = ButtonTo("Level2Button", t, () => modes.LevelSelected(2));
             // Armed at run time by LevelSelected with the stage's loader.
@@ -75,30 +80,40 @@ namespace GameStart
             }
             modes.conectorColor = Color.white;
             modes.conectorColorDeActive = Color.gray;
-            // Ten story missions (0..9), each with a button, a name, a connector and an arrow.
-            foreach (string f in new[] { "levelStoryButton", "levelStoryName", "connectorLB", "levelSelectorArrow" })
+            // Ten story missions (0..9), each with a button that picks it, a name, a connector and an arrow.
+            modes.levelStoryButton = Enumerable.Range(0, 10).Select(i => ButtonTo("levelStoryButton" + i, t, () => modes.LevelSelectedStoryMode(i))).ToArray();
+            foreach (string f in new[] { "levelStoryName", "connectorLB", "levelSelectorArrow" })
                 sizes["ModeSelection." + f] = 10;
+            return modes;
         }
 
-        // ---- settings: each switch is its own ToggleController ----
+        // ---- settings (page 9): each switch is its own ToggleController; a tap flips it and calls its handler ----
 
-        private static void SettingsPart(Transform canvas)
+        private static void SettingsPart(Transform page)
         {
-            var settings = Add<SettingMenu>("SettingMenu", canvas);
+            var settings = Add<SettingMenu>("SettingMenu", page);
             Transform t = settings.transform;
             Label("SettingsLabel", t, "Settings");
-            settings.soundHandler = Switch("SoundSwitch", t, "Sound");
-            settings.musicHandler = Switch("MusicSwitch", t, "Music");
-            settings.invertHandler = Switch("InvertSwitch", t, "InvertControl");
-            settings.accelatorHandler = Switch("AccelerometerSwitch", t, "Accelerometer");
-            settings.Quality = Switch("QualitySwitch", t, "Quality");
-            settings.onlineHandler = Switch("OnlineSwitch", t, "Online");
-            settings.menuMusic = Add<AudioSource>("MenuMusic", canvas);
+            settings.soundHandler = Switch("SoundSwitch", t, "Sound", settings.OnSound, settings.OffSound);
+            settings.musicHandler = Switch("MusicSwitch", t, "Music", settings.OnMusic, settings.OffMusic);
+            settings.invertHandler = Switch("InvertSwitch", t, "InvertControl", settings.OnInvert, settings.OffInvert);
+            settings.accelatorHandler = Switch("AccelerometerSwitch", t, "Accelerometer", settings.OnAccelator, settings.OffAccelator);
+            // The switch shows the high quality (as Start reads it back); medium is a button of its own.
+            settings.Quality = Switch("QualitySwitch", t, "Quality", settings.HighQuality, settings.LowQuality);
+            ButtonTo("MediumQualityButton", settings.Quality.transform, () => { settings.MediumQuality(); settings.Quality.isOn = false; });
+            settings.onlineHandler = Switch("OnlineSwitch", t, "Online", settings.OnlineStatus, settings.OflineStatus);
+            settings.menuMusic = Add<AudioSource>("MenuMusic", page.parent);
+            ButtonTo("DeleteSaveButton", t, Object.FindObjectOfType<MenuFuction>().DeletSaveData);
         }
 
-        private static ToggleController Switch(string name, Transform parent, string key)
+        private static ToggleController Switch(string name, Transform parent, string key, System.Action on, System.Action off)
         {
-            var toggle = Add<ToggleController>(name, parent);
+            var toggle = Obj(name, parent, typeof(Image), typeof(Button), typeof(ToggleController)).GetComponent<ToggleController>();
+            toggle.GetComponent<Button>().onClick.AddListener(() =>
+            {
+                toggle.isOn = !toggle.isOn;
+                (toggle.isOn ? on : off)();
+            });
             Label(name + "Label", toggle.transform, key);
             return toggle;
         }
@@ -126,10 +141,17 @@ namespace GameStart
             cam.cameraPosition = cam.mainMenuPosition;
             cam.cameraViewPosition = cam.viewAirMAinMenuTarget;
             cam.p_3DCanvas = Add<CanvasGroup>("HangarOverlay", canvas);
-            // The menu buttons that photo mode turns off, and the button that takes the photo.
-            cam.maniMenuButton = new[] { "ShopButton", "WeaponsButton", "BattleButton", "SettingsButton" }
-                .Select(n => ButtonTo(n, canvas, () => { })).ToArray();
-            cam.photoGrapherButton = ButtonTo("PhotoButton", canvas, () => { });
+            // The menu buttons that photo mode turns off: the coin shop with the gold-to-coin trade, the weapons, the
+            // mode selection and the settings. The button that photo mode turns on takes the photo (ScreenShotPart).
+            var menu = Object.FindObjectOfType<MenuFuction>();
+            cam.maniMenuButton = new[]
+            {
+                ButtonTo("ShopButton", canvas, () => { menu.newShopSubPanel(8); CameraMenuRotation.instance.ChangeGoldToCoinSlider(); }),
+                ButtonTo("WeaponsButton", canvas, () => { menu.newShopSubPanel(2); cam.WeaponSectionView(); }),
+                ButtonTo("BattleButton", canvas, () => menu.newShopSubPanel(6)),
+                ButtonTo("SettingsButton", canvas, () => menu.newShopSubPanel(9)),
+            };
+            cam.photoGrapherButton = Obj("PhotoButton", canvas, typeof(Image), typeof(Button)).GetComponent<Button>();
             Label("PhotoButtonLabel", cam.photoGrapherButton.transform, "PhotoMode");
         }
 
@@ -145,18 +167,26 @@ namespace GameStart
         private static void ScreenShotPart(Transform canvas)
         {
             var shot = Add<ScreenShot>("ScreenShot", canvas);
-            SetPrivate(shot, "blink", EngineLoop.CreatePrefab("Blink"));
+            SetField(shot, "blink", EngineLoop.CreatePrefab("Blink"));
             // The promo pictures are written under these names and attached from them.
-            SetPrivate(shot, "m_shareImageRelativePathIR", "SharePicture_FRLow.JPG");
-            SetPrivate(shot, "m_shareImageRelativePathEN", "SharePicture_ENLow.JPG");
-            shot.screenShotButton = ButtonTo("TakeShotButton", shot.transform, shot.TakeAShot);
-            Label("ShareLabel", shot.screenShotButton.transform, "Share");
+            SetField(shot, "m_shareImageRelativePathIR", "SharePicture_FRLow.JPG");
+            SetField(shot, "m_shareImageRelativePathEN", "SharePicture_ENLow.JPG");
+            // Photo mode's one button is the shutter; its back button returns to the hangar's view.
+            shot.screenShotButton = Object.FindObjectOfType<CameraMenuFunction>().photoGrapherButton;
+            shot.screenShotButton.onClick.AddListener(shot.TakeAShot);
+            var menu = Object.FindObjectOfType<MenuFuction>();
+            shot.BackButton = ButtonTo("PhotoBackButton", canvas, () => menu.newShopSubPanel(0)).gameObject;
             shot.WaterMarker = Obj("WaterMarker", shot.transform, typeof(Image));
             shot.WaterMarker.SetActive(false);
+            Label("ShareLabel", ButtonTo("ShareButton", shot.transform, shot.ShareImageAtPathUsingShareSheet).transform, "Share");
+            ButtonTo("ShareScreenShotButton", shot.transform, shot.ShareScreenShotUsingShareSheet);
+            ButtonTo("ShareSocialButton", shot.transform, shot.ShareImageOnSocialNetwork);
+            ButtonTo("ShareWhatsAppButton", shot.transform, shot.ShareImageOnWhatsApp);
+            // The follow rewards: Instagram, and one button that follows on Telegram (Farsi) or shares on Facebook.
+            shot.instagramButton = ButtonTo("InstagramButton", shot.transform, shot.IsntagramFollowing);
+            shot.telegramButton = ButtonTo("TelegramButton", shot.transform, shot.FacebookTelegramShare);
+            shot.facebookButtonText = Add<Text>("FacebookButtonText", shot.telegramButton.transform);
         }
-
-        private static void SetPrivate(object target, string field, object value)
-            => target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
 
         // ---- the first-launch tutorial: eleven steps over thirteen panels ----
 

@@ -11,7 +11,7 @@ namespace GameStart
         private static void HangarRewards(Transform canvas, Dictionary<string, int> sizes)
         {
             // Mission summary: the panel with its three counters (SlidingText slots 9-11), Collect and the
-            // double-coin video; the gold-to-coin slider beside the counters.
+            // double-coin video; the gold-to-coin trade on the coin shop page (8).
             var summary = Add<CameraMenuRotation>("CameraMenuRotation", canvas);
             summary.endGamePanel = Panel("EndGamePanel", canvas);
             Transform panel = summary.endGamePanel.transform;
@@ -21,12 +21,14 @@ namespace GameStart
             counters.xpEndGame = Add<Text>("XpEndGame", panel);
             ButtonTo("CollectButton", panel, summary.endGameDeActive);
             summary.doubleCoinButton = ButtonTo("DoubleCoinButton", panel, summary.DoubleCoinButton);
-            summary.changeSliderCoin = Add<Slider>("GoldToCoinSlider", canvas);
+            summary.changeSliderCoin = Add<Slider>("GoldToCoinSlider", HangarPages[8]);
             summary.changeSliderCoin.wholeNumbers = true;
             summary.changeSliderCoin.onValueChanged.AddListener(v => summary.ChangeGoldToCoinSlider());
-            summary.goldToCoin = Add<Text>("GoldToCoinText", canvas);
-            // Left empty: the script takes the hangar's "BuyCoinToGold" button.
-            Unset(summary, "goldToCoinButton");
+            summary.goldToCoin = Add<Text>("GoldToCoinText", HangarPages[8]);
+            summary.goldToCoinButton = HangarPages[8].Find("BuyCoinToGold").GetComponent<Button>();
+            // The two invite buttons.
+            ButtonTo("InviteNewButton", canvas, summary.sendinvite);
+            ButtonTo("InviteButton", canvas, summary.sendinvite2);
             Add<LevelUpManager>("LevelUpManager", canvas);
 
             // The prize wheel; its buttons get their listeners from the script. The wheel turns on curve 2.
@@ -50,7 +52,8 @@ namespace GameStart
             ads.titrMassage = Add<Text>("titrMassage", videos);
             ads.timmingText = Add<Text>("timmingText", videos);
             ads.noShowVid = new[] { Fa.faConvert("اتصال به اینترنت برقرار نیست"), "No internet connection" };
-            Add<InterstitialAdsFunction>("InterstitialAdsFunction", canvas);
+            ButtonTo("VideoGiftsButton", canvas, ads.ActiveVideoPanel);
+            ButtonTo("CloseVideoPanelButton", videos, ads.DeActiveVideoPanel);
 
             // Subscriptions: the two buy buttons go through the purchase.
             var purchases = Add<ButtonsCallBacks>("ButtonsCallBacks", canvas);

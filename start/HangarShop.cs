@@ -19,13 +19,17 @@ namespace GameStart
         public static Transform[] HangarPages;
 
         // The pages the code opens by number: 0 the hangar, 1 the gold shop, 4 the leaderboards, 5 the buy question,
-        // 7 "not enough", 8 the coin shop, 12 the name registration; 2 and 3 are the weapon pages (the aircraft page's
-        // weapon buttons open them). The rest are opened by buttons of other screens.
+        // 7 "not enough", 8 the coin shop (with the gold-to-coin trade), 12 the name registration; 2 and 3 are the weapon
+        // pages (the aircraft page's weapon buttons open them). The menu buttons open the mode selection (6) and the
+        // settings (9); 10 and 11 hold nothing here.
         private static readonly string[] HangarPageNames =
         {
             "MainMenuPanel", "GoldShopPanel", "WeaponPanel", "MachineGunPanel", "LeaderBoardPanel", "BuyAirFighterPanel",
-            "Page6Panel", "NotEnoughPanel", "CoinShopPanel", "Page9Panel", "Page10Panel", "Page11Panel", "RegisterPanel",
+            "ModeSelectionPanel", "NotEnoughPanel", "CoinShopPanel", "SettingsPanel", "Page10Panel", "Page11Panel", "RegisterPanel",
         };
+
+        // The pages that go back to the hangar through MenuFuction.newShopSubPanel(0) (the others have their own way back).
+        private static readonly int[] PagesBackToHangar = { 1, 4, 7, 8, 9, 12 };
 
         private static void HangarShop(Transform canvas, Dictionary<string, int> sizes)
         {
@@ -52,13 +56,16 @@ namespace GameStart
                 page.transform.localScale = Vector3.one * 0.9f;
                 page.SetActive(false);
             }
+            foreach (int i in PagesBackToHangar)
+                ButtonTo(HangarPageNames[i].Replace("Panel", "BackButton"), HangarPages[i], () => menu.newShopSubPanel(0));
             menu.exitePanel = Panel("ExitPanel", canvas);
             menu.exitebutton = new[]
             {
                 ButtonTo("ExitYes", menu.exitePanel.transform, menu.QuitThisGame),
                 ButtonTo("ExitNo", menu.exitePanel.transform, menu.DeActiveExitPanel),
             };
-            ButtonTo("BuyCoinToGold", canvas, () => { });
+            // The gold-to-coin trade's button: CameraMenuRotation points it at the trade.
+            ButtonTo("BuyCoinToGold", HangarPages[8], () => { });
             Transform mainPage = HangarPages[0];
             Transform weaponPage = HangarPages[2];
 
@@ -119,13 +126,14 @@ namespace GameStart
             ButtonTo("PrevAirButton", airUi.transform, air.PrevAirFighter);
             ButtonTo("NextAirButton", airUi.transform, air.NextAirFighter);
             air.FeaturAirfighterButton = AirButton("FeatureAirButton", airUi.transform);
-            air.freeCamButton = AirButton("FreeCamButton", airUi.transform);
+            // Photo mode: the camera leaves its fixed view for the free orbit.
+            air.freeCamButton = ButtonTo("FreeCamButton", airUi.transform, () => CameraMenuFunction.Instance.ScreenShotView());
             air.airPanel = Add<Image>("AirImage", airUi.transform);
             air.airSpriteImage = data.airFighter.Select(a => new Sprite { name = a.name }).ToArray();
             air.StartWeaponButton = new[]
             {
-                ButtonTo("WeaponButton", airUi.transform, () => menu.newShopSubPanel(2)),
-                ButtonTo("MachineGunButton", airUi.transform, () => menu.newShopSubPanel(3)),
+                ButtonTo("WeaponButton", airUi.transform, () => { menu.newShopSubPanel(2); CameraMenuFunction.Instance.WeaponSectionView(); }),
+                ButtonTo("MachineGunButton", airUi.transform, () => { menu.newShopSubPanel(3); CameraMenuFunction.Instance.MachinGunView(); }),
             };
             air.priceDetailePanel = Panel("PriceDetailPanel", airUi.transform);
             Transform price = air.priceDetailePanel.transform;
@@ -169,8 +177,12 @@ namespace GameStart
             weapon.secondWeaponMagazinePrecent = ShopFractions(weapons, 0.20f, 0.05f);
             weapon.notEnoughCoinGold = notEnough;
             weapon.goToCoinGoldShop = toShop;
+            // Back to the hangar: the slots show the equipped weapons again, not the last ones previewed.
+            ButtonTo("WeaponBackButton", weaponPage, () => { weapon.BackMainWeaponFun(); weapon.BackSecondWeaponFun(); menu.newShopSubPanel(0); });
+            // Each section's button turns the camera to that weapon on the aircraft.
+            ButtonTo("MainSectionButton", weaponPage, () => CameraMenuFunction.Instance.MainWeaponView());
             // The second slot: its section button, the overlay while it is locked, and the unlock panel.
-            weapon.weaponButtnSection = AirButton("SecondSectionButton", secondSection.transform);
+            weapon.weaponButtnSection = ButtonTo("SecondSectionButton", secondSection.transform, () => CameraMenuFunction.Instance.SecondWeaponView());
             weapon.SecondWeaponText = Add<Text>("SecondWeaponText", secondSection.transform);
             weapon.SecondWeaponText.text = "SECOND WEAPON";
             // A tap on the locked section opens the unlock panel.
@@ -184,6 +196,7 @@ namespace GameStart
             weapon.buyButtonCoinTextSeconSec = Add<Text>("UnlockCoinPriceText", weapon.BuySecondWeaponSectionButCoin.transform);
             weapon.buyButtonCoinTextSeconSec.text = "70000";
             weapon.BuySecondWeaponSectionButGold = AirButton("UnlockWithGoldButton", weapon.subscripSecond.transform);
+            ButtonTo("CloseUnlockButton", weapon.subscripSecond.transform, weapon.BackSecondSectinBuy);
 
             // The feature slots: a feature icon (an image whose sprite names the feature) is dragged onto a slot.
             Sprite[] features = new[] { "ANTIMISSILE", "SUPORTED TEAM", "AC-13", " " }.Select(n => new Sprite { name = n }).ToArray();
@@ -216,9 +229,11 @@ namespace GameStart
             gun.machinMagazinePrecent = ShopFractions(guns, 0.50f, 0.08f);
             gun.notEnoughCoinGold = notEnough;
             gun.goToCoinGoldShop = toShop;
+            ButtonTo("MachineGunBackButton", HangarPages[3], () => { gun.BackMachinGunFunction(); menu.newShopSubPanel(0); });
         }
 
-        /// <summary>A snap carousel of items 300 apart, each with a lock that plays when an item not owned is chosen.</summary>
+        /// <summary>A snap carousel of items 300 apart, each a button that brings it to the centre, with a lock that
+        /// plays when an item not owned is chosen.</summary>
         private static ScrollRectSnap ShopCarousel(string name, Transform parent, int count, System.Func<int, string> itemName, out GameObject[] locks)
         {
             var snap = Add<ScrollRectSnap>(name, parent);
@@ -229,7 +244,8 @@ namespace GameStart
             locks = new GameObject[count];
             for (int i = 0; i < count; i++)
             {
-                snap.panelGame[i] = Add<Image>(itemName(i) + "Item", snap.panel);
+                int item = i;
+                snap.panelGame[i] = ButtonTo(itemName(i) + "Item", snap.panel, () => snap.GoToButton(item)).GetComponent<Image>();
                 ((RectTransform)snap.panelGame[i].transform).anchoredPosition = new Vector2(300 * i, 0);
                 snap.lockObj[i] = Add<Animation>(itemName(i) + "Lock", snap.panelGame[i].transform);
                 locks[i] = snap.lockObj[i].gameObject;

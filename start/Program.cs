@@ -1,6 +1,6 @@
 // The start program: registers the scenes, starts the time server stand-in, loads "LoadingFirst" and runs the frame
 // loop on the commands typed on standard input (see README). Options: --offline (no time server), --no-google (Google
-// sign-in fails).
+// sign-in fails), --farsi (the Farsi build).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -14,6 +14,7 @@ namespace GameStart
             bool offline = args.Contains("--offline");
             // No Google account on the device: every Google sign-in fails (the retry dialog's path).
             GooglePlayGames.PlayGamesPlatform.SignInRefused = args.Contains("--no-google");
+            Scenes.Farsi = args.Contains("--farsi");
             Boot(offline);
             string line;
             while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)

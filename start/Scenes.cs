@@ -13,6 +13,9 @@ namespace GameStart
         /// <summary>Address of the time server that TimeManager asks; null when started offline.</summary>
         public static string TimeUrl;
 
+        /// <summary>The build's language: the Farsi build or the English one (LoadFirstLevel's farsi setting).</summary>
+        public static bool Farsi;
+
         public static void Register(string timeUrl)
         {
             TimeUrl = timeUrl;

@@ -154,7 +154,7 @@ public class MissionRulesTests : MissionWorld
     public void FirstLaunchShowsTheHintsAndItsLastWaveEndsTheMissionThroughGameOverPlay()
     {
         ToHangar();
-        Run("click MenuFuction.DeletSaveData");
+        Run("click SettingsButton", "wait 1", "click DeleteSaveButton", "click SettingsBackButton", "wait 1");
         StartSurvival();
         Assert.True(Game.firstLunchBool);
         Assert.Equal(Game.FirstLunchlevelTransform.position, Player.transform.position);

@@ -25,16 +25,16 @@ public abstract class MissionWorld : TestWorld
     /// <summary>From the hangar, taps the first survival stage (until it comes by day, when asked) and starts it.</summary>
     protected static void StartSurvival(bool day = false)
     {
-        Run("click Level1Button");
+        Run("click BattleButton", "wait 1", "click Level1Button");
         for (int i = 0; day && !Data.dayMode && i < 20; i++) Run("click Level1Button");
         Run("click StartBattle", "wait 2.5", "click TapToStart", "wait 0.5");
         Assert.Equal("Level1", EngineLoop.ActiveScene);
     }
 
-    /// <summary>From the hangar, picks a story mission (what its button calls) and starts it.</summary>
+    /// <summary>From the hangar, picks a story mission with its button and starts it.</summary>
     protected static void StartStory(int mission)
     {
-        Run("click ModeSelection.LevelSelectedStoryMode " + mission, "click StoryModeStartButton", "wait 2.5", "click TapToStart", "wait 0.5");
+        Run("click BattleButton", "wait 1", "click levelStoryButton" + mission, "click StoryModeStartButton", "wait 2.5", "click TapToStart", "wait 0.5");
     }
 }
 
@@ -117,6 +117,9 @@ public class MissionTests : MissionWorld
     [Fact]
     public void RunwayCinematicsPlayByDayAndNightBringsItsLightmapsWaterAndRain()
     {
+        // Story missions 1 to 3 flown before.
+        foreach (int m in new[] { 1, 2, 3 })
+            ObscuredPrefs.SetInt("missin_" + m, 1);
         ToHangar();
         // A survival mission is flown by day: the take-off rail, the follow camera, the landing rail.
         StartSurvival(day: true);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameDataManagment;
+using GameStart;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -15,11 +16,12 @@ public class ModesTests : TestWorld
 
     private static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
-    private static string TextOf(string name) => Find<Text>(name).text;
-
-    private static bool Shown(string name) => GameObject.Find(name) != null;
-
     private static void Tap(string name) => Run("click " + name, "wait 0.1");
+
+    /// <summary>A tap on a menu button that opens a page, and the page's fade.</summary>
+    private static void Open(string menuButton) => Run("click " + menuButton, "wait 1");
+
+    private static void SpendEnergy(int amount) => Object.FindObjectOfType<EnergyManager>().DeceresFual(amount);
 
     // ---- 11 mode selection ----
 
@@ -27,7 +29,8 @@ public class ModesTests : TestWorld
     public void SurvivalStageSpendsItsEnergyAndItsLevelLoadsOnTheTap()
     {
         ToHangar();
-        Run("click ModeSelection.LevelSelected 1");
+        Open("BattleButton");
+        Tap("Level1Button");
         Assert.Equal(("First Stage", "F4", "VULCAN21"), (TextOf("nameOfLevelText"), TextOf("airFighterNameText"), TextOf("machinGunNameText")));
 
         Tap("StartBattle");
@@ -45,10 +48,11 @@ public class ModesTests : TestWorld
     public void SurvivalStagesAreFlownByDayAndByNight()
     {
         ToHangar();
+        Open("BattleButton");
         var modes = new HashSet<bool>();
         for (int i = 0; i < 40; i++)
         {
-            Run("click ModeSelection.LevelSelected 1");
+            Run("click Level1Button");
             modes.Add(Data.dayMode);
         }
         Assert.Equal(2, modes.Count);
@@ -58,18 +62,23 @@ public class ModesTests : TestWorld
     public void SecondStageOpensForFourHundredGoldAndCostsTwoEnergy()
     {
         ToHangar();
+        Open("BattleButton");
         Assert.False(Find<Button>("Level2Button").interactable);
-        Run("click ModeSelection.BuyLevel2Gold", "wait 1");
-        Assert.Contains("ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ", Object.FindObjectOfType<ModeSelection>().notEnoughCoinGold.text);
+        Tap("Level2LockButton");
+        Assert.True(Find<Animator>("Level2Purchase").GetBool("ShowSub"));
+        Run("click BuyLevel2Button", "wait 1");
+        Assert.Contains("ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ", TextOf("NotEnoughText"));
         Assert.Equal(7, MenuFuction.instance.currentPageIndex);
         Assert.Equal(0, ObscuredPrefs.GetInt("Level2Bouth"));
 
         Data.PlusGold(450);
-        Run("click ModeSelection.BuyLevel2Gold");
+        Open("NotEnoughBackButton");
+        Open("BattleButton");
+        Run("click BuyLevel2Button");
         Assert.Equal(50, (int)Data.Gold);
         Assert.Equal(1, ObscuredPrefs.GetInt("Level2Bouth"));
         Assert.True(Find<Button>("Level2Button").interactable);
-        Assert.False(Shown("Level2LockButton"));
+        Assert.False(Active("Level2LockButton"));
 
         Tap("Level2Button");
         Tap("StartBattle");
@@ -87,10 +96,16 @@ public class ModesTests : TestWorld
             ObscuredPrefs.SetInt("missin_" + m, 1);
         ObscuredPrefs.SetInt("LastStoryMission", 3);
         ToHangar();
+        Open("BattleButton");
         Assert.True(Find<Button>("levelStoryButton3").interactable);
         Assert.False(Find<Button>("levelStoryButton4").interactable);
-        Assert.Equal(new[] { "levelSelectorArrow3" }, Enumerable.Range(0, 10).Select(i => "levelSelectorArrow" + i).Where(Shown));
+        Assert.Equal(new[] { "levelSelectorArrow3" }, Enumerable.Range(0, 10).Select(i => "levelSelectorArrow" + i).Where(Active));
         Assert.Equal("Fourth Stage", TextOf("nameOfLevelTextStoryMode"));
+
+        // Another mission's button picks that one; the saved one's button picks it again.
+        Tap("levelStoryButton0");
+        Assert.Equal("First Stage", TextOf("nameOfLevelTextStoryMode"));
+        Tap("levelStoryButton3");
 
         Tap("StoryModeStartButton");
         Run("wait 3");
@@ -104,7 +119,9 @@ public class ModesTests : TestWorld
     public void StoryMissionShortOfEnergyCannotStart()
     {
         ToHangar();
-        Run("click EnergyManager.DeceresFual 10", "click ModeSelection.LevelSelectedStoryMode 0");
+        Open("BattleButton");
+        SpendEnergy(10);
+        Tap("levelStoryButton0");
         Assert.Contains("Message: Your energy is not enough", Log);
         Assert.False(Find<Button>("StoryModeStartButton").interactable);
     }
@@ -115,11 +132,13 @@ public class ModesTests : TestWorld
     public void EmptyEnergyRefillsBackInTheHangarAfterTheWaitAndByVideo()
     {
         ToHangar();
-        Run("click EnergyManager.DeceresFual 10");
+        SpendEnergy(10);
+        Run("wait 0.1");
         Assert.Equal("0", TextOf("EnergyText"));
         int now = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
         Assert.InRange(ObscuredPrefs.GetInt("lastDay"), now - 1, now);
-        Run("click ModeSelection.LevelSelected 1");
+        Open("BattleButton");
+        Tap("Level1Button");
         Assert.Contains(NotEnoughEnergy, Log);
 
         Run("wait 2");
@@ -127,7 +146,8 @@ public class ModesTests : TestWorld
         Assert.Equal("10", TextOf("EnergyText"));
         Assert.Contains("Message: ﺪﺷ ﺮﭘ ﺎﻤﺷ ﯼﮊﺮﻧﺍ ﺢﻄﺳ", Log);
 
-        Run("click EnergyManager.DeceresFual 3", "click EnergyManager.SeeVideoAndGetFual", "wait 3");
+        SpendEnergy(3);
+        Run("click EnergyVideoButton", "wait 3");
         Assert.Equal("10", TextOf("EnergyText"));
         Assert.Equal(10, ObscuredPrefs.GetInt("EnergyFull"));
     }
@@ -136,6 +156,7 @@ public class ModesTests : TestWorld
     public void OfflineTheBattleButtonStaysShut()
     {
         ToHangar(offline: true);
+        Open("BattleButton");
         Assert.Equal("10", TextOf("EnergyText"));
         Assert.False(Find<Button>("StartBattle").interactable);
     }
@@ -147,24 +168,30 @@ public class ModesTests : TestWorld
     {
         AudioListener.pause = false;
         ToHangar();
+        Open("SettingsButton");
         var s = Object.FindObjectOfType<SettingMenu>();
         Assert.False(s.onlineHandler.isOn);
         Assert.True(s.soundHandler.isOn && s.musicHandler.isOn && s.Quality.isOn && !s.invertHandler.isOn && !s.accelatorHandler.isOn);
 
-        Run("click SettingMenu.OffSound", "click SettingMenu.OffMusic", "click SettingMenu.OnInvert", "click SettingMenu.OnAccelator",
-            "click SettingMenu.MediumQuality");
+        Run("click SoundSwitch", "click MusicSwitch", "click InvertSwitch", "click AccelerometerSwitch", "click MediumQualityButton");
         Assert.True(AudioListener.pause && s.menuMusic.mute);
+        Assert.Equal(1, ObscuredPrefs.GetInt("QualityGrapics"));
 
         ReloadHangar();
+        Open("SettingsButton");
         s = Object.FindObjectOfType<SettingMenu>();
         Assert.True(!s.soundHandler.isOn && !s.musicHandler.isOn && !s.Quality.isOn && s.invertHandler.isOn && s.accelatorHandler.isOn);
         Assert.True(s.menuMusic.mute);
         Assert.True(s.invertHandler.onGraphic.activeSelf && !s.invertHandler.offGraphic.activeSelf);
+        Run("click SoundSwitch", "click QualitySwitch");
+        Assert.True(!AudioListener.pause && s.soundHandler.isOn);
+        Assert.Equal(2, ObscuredPrefs.GetInt("QualityGrapics"));
 
-        Run("click SettingMenu.OnlineStatus", "click SettingMenu.OnOnlineButton");
-        Assert.True(Shown("ButtonPopUpPanel"));
+        // Online on asks to sign in; off stores that the player chose to stay off.
+        Run("click OnlineSwitch");
+        Assert.True(Active("ButtonPopUpPanel"));
         Assert.True(s.onlineHandler.onGraphic.activeSelf);
-        Run("click SettingMenu.OflineStatus");
+        Run("click CloseButton", "click OnlineSwitch");
         Assert.Equal(2, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
         AudioListener.pause = false;
     }
@@ -176,17 +203,20 @@ public class ModesTests : TestWorld
     {
         ToHangar();
         var cam = CameraMenuFunction.Instance;
-        Run("click CameraMenuFunction.WeaponSectionView", "wait 3");
+        Run("click WeaponsButton", "wait 3");
         Assert.True(Vector3.Distance(cam.transform.position, cam.weaponSectionPosition.position) < 0.05f);
+        Run("click MainSectionButton", "wait 3");
+        Assert.True(Vector3.Distance(cam.transform.position, cam.mainWeaponPos.position) < 0.05f);
+        Open("WeaponBackButton");
 
-        Run("click CameraMenuFunction.ScreenShotView");
+        Run("click FreeCamButton");
         Assert.True(Find<Button>("PhotoButton").interactable);
         Assert.False(Find<Button>("ShopButton").interactable);
         Run("wait 3");
         Assert.True(cam.goToViewFree);
         Assert.Equal(cam.distance, Vector3.Distance(cam.transform.position, cam.target.position), 3);
 
-        Run("click CameraMenuFunction.MainMenuView", "wait 3");
+        Run("click PhotoBackButton", "wait 3");
         Assert.True(Vector3.Distance(cam.transform.position, cam.mainMenuPosition.position) < 0.05f);
         Assert.True(Find<Button>("ShopButton").interactable);
         Assert.False(Find<Button>("PhotoButton").interactable);
@@ -198,15 +228,16 @@ public class ModesTests : TestWorld
         // The promo picture is written at the hangar's start under the name the shares attach.
         System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "SharePicture_ENLow.JPG"));
         ToHangar();
-        Tap("TakeShotButton");
-        Assert.True(Shown("WaterMarker"));
+        Run("click FreeCamButton", "wait 3");
+        Tap("PhotoButton");
+        Assert.True(Active("WaterMarker") && !Active("PhotoBackButton"));
         Run("wait 2");
         Assert.Contains(Log, l => l.StartsWith("[share] ShareSheet") && l.Contains("a screenshot"));
         Assert.Contains("Message: Share screen shot", Log);
-        Assert.False(Shown("WaterMarker"));
-        Assert.True(Find<Button>("TakeShotButton").interactable);
+        Assert.False(Active("WaterMarker"));
+        Assert.True(Find<Button>("PhotoButton").interactable && Active("PhotoBackButton"));
 
-        Run("click ScreenShot.ShareImageAtPathUsingShareSheet");
+        Run("click ShareButton");
         Assert.Contains(Log, l => l.StartsWith("[share] ShareSheet") && l.Contains("SharePicture_ENLow.JPG") && !l.Contains("missing"));
     }
 
@@ -214,13 +245,13 @@ public class ModesTests : TestWorld
     public void FollowAndFacebookRewardsAreGivenOnce()
     {
         ToHangar();
-        Run("click ScreenShot.IsntagramFollowing");
+        Run("click InstagramButton");
         Assert.Equal(2500, (int)Data.Coin);
-        Run("click ScreenShot.FacebookTelegramShare", "click ScreenShot.FacebookTelegramShare");
+        Run("click TelegramButton", "click TelegramButton");
         Assert.Equal(3000, (int)Data.Coin);
 
         ReloadHangar();
-        Assert.False(Find<Button>("instagramButton").interactable);
+        Assert.False(Find<Button>("InstagramButton").interactable);
     }
 
     // ---- 15 the hangar tutorial ----
@@ -229,8 +260,9 @@ public class ModesTests : TestWorld
     public void FirstLaunchTutorialRunsItsStepsAfterTheFirstSummaryAndEndsForGood()
     {
         ToHangar();
-        Run("click CameraMenuRotation.endGameDeActive");
-        Assert.True(Shown("TutorialStepPanel0"));
+        FinishMission(0, 0, 0);
+        Run("click CollectButton");
+        Assert.True(Active("TutorialStepPanel0"));
         Assert.False(Find<Button>("TutorialNext0").interactable);
         Run("wait 1");
         Assert.Equal("Welcome to the hangar, pilot!", TextOf("TutorialHint0"));
@@ -240,43 +272,46 @@ public class ModesTests : TestWorld
             Tap("TutorialNext" + i);
             Run("wait 1");
         }
-        Assert.Equal(new[] { "TutorialStepPanel11" }, Enumerable.Range(0, 13).Select(i => "TutorialStepPanel" + i).Where(Shown));
+        Assert.Equal(new[] { "TutorialStepPanel11" }, Enumerable.Range(0, 13).Select(i => "TutorialStepPanel" + i).Where(Active));
         Assert.Equal(12, MenuFuction.instance.currentPageIndex);
         Tap("TutorialNext9");
         Run("wait 1");
         Tap("TutorialEnd");
         Assert.Equal(1, ObscuredPrefs.GetInt("PassTutorial"));
-        Assert.False(Shown("TutorialPanel"));
+        Assert.False(Active("TutorialPanel"));
 
-        Run("click TutorialMNG.ActivePanel 0");
-        Assert.False(Shown("TutorialPanel"));
+        FinishMission(0, 0, 0);
+        Run("click CollectButton");
+        Assert.False(Active("TutorialPanel"));
     }
 
     // ---- 21 language ----
 
     [Fact]
-    public void LanguageSwitchChangesTextsFontsAndPicturesBothWays()
+    public void TheEnglishAndTheFarsiBuildShowTheirTextsFontsAndPictures()
     {
         ToHangar();
-        Assert.Equal("SOUND", TextOf("SoundSwitchLabel"));
+        Open("BattleButton");
         Text price = Find<Text>("Level2PriceLabel");
         Assert.Equal("Open the second stage\nfor 400 gold", price.text);
+        Assert.Equal(("englisi", TextAnchor.MiddleLeft), (price.font.name, price.alignment));
+        Assert.True(price.lineSpacing > 0);
+        Assert.Equal("englishSprite", Find<Image>("ModeTitleImage").sprite.name);
 
-        Run("click LocalizeBase.SetCurrentLanguage Farsi");
+        Scenes.Farsi = true;
+        RestartToHangar();
+        Open("SettingsButton");
         Assert.Equal(Fa.faConvert("صدا"), TextOf("SoundSwitchLabel"));
+        Open("SettingsBackButton");
+        Open("BattleButton");
+        price = Find<Text>("Level2PriceLabel");
         Assert.Equal(("farsi", TextAnchor.MiddleRight), (price.font.name, price.alignment));
         Assert.True(price.lineSpacing < 0);
         Assert.Equal("farsiSprite", Find<Image>("ModeTitleImage").sprite.name);
-        Run("click ModeSelection.LevelSelected 1");
+        Tap("Level1Button");
         Assert.Equal("ﻝﻭﺍ ﻪﻠﺣﺮﻣ", TextOf("nameOfLevelText"));
         Tap("StartBattle");
         Run("wait 3");
         Assert.Equal("farsi", Find<Image>("TapToStart").sprite.name);
-
-        Run("click LocalizeBase.SetCurrentLanguage English");
-        Assert.Equal("SOUND", TextOf("SoundSwitchLabel"));
-        Assert.Equal(("englisi", TextAnchor.MiddleLeft), (price.font.name, price.alignment));
-        Assert.True(price.lineSpacing > 0);
-        Assert.Equal("englishSprite", Find<Image>("ModeTitleImage").sprite.name);
     }
 }

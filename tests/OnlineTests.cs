@@ -65,7 +65,7 @@ public class GoogleTests : OnlineWorld
         ObscuredPrefs.SetInt("Coin", 1234);
 
         PlayGamesPlatform.SignInRefused = true;
-        Run("click SettingMenu.OnOnlineButton", "click SettingMenu.OnlineStatus");
+        Run("click SettingsButton", "wait 1", "click OnlineSwitch");
         Assert.True(Active("ButtonPopUpPanel"));
         Run("click SignInGoogleButton", "wait 5");
         Assert.False(Active("ButtonPopUpPanel"));
@@ -76,7 +76,7 @@ public class GoogleTests : OnlineWorld
         Assert.Equal(2, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
 
         PlayGamesPlatform.SignInRefused = false;
-        Run("click SettingMenu.OnlineStatus", "click SignInGoogleButton", "wait 5");
+        Run("click OnlineSwitch", "click SignInGoogleButton", "wait 5");
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
         Assert.Equal(1, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
         ObscuredPrefs.SetInt("Coin", 5);
@@ -94,7 +94,7 @@ public class GoogleTests : OnlineWorld
         Assert.Contains("[dialog] Google Play: Problem signing in with the Google Play account. Try again? [Try again] [No]", Log);
 
         PlayGamesPlatform.SignInRefused = false;
-        Run("click AndroidConnectingGoogle.OnConnectingGoogleCallBack 0", "wait 6");
+        Run("click Try again", "wait 6");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
         Assert.Equal(0, ObscuredPrefs.GetInt("DonotSave"));
@@ -110,7 +110,10 @@ public class PlayFabAccountTests : OnlineWorld
         Assert.True(AccountInfo.connectToPlayfab);
         Assert.Equal(SignToGoogle.SharedInstance.playFabID, ObscuredPrefs.GetString("PlayFabId"));
 
-        Run("click GameDataManager.PlusGold 50", "wait 0.1", "click GameDataManager.PlusGold -20", "wait 0.1");
+        Data.PlusGold(50);
+        Run("wait 0.1");
+        Data.PlusGold(-20);
+        Run("wait 0.1");
         Assert.Equal(30, (int)GameDataManager.Instance.Gold);
         Assert.Equal(30, ServerGold());
 
@@ -145,7 +148,8 @@ public class PlayFabAccountTests : OnlineWorld
         // Yes to Google with no connection: the loader takes the no-internet load and marks the save as offline.
         ToHangar(signIn: true, offline: true);
         Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
-        Run("click GameDataManager.PlusGold 50", "wait 0.1");
+        Data.PlusGold(50);
+        Run("wait 0.1");
         Assert.Equal(50, (int)GameDataManager.Instance.Gold);
         Assert.Equal(0, ServerGold());
     }
@@ -175,8 +179,8 @@ public class LeaderBoardTests : OnlineWorld
         Register("Ace");
 
         // Back from a mission: the summary's collect button.
-        GameDataManager.Instance.scorePlayerGame = 75;
-        Run("click CameraMenuRotation.endGameDeActive", "wait 0.2");
+        FinishMission(0, 0, 75);
+        Run("click CollectButton", "wait 0.2");
         Run("click LeaderBoardButton", "wait 1", "click DailyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("DailyName1"), TextOf("DailyScore1")));
         Assert.Equal(("Ace", "1"), (TextOf("DailyPlayerName"), TextOf("DailyPlayerRank")));
@@ -204,16 +208,19 @@ public class NativeDialogTests : OnlineWorld
     {
         ToHangar(signIn: false);
 
-        Run("click AndroidExit.Create Exit Leave?", "click AndroidExit.OnExitPopUpCallBack 1");
+        AndroidExit.Create("Exit", "Leave?");
+        Run("click No");
         Assert.Contains("[dialog] Exit: Leave? [Yes] [No]", Log);
         Assert.Contains("Interstitial dropped", Log);
         Assert.False(EngineLoop.QuitRequested);
         Assert.Null(GameObject.Find("AndroidExitPopup"));
 
-        Run("click AndroidCrackApp.Create Tampered Copy", "click AndroidCrackApp.OnCrackAppPopUpCallBack 1");
+        AndroidCrackApp.Create("Tampered", "Copy");
+        Run("click No");
         Assert.Contains("[dialog] Tampered: Copy [Yes] [No]", Log);
         Assert.False(EngineLoop.QuitRequested);
-        Run("click AndroidCrackApp.Create Tampered Copy", "click AndroidCrackApp.OnCrackAppPopUpCallBack 0");
+        AndroidCrackApp.Create("Tampered", "Copy");
+        Run("click Yes");
         Assert.True(EngineLoop.QuitRequested);
     }
 
@@ -223,7 +230,7 @@ public class NativeDialogTests : OnlineWorld
         PlayGamesPlatform.SignInRefused = true;
         ToQuestion();
         Answer(yes: true);
-        Run("click AndroidConnectingGoogle.OnConnectingGoogleCallBack 1");
+        Run("click No");
         Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
         Run("wait 6");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);

@@ -16,17 +16,6 @@ public class RewardsTests : TestWorld
 
     private static void Tap(string name) => Run("click " + name, "wait 1");
 
-    /// <summary>The state a finished mission leaves in GameDataManager before the hangar loads.</summary>
-    private static void FinishMission(int coins, int xp, int score)
-    {
-        Data.endGameActive = true;
-        Data.coinNow = coins;
-        Data.xpGameNow = xp;
-        Data.scorePlayerGame = score;
-        ReloadHangar();
-        Run("wait 6");
-    }
-
     // ---- 16 mission summary ----
 
     [Fact]
@@ -63,7 +52,9 @@ public class RewardsTests : TestWorld
     {
         ToHangar();
         Data.Gold = 10;
-        Run("click CameraMenuRotation.ChangeGoldToCoinSlider", "slide GoldToCoinSlider 3");
+        Run("click ShopButton", "wait 1");
+        Assert.Equal(10f, GameObject.Find("GoldToCoinSlider").GetComponent<Slider>().maxValue);
+        Run("slide GoldToCoinSlider 3");
         Assert.Contains("60", TextOf("GoldToCoinText"));
         Tap("BuyCoinToGold");
         Assert.Equal(("7", "2060"), (TextOf("GoldTextMain"), TextOf("CoinTextMain")));
@@ -82,7 +73,7 @@ public class RewardsTests : TestWorld
     public void FreeSpinPaysItsPrizeAndThenThePayButtonIsRefusedWhileUnpaid()
     {
         ToHangar();
-        Run("click SpinWheel.getTimeInServer");
+        Run("click OpenSpinWheel");
         Assert.Equal("FREE\nSPIN", TextOf("ButtonText"));
         Spin(1);                                   // prize 2: +100 coins
         Tap("collectSpinGift");
@@ -100,7 +91,7 @@ public class RewardsTests : TestWorld
     {
         ToHangar();
         ObscuredPrefs.SetInt("timeSpin", Now - 60);
-        Run("click SpinWheel.getTimeInServer");
+        Run("click OpenSpinWheel");
         BillingStandIn.GrantForTest(ButtonsCallBacks.Pack7Sku);
         Tap("SpinButton");
         Assert.Equal("SPIN", TextOf("ButtonText"));
@@ -110,7 +101,7 @@ public class RewardsTests : TestWorld
         Assert.False(BillingStandIn.IsOwned(ButtonsCallBacks.Pack7Sku));
 
         ObscuredPrefs.SetInt("timeSpin", Now - 7201);
-        Run("click SpinWheel.getTimeInServer");
+        Run("click OpenSpinWheel");
         Assert.Equal("FREE\nSPIN", TextOf("ButtonText"));
     }
 
@@ -118,7 +109,7 @@ public class RewardsTests : TestWorld
     public void TryAgainGivesAnotherFreeSpinNotAPaidOne()
     {
         ToHangar();
-        Run("click SpinWheel.getTimeInServer");
+        Run("click OpenSpinWheel");
         Spin(24);                                  // prize 13: try again
         Assert.Equal("FREE\nSPIN", TextOf("ButtonText"));
         Spin(1);
@@ -133,7 +124,7 @@ public class RewardsTests : TestWorld
     public void TheThreeVideoGiftsPayInTurnThenWaitFiveHours()
     {
         ToHangar();
-        Run("click TaplighFunction.ActiveVideoPanel");
+        Run("click VideoGiftsButton");
         Tap("VideoGift1");
         Tap("VideoGift2");
         Tap("VideoGift3");
@@ -146,14 +137,6 @@ public class RewardsTests : TestWorld
         ObscuredPrefs.SetInt("timeVideo", Now - 18001);
         ReloadHangar();
         Assert.True(GameObject.Find("TaplighFunction").GetComponent<TaplighFunction>().vidoeShowButton[0].interactable);
-    }
-
-    [Fact]
-    public void EscapeShowsTheInterstitialWithTheExitPrompt()
-    {
-        ToHangar();
-        Run("key Escape");
-        Assert.Contains(Log, l => l.StartsWith("[ads] interstitial shown"));
     }
 
     // ---- 19 subscriptions ----
@@ -217,8 +200,7 @@ public class RewardsTests : TestWorld
     [Fact]
     public void ScoreMedalsAreReportedOnceToTheSignedInPlayer()
     {
-        ToHangar();
-        Run("click SignToGoogle.StartYesSighnInGoogle", "wait 3");
+        ToHangar(signIn: true);
         PlayerPrefs.SetInt("highsCore", 35000);
         ReloadHangar();
         Assert.Contains(Log, l => l.Contains("achievement ACHIEVEMENT_ID_MEDAL2 progress 100 recorded"));

@@ -26,7 +26,7 @@ public class ShopTests : TestWorld
     public void APageFadesInWhileTheOldOneFadesOutAndTheTopBarShowsOnlyOnTheFirstPage()
     {
         ToHangar();
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1");
+        Run("click WeaponsButton", "wait 1");
         Assert.False(Scenes.HangarPages[0].gameObject.activeSelf);
         Assert.True(Active("WeaponPanel"));
         var page = GameObject.Find("WeaponPanel");
@@ -34,28 +34,17 @@ public class ShopTests : TestWorld
         Assert.Equal(Vector3.one, page.transform.localScale);
         Assert.Equal(0f, MenuFuction.instance.p_UpBarPanel.alpha);
 
-        Run("click MenuFuction.newShopSubPanel 0", "wait 1");
+        Run("click WeaponBackButton", "wait 1");
         Assert.True(Active("MainMenuPanel") && !Active("WeaponPanel"));
         Assert.Equal(1f, MenuFuction.instance.p_UpBarPanel.alpha);
     }
 
     [Fact]
-    public void TheCoinCounterCountsFromTheOldAmountToTheNewOne()
-    {
-        ToHangar();
-        Run("click NextAirButton", "wait 1", "click CoinPriceButton", "wait 1");
-        Run("click YesBuyButton");
-        int shown = int.Parse(TextOf("CoinTextMain"));
-        Assert.InRange(shown, 501, 1999);
-        Run("wait 1");
-        Assert.Equal("500", TextOf("CoinTextMain"));
-    }
-
-    [Fact]
-    public void EscapeAsksAndYesQuitsAfterFourSeconds()
+    public void EscapeShowsTheInterstitialAndAsksAndYesQuitsAfterFourSeconds()
     {
         ToHangar();
         Run("key Escape");
+        Assert.Contains(Log, l => l.StartsWith("[ads] interstitial shown"));
         Assert.True(Active("ExitPanel"));
         Run("click ExitNo");
         Assert.False(Active("ExitPanel"));
@@ -74,7 +63,7 @@ public class ShopTests : TestWorld
     {
         ToHangar();
         Run("click NextAirButton", "wait 1", "click CoinPriceButton", "wait 1",
-            "click YesBuyButton", "wait 1", "click MenuFuction.DeletSaveData");
+            "click YesBuyButton", "wait 1", "click SettingsButton", "wait 1", "click DeleteSaveButton");
         Assert.Contains("DeleteSaveData", Log);
 
         // The wipe forgets the sign-in answer too, so the next start asks again.
@@ -97,6 +86,8 @@ public class ShopTests : TestWorld
         Run("click CoinPriceButton", "wait 1");
         Assert.True(Active("BuyAirFighterPanel"));
         Run("click YesBuyButton");
+        // The coin counter counts from the old amount to the new one.
+        Assert.InRange(int.Parse(TextOf("CoinTextMain")), 501, 1999);
         Run("wait 1");
 
         Assert.True(Active("MainMenuPanel") && !Active("PriceDetailPanel"));
@@ -154,12 +145,12 @@ public class ShopTests : TestWorld
     {
         SavedGame(coin: 0, gold: 500, level: 10);
         ToHangar(offline: true);
-        Run("click NextAirButton", "wait 1", "click GoldPriceButton", "wait 1");
-        Assert.True(Active("MainMenuPanel") && !Active("BuyAirFighterPanel"));
-        Run("click MenuFuction.newShopSubPanel 2", "wait 1", "click MainWeaponSelection.MainWeaponFun 13");
+        Run("click WeaponButton", "wait 1", "click TANK33Item");
         Run("click buyWithGoldMain");
-        Run("click MenuFuction.newShopSubPanel 3", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 4");
+        Run("click WeaponBackButton", "wait 1", "click MachineGunButton", "wait 1", "click LASERGUNItem");
         Run("click buyWithGold");
+        Run("click MachineGunBackButton", "wait 1", "click NextAirButton", "wait 1", "click GoldPriceButton", "wait 1");
+        Assert.True(Active("MainMenuPanel") && !Active("BuyAirFighterPanel"));
 
         Assert.Equal(3, Log.Count(l => l == "Message: You need to be connected to the Internet to buy gold"));
         Assert.Equal(500, (int)Data.Gold);
@@ -186,7 +177,7 @@ public class ShopTests : TestWorld
     public void AMainWeaponBoughtWithCoinIsEquippedAndHungOnThePlane()
     {
         ToHangar();
-        Run("click WeaponButton", "wait 1", "click MainWeaponSelection.MainWeaponFun 1");
+        Run("click WeaponButton", "wait 1", "click AIM6Item");
         Assert.Equal("400", TextOf("coinMainWeaponPriceText"));
         Run("click buyWithCoinMain");
         Run("wait 1");
@@ -206,9 +197,10 @@ public class ShopTests : TestWorld
         ObscuredPrefs.SetInt("AIM6Active", 1);
         ObscuredPrefs.SetInt("MainWeaponActive", 1);
         ToHangar();
-        Run("click WeaponButton", "wait 1", "click MainWeaponSelection.MainWeaponFun 5");
+        Run("click WeaponButton", "wait 1", "click LAU21Item");
         Assert.True(Active("LAU21_MainLeft") && !Active("AIM6_MainLeft"));
-        Run("click MainWeaponSelection.BackMainWeaponFun");
+        Run("click WeaponBackButton", "wait 1");
+        Assert.True(Active("MainMenuPanel"));
         Assert.Equal(1, (int)Data.mainWeaponActive);
         Assert.True(Active("AIM6_MainLeft"));
     }
@@ -217,7 +209,7 @@ public class ShopTests : TestWorld
     public void TheCarouselSnapsToTheChosenWeaponAndPlaysItsLock()
     {
         ToHangar();
-        Run("click WeaponButton", "wait 1", "click ScrollRectSnap.GoToButton 3", "wait 2");
+        Run("click WeaponButton", "wait 1", "click AGM12Item", "wait 2");
         var carousel = GameObject.Find("MainWeaponCarousel").GetComponent<ScrollRectSnap>();
         Assert.Equal(-900f, carousel.panel.anchoredPosition.x);
         Assert.True(carousel.lockObj[3].isPlaying);
@@ -243,7 +235,7 @@ public class ShopTests : TestWorld
         Assert.Equal(1, ObscuredPrefs.GetInt("SecondWeaponBouth"));
         Assert.False(Active("SecondSectionLocked") || Active("SecondSlotUnlockPanel"));
 
-        Run("click MainWeaponSelection.secondWeaponFun 1");
+        Run("click AIM6SecondItem");
         Run("click buyWithCoinSeco");
         Assert.Equal(5000 - 400, (int)Data.Coin);
         Assert.Equal(1, (int)Data.secoWeaponActive);
@@ -254,7 +246,7 @@ public class ShopTests : TestWorld
     public void AMachineGunBoughtWithCoinIsEquipped()
     {
         ToHangar();
-        Run("click MachineGunButton", "wait 1", "click MachinGunSelection.MachinGunSelectionFun 1");
+        Run("click MachineGunButton", "wait 1", "click VULCAN6Item");
         Run("click buyWithCoin");
         Assert.Equal(1200, (int)Data.Coin);
         Assert.Equal(1, (int)Data.machinGunActive);
@@ -270,9 +262,7 @@ public class ShopTests : TestWorld
         ToHangar();
         Run("click WeaponButton", "wait 1");
         Assert.Equal("ANTIMISSILE", TextOf("Feature1Text"));
-        Run("click DropMe.OnPointerEnter FeatureAC130");
-        Assert.Equal(Color.yellow, GameObject.Find("FeatureSlot1").GetComponent<Image>().color);
-        Run("click DropMe.OnDrop FeatureAC130", "click DropMe.OnPointerExit FeatureAC130");
+        Run("drag FeatureAC130 FeatureSlot1");
         Assert.Equal(Color.white, GameObject.Find("FeatureSlot1").GetComponent<Image>().color);
         Assert.Equal("AC-13", TextOf("Feature1Text"));
         Assert.Equal("AC-13", ObscuredPrefs.GetString("Feature1Active"));

@@ -28,6 +28,7 @@ public abstract class TestWorld : IDisposable
         GooglePlayGames.PlayGamesPlatform.Reset();
         foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
             Billing.BillingStandIn.RevokeForTest(sku);
+        Scenes.Farsi = false;
         NewProcess();
         Debug.Logged += Log.Add;
     }
@@ -44,6 +45,7 @@ public abstract class TestWorld : IDisposable
         AccountInfo.instance = null;
         AccountInfo.connectToPlayfab = false;
         GameController.GameIsPaused = false;
+        AndroidNative.Reset();
     }
 
     protected static GameDataManager Data => GameDataManager.Instance;
@@ -99,5 +101,16 @@ public abstract class TestWorld : IDisposable
     {
         SceneManager.LoadScene("MainMenu 1");
         Run("wait 1");
+    }
+
+    /// <summary>The state a finished mission leaves in GameDataManager, then the hangar with its counted summary.</summary>
+    protected static void FinishMission(int coins, int xp, int score)
+    {
+        Data.endGameActive = true;
+        Data.coinNow = coins;
+        Data.xpGameNow = xp;
+        Data.scorePlayerGame = score;
+        ReloadHangar();
+        Run("wait 6");
     }
 }
