@@ -34,9 +34,11 @@ namespace GameStart
 
         private static TimeServer.TimeServerStandIn timeServer;
 
-        /// <summary>Registers the scenes, starts the time server (unless offline) and loads the boot scene.</summary>
+        /// <summary>A launch: the server stand-in reads its file again, the scenes are registered, the time server
+        /// started (unless offline) and the boot scene loaded.</summary>
         public static void Boot(bool offline)
         {
+            PlayFab.PlayFabServer.Reload();
             if (!offline && timeServer == null)
             {
                 timeServer = new TimeServer.TimeServerStandIn();

@@ -182,6 +182,11 @@ public class LeaderBoardTests : OnlineWorld
         Assert.Equal(("Ace", "1"), (TextOf("DailyPlayerName"), TextOf("DailyPlayerRank")));
         Run("click WeeklyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("WeeklyName1"), TextOf("WeeklyScore1")));
+
+        // The next launch on this device: the server kept the name and the score, so the board opens with them.
+        RestartToHangar();
+        Run("click LeaderBoardButton", "wait 1", "click DailyTab", "wait 0.2");
+        Assert.Equal(("Ace", "75"), (TextOf("DailyName1"), TextOf("DailyScore1")));
     }
 
     [Fact]

@@ -20,7 +20,8 @@ public abstract class TestWorld : IDisposable
 
     protected TestWorld()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json"));
+        foreach (string file in new[] { "PLAYERPREFS", "PLAYFAB", "PLAYGAMES" })
+            Environment.SetEnvironmentVariable(file + "_FILE", Path.Combine(Path.GetTempPath(), "game-tests-" + file.ToLowerInvariant() + "-" + Environment.ProcessId + ".json"));
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();

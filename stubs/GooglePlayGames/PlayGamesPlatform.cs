@@ -1,6 +1,6 @@
 // Stand-in of the Play Games sign-in service: sign-in answers at once as a local player (unless the
 // start program or a test has set SignInRefused), achievements reported by a signed-in player are
-// recorded, and saved games are kept in memory (SavedGame).
+// recorded, and saved games are kept in a file (SavedGame).
 using System;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
@@ -18,9 +18,10 @@ namespace GooglePlayGames
         public static bool SignInRefused;
 
         // Control API (the stand-in's own, for tests): a fresh device and account, with no platform, no signed-in player
-        // and no saved games, and sign-in allowed.
+        // and no saved games (the file is deleted), and sign-in allowed.
         public static void Reset()
         {
+            System.IO.File.Delete(FileSavedGameClient.FilePath);
             if (instance != null && Social.Active == instance)
             {
                 Social.Active = null;
@@ -35,12 +36,12 @@ namespace GooglePlayGames
         private PlayGamesClientConfiguration configuration;
         private readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
         private readonly Dictionary<string, double> achievements = new Dictionary<string, double>();
-        private readonly InMemorySavedGameClient savedGameClient;
+        private readonly FileSavedGameClient savedGameClient;
 
         private PlayGamesPlatform(PlayGamesClientConfiguration configuration)
         {
             this.configuration = configuration;
-            savedGameClient = new InMemorySavedGameClient(user);
+            savedGameClient = new FileSavedGameClient(user);
         }
 
         // The platform, made with the default configuration if InitializeInstance has not run.

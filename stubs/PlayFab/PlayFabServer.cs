@@ -1,9 +1,14 @@
 // Stand-in of the PlayFab service: an in-process server that keeps the title's accounts, display names, player data,
-// virtual currency, statistics, catalog and news in static state (one server per process) and answers the client API.
+// virtual currency, statistics and catalog in a file, as a server keeps them between launches: at the path in the
+// environment variable PLAYFAB_FILE, else playfab.json in the working folder. It is read at first use after a launch
+// (Reload) and written at the end of each frame that answered calls. It answers the client API.
 // Its public members are the stand-in's control API (not part of PlayFab): the start program and the tests use them.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using PlayFab.ClientModels;
 
 namespace PlayFab
@@ -18,9 +23,9 @@ namespace PlayFab
             public string Email;
             public string Password;
             public string CustomId;
-            public readonly Dictionary<string, string> Data = new Dictionary<string, string>();
-            public readonly Dictionary<string, int> Currency = new Dictionary<string, int>();
-            public readonly Dictionary<string, Statistic> Statistics = new Dictionary<string, Statistic>();
+            public Dictionary<string, string> Data = new Dictionary<string, string>();
+            public Dictionary<string, int> Currency = new Dictionary<string, int>();
+            public Dictionary<string, Statistic> Statistics = new Dictionary<string, Statistic>();
         }
 
         class Statistic
@@ -41,44 +46,65 @@ namespace PlayFab
             }
         }
 
-        static readonly List<Account> accounts = new List<Account>();
-        static readonly Dictionary<string, Account> byAndroidDeviceId = new Dictionary<string, Account>();
-        static readonly Dictionary<string, Account> byCustomId = new Dictionary<string, Account>();
-        static readonly Dictionary<string, Account> byGoogleCode = new Dictionary<string, Account>();
-        static readonly Dictionary<string, List<CatalogItem>> catalogs = new Dictionary<string, List<CatalogItem>>();
+        // What the server keeps in its file; the id indexes point at the same accounts as the list.
+        class State
+        {
+            public List<Account> Accounts = new List<Account>();
+            public Dictionary<string, Account> ByAndroidDeviceId = new Dictionary<string, Account>();
+            public Dictionary<string, Account> ByCustomId = new Dictionary<string, Account>();
+            public Dictionary<string, Account> ByGoogleCode = new Dictionary<string, Account>();
+            public Dictionary<string, List<CatalogItem>> Catalogs = new Dictionary<string, List<CatalogItem>>();
+            public long NextId;
+            public long NextOrder;
+        }
+
+        static readonly JsonSerializerOptions json = new JsonSerializerOptions { IncludeFields = true, ReferenceHandler = ReferenceHandler.Preserve };
+        static State state;
         static readonly List<TitleNewsItem> news = new List<TitleNewsItem>();
         static readonly Queue<Action> pending = new Queue<Action>();
         static Account loggedIn;
-        static long nextId;
         static long nextSession;
-        static long nextOrder;
+
+        static string FilePath => Environment.GetEnvironmentVariable("PLAYFAB_FILE") ?? Path.Combine(Directory.GetCurrentDirectory(), "playfab.json");
+
+        static State Held => state ??= File.Exists(FilePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(FilePath), json) : new State();
+        static List<Account> accounts => Held.Accounts;
+        static Dictionary<string, Account> byAndroidDeviceId => Held.ByAndroidDeviceId;
+        static Dictionary<string, Account> byCustomId => Held.ByCustomId;
+        static Dictionary<string, Account> byGoogleCode => Held.ByGoogleCode;
+        static Dictionary<string, List<CatalogItem>> catalogs => Held.Catalogs;
 
         #region Control API (the stand-in's own, not PlayFab's)
 
-        // Control API: forgets every account, catalog item, news item, session and unanswered call.
+        // Control API: an empty server: its file is deleted, and every session and unanswered call forgotten.
         public static void Reset()
         {
-            accounts.Clear();
-            byAndroidDeviceId.Clear();
-            byCustomId.Clear();
-            byGoogleCode.Clear();
-            catalogs.Clear();
-            news.Clear();
+            File.Delete(FilePath);
+            Reload();
+        }
+
+        // Control API: a new launch: forgets the session and the unanswered calls, and reads the file again at first use.
+        public static void Reload()
+        {
+            state = null;
             pending.Clear();
             loggedIn = null;
-            nextId = 0;
             nextSession = 0;
-            nextOrder = 0;
         }
 
         // Control API: answers the calls made before this one, in call order, as the real service answers on a later
-        // frame. Calls made from inside these answers wait for the next time. The start program calls it once a frame.
+        // frame, then writes the file. Calls made from inside these answers wait for the next time. The start program
+        // calls it once a frame.
         public static void AnswerPendingCalls()
         {
             int count = pending.Count;
             for (int i = 0; i < count && pending.Count > 0; i++)
             {
                 pending.Dequeue()();
+            }
+            if (count > 0)
+            {
+                File.WriteAllText(FilePath, JsonSerializer.Serialize(Held, json));
             }
         }
 
@@ -149,8 +175,8 @@ namespace PlayFab
 
         static Account NewAccount()
         {
-            nextId++;
-            Account account = new Account { PlayFabId = nextId.ToString("X16") };
+            Held.NextId++;
+            Account account = new Account { PlayFabId = Held.NextId.ToString("X16") };
             accounts.Add(account);
             return account;
         }
@@ -375,8 +401,8 @@ namespace PlayFab
             }
             foreach (StatisticUpdate update in request.Statistics)
             {
-                nextOrder++;
-                player.Statistics[update.StatisticName] = new Statistic { Value = update.Value, Order = nextOrder };
+                Held.NextOrder++;
+                player.Statistics[update.StatisticName] = new Statistic { Value = update.Value, Order = Held.NextOrder };
             }
             return new UpdatePlayerStatisticsResult();
         }

@@ -1,14 +1,18 @@
-// Stand-in of the Play Games saved-games service: saved games kept by name in memory for the
-// running process. Open makes an empty one if the name is new; a read answers its bytes; a commit
-// replaces them and closes the opened game. Callbacks answer at once; everything is refused with
-// AuthenticationError while the player is not signed in.
+// Stand-in of the Play Games saved-games service: saved games kept by name in a file, as the cloud
+// keeps them between launches: at the path in the environment variable PLAYGAMES_FILE, else
+// playgames.json in the working folder. Open makes an empty one if the name is new; a read answers
+// its bytes; a commit replaces them and closes the opened game. Each call reads the file; open and
+// commit write it. Callbacks answer at once; everything is refused with AuthenticationError while
+// the player is not signed in.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames.BasicApi.SavedGame
 {
-    internal class InMemorySavedGameClient : ISavedGameClient
+    internal class FileSavedGameClient : ISavedGameClient
     {
         private sealed class StoredGame
         {
@@ -28,12 +32,27 @@ namespace GooglePlayGames.BasicApi.SavedGame
             }
         }
 
-        private readonly Dictionary<string, StoredGame> games = new Dictionary<string, StoredGame>();
         private readonly ILocalUser user;
 
-        public InMemorySavedGameClient(ILocalUser user)
+        public FileSavedGameClient(ILocalUser user)
         {
             this.user = user;
+        }
+
+        private static readonly JsonSerializerOptions json = new JsonSerializerOptions { IncludeFields = true };
+
+        internal static string FilePath => Environment.GetEnvironmentVariable("PLAYGAMES_FILE") ?? Path.Combine(Directory.GetCurrentDirectory(), "playgames.json");
+
+        private static Dictionary<string, StoredGame> Load()
+        {
+            return File.Exists(FilePath)
+                ? JsonSerializer.Deserialize<Dictionary<string, StoredGame>>(File.ReadAllText(FilePath), json)
+                : new Dictionary<string, StoredGame>();
+        }
+
+        private static void Save(Dictionary<string, StoredGame> games)
+        {
+            File.WriteAllText(FilePath, JsonSerializer.Serialize(games, json));
         }
 
         public void OpenWithAutomaticConflictResolution(string filename, DataSource source,
@@ -51,9 +70,11 @@ namespace GooglePlayGames.BasicApi.SavedGame
             }
             else
             {
+                Dictionary<string, StoredGame> games = Load();
                 if (!games.ContainsKey(filename))
                 {
                     games[filename] = new StoredGame();
+                    Save(games);
                 }
                 opened = new OpenedGame(filename);
             }
@@ -68,7 +89,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
             byte[] data = null;
             if (status == SavedGameRequestStatus.Success)
             {
-                data = (byte[])games[opened.filename].data.Clone();
+                data = Load()[opened.filename].data;
             }
             GooglePlayGames.PlayGamesPlatform.Log("read saved game: " + status + (data != null ? ", " + data.Length + " bytes" : ""));
             completedCallback(status, data);
@@ -85,12 +106,14 @@ namespace GooglePlayGames.BasicApi.SavedGame
             }
             if (status == SavedGameRequestStatus.Success)
             {
+                Dictionary<string, StoredGame> games = Load();
                 StoredGame game = games[opened.filename];
-                game.data = (byte[])updatedBinaryData.Clone();
+                game.data = updatedBinaryData;
                 if (updateForMetadata.Description != null)
                 {
                     game.description = updateForMetadata.Description;
                 }
+                Save(games);
                 opened.isOpen = false;
             }
             GooglePlayGames.PlayGamesPlatform.Log("commit saved game: " + status
@@ -106,7 +129,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
             {
                 return SavedGameRequestStatus.AuthenticationError;
             }
-            if (opened == null || !opened.isOpen || !games.ContainsKey(opened.filename))
+            if (opened == null || !opened.isOpen || !Load().ContainsKey(opened.filename))
             {
                 return SavedGameRequestStatus.BadInputError;
             }
