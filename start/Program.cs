@@ -1,6 +1,6 @@
 // The start program: registers the scenes, starts the time server stand-in, loads "LoadingFirst" and runs the frame
-// loop on the commands typed on standard input (see README). Options: --offline (no time server), --no-google (Google
-// sign-in fails).
+// loop on the commands typed on standard input (see README). Options: --offline (no server can be reached: no time
+// server, and the PlayFab, sign-in and ad stand-ins answer as unreachable), --no-google (Google sign-in fails).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -35,10 +35,11 @@ namespace GameStart
         private static TimeServer.TimeServerStandIn timeServer;
 
         /// <summary>A launch: the server stand-in reads its file again, the scenes are registered, the time server
-        /// started (unless offline) and the boot scene loaded.</summary>
+        /// started (unless offline, when no server can be reached) and the boot scene loaded.</summary>
         public static void Boot(bool offline)
         {
             PlayFab.PlayFabServer.Reload();
+            Network.Connection.Offline = offline;
             if (!offline && timeServer == null)
             {
                 timeServer = new TimeServer.TimeServerStandIn();

@@ -56,6 +56,13 @@ public class GoogleTests : OnlineWorld
         Run("wait 16");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
         Assert.Equal("2000", TextOf("CoinTextMain"));
+
+        // Without a connection the sign-in cannot reach Google: the retry dialog, no download, the save marked offline.
+        ObscuredPrefs.SetInt("Coin", 5);
+        RestartToHangar(offline: true);
+        Assert.Contains("[dialog] Google Play: Problem signing in with the Google Play account. Try again? [Try again] [No]", Log);
+        Assert.False(SignToGoogle.SharedInstance.userSignedIn);
+        Assert.Equal(("5", 1), (TextOf("CoinTextMain"), ObscuredPrefs.GetInt("DonotSave")));
     }
 
     [Fact]
@@ -142,12 +149,16 @@ public class PlayFabAccountTests : OnlineWorld
     [Fact]
     public void GoldIsNotSyncedAfterAStartWithoutConnection()
     {
-        // Yes to Google with no connection: the loader takes the no-internet load and marks the save as offline.
-        ToHangar(signIn: true, offline: true);
+        // No to Google with no connection: the device login cannot reach the server, so the loader takes the
+        // no-internet load and marks the save as offline; gold is then not sent.
+        ToHangar(signIn: false, offline: true);
+        Assert.Contains("Error: ConnectionError: Cannot reach the server: no connection", Log);
+        Assert.False(AccountInfo.connectToPlayfab);
         Assert.Equal(1, ObscuredPrefs.GetInt("DonotSave"));
+        Log.Clear();
         Run("click GameDataManager.PlusGold 50", "wait 0.1");
         Assert.Equal(50, (int)GameDataManager.Instance.Gold);
-        Assert.Equal(0, ServerGold());
+        Assert.DoesNotContain(Log, l => l.Contains("ConnectionError"));
     }
 }
 

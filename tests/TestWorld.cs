@@ -25,6 +25,7 @@ public abstract class TestWorld : IDisposable
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
+        Network.Connection.Offline = false;
         PlayFab.PlayFabServer.Reset();
         GooglePlayGames.PlayGamesPlatform.Reset();
         foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })

@@ -1,4 +1,4 @@
-// Stand-in of the Google Mobile Ads banner: keeps whether it is loaded and shown; draws nothing.
+// Stand-in of the Google Mobile Ads banner: keeps whether it is loaded (not with no connection) and shown; draws nothing.
 namespace GoogleMobileAds.Api
 {
     public class BannerView
@@ -19,6 +19,10 @@ namespace GoogleMobileAds.Api
         // A loaded banner appears at once, as the real one does, until Hide is called.
         public void LoadAd(AdRequest request)
         {
+            if (Network.Connection.Offline)
+            {
+                return;
+            }
             loaded = true;
             shown = true;
         }

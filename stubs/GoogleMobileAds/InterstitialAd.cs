@@ -1,4 +1,5 @@
-// Stand-in of the Google Mobile Ads interstitial: a load always succeeds; showing a loaded ad uses it up.
+// Stand-in of the Google Mobile Ads interstitial: a load succeeds unless there is no connection; showing a loaded ad
+// uses it up.
 namespace GoogleMobileAds.Api
 {
     public class InterstitialAd
@@ -13,7 +14,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            loaded = !Network.Connection.Offline;
         }
 
         public bool IsLoaded()

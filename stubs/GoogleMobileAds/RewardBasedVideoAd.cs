@@ -1,5 +1,6 @@
-// Stand-in of the Google Mobile Ads rewarded video: a load always succeeds, and showing a loaded
-// video reports a completed, rewarded and closed view through the events the game subscribed to.
+// Stand-in of the Google Mobile Ads rewarded video: a load succeeds (with no connection it fails
+// through OnAdFailedToLoad), and showing a loaded video reports a completed, rewarded and closed
+// view through the events the game subscribed to.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -52,6 +53,11 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
+            if (Network.Connection.Offline)
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+                return;
+            }
             loaded = true;
             if (onAdLoaded != null)
             {

@@ -1,6 +1,7 @@
 // Stand-in of the PlayFab client API: each call is sent to the in-process server (PlayFabServer) and answered through
 // its success or its error callback when the server answers its pending calls (once a frame, as the real service
-// answers on a later frame). Calls other than the logins answer an error when no player is logged in.
+// answers on a later frame). Calls other than the logins answer an error when no player is logged in; with no
+// connection (Network.Connection.Offline) every call answers a connection error.
 using System;
 using System.Collections.Generic;
 using PlayFab.ClientModels;

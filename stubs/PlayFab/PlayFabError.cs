@@ -5,6 +5,7 @@ namespace PlayFab
     public enum PlayFabErrorCode
     {
         UnknownError,
+        ConnectionError,
         AccountAlreadyLinked,
         AccountNotFound,
         InvalidDeviceID,

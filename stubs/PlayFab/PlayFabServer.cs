@@ -122,7 +122,8 @@ namespace PlayFab
 
         #endregion
 
-        // Queues a call: its work runs and its callback is answered at the next AnswerPendingCalls.
+        // Queues a call: its work runs and its callback is answered at the next AnswerPendingCalls. With no connection
+        // the call does not reach the server and answers a connection error.
         internal static void Call<TResult>(Func<TResult> work, Action<TResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             pending.Enqueue(() =>
@@ -130,6 +131,10 @@ namespace PlayFab
                 TResult result;
                 try
                 {
+                    if (Network.Connection.Offline)
+                    {
+                        throw new ServerError(PlayFabErrorCode.ConnectionError, "Cannot reach the server: no connection");
+                    }
                     result = work();
                 }
                 catch (ServerError e)

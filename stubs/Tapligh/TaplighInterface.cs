@@ -1,6 +1,7 @@
-// Stand-in of the Tapligh ad SDK: once initialized every load succeeds with a fresh token, and
-// showing a loaded ad reports a complete view through the listeners the game set. Tokens are kept,
-// so VerifyToken answers from what happened to them.
+// Stand-in of the Tapligh ad SDK: once initialized every load succeeds with a fresh token (with no
+// connection it reports NO_INTERNET_ACCSSES), and showing a loaded ad reports a complete view
+// through the listeners the game set. Tokens are kept, so VerifyToken answers from what happened
+// to them.
 //
 // The listeners that carry AdResult, LoadErrorStatus and TokenResult are typed as plain delegates:
 // those enums are declared in the game's own code, which this library cannot name. The value to
@@ -76,6 +77,11 @@ public class TaplighInterface
         if (!initialized)
         {
             Report(OnLoadErrorListener, unitCode, "INTERNAL_ERROR");
+            return;
+        }
+        if (Network.Connection.Offline)
+        {
+            Report(OnLoadErrorListener, unitCode, "NO_INTERNET_ACCSSES");
             return;
         }
         string token = Guid.NewGuid().ToString("N");

@@ -1,5 +1,5 @@
-// Stand-in of Unity Ads: once initialized every placement is ready, and showing one with options
-// reports a finished view through the options' result callback.
+// Stand-in of Unity Ads: once initialized (which needs a connection) every placement is ready, and
+// showing one with options reports a finished view through the options' result callback.
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
@@ -8,7 +8,7 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId)
         {
-            initialized = true;
+            initialized = !Network.Connection.Offline;
         }
 
         public static bool IsReady()
