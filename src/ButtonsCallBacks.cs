@@ -2,7 +2,7 @@
 // of the prize wheel) and the silver and gold subscriptions (the subscription panel's two buy
 // buttons). Only a paid purchase gives anything. CheckSubscripBouth asks the store again once a
 // subscription period has run out: a subscription still owned starts a new period, one no longer
-// owned is cleared.
+// owned is cleared. The store answers on a later frame.
 using Billing;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -89,15 +89,18 @@ public class ButtonsCallBacks : MonoBehaviour
         {
             return;
         }
-        if (BillingStandIn.IsOwned(sku))
+        BillingStandIn.QueryOwned(sku, owned =>
         {
-            saveTime();
-        }
-        else
-        {
-            ObscuredPrefs.SetInt(boughtKey, 0);
-            Debug.Log(name + " subscription ended");
-        }
+            if (owned)
+            {
+                saveTime();
+            }
+            else
+            {
+                ObscuredPrefs.SetInt(boughtKey, 0);
+                Debug.Log(name + " subscription ended");
+            }
+        });
     }
 
     private void PurchaseNotDone()

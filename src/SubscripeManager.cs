@@ -191,9 +191,9 @@ public class SubscripeManager : MonoBehaviour
         }
         else if (toDaymyDatePrefs > toDayExpireDateSubscripBuyPrefsItem)
         {
+            purcheaseMNG.CheckSubscripBouth();
             ObscuredPrefs.SetInt("FullEnergy", 0);
             ObscuredPrefs.SetInt("XpDouble", 0);
-            purcheaseMNG.CheckSubscripBouth();
         }
     }
 

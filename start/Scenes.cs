@@ -30,6 +30,7 @@ namespace GameStart
         {
             ControlFreak2.CF2Input.EndFrame();
             PlayFab.PlayFabServer.AnswerPendingCalls();
+            Billing.BillingStandIn.AnswerPendingCalls();
         }
 
         /// <summary>A button that calls a method of a component when clicked, as a wired button does.</summary>

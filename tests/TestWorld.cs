@@ -28,8 +28,7 @@ public abstract class TestWorld : IDisposable
         Network.Connection.Offline = false;
         PlayFab.PlayFabServer.Reset();
         GooglePlayGames.PlayGamesPlatform.Reset();
-        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
-            Billing.BillingStandIn.RevokeForTest(sku);
+        Billing.BillingStandIn.Reset();
         NewProcess();
         Debug.Logged += Log.Add;
     }
