@@ -20,14 +20,15 @@ public abstract class TestWorld : IDisposable
 
     protected TestWorld()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json"));
+        foreach (string file in new[] { "PLAYERPREFS", "PLAYFAB", "PLAYGAMES" })
+            Environment.SetEnvironmentVariable(file + "_FILE", Path.Combine(Path.GetTempPath(), "game-tests-" + file.ToLowerInvariant() + "-" + Environment.ProcessId + ".json"));
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
+        Network.Connection.Offline = false;
         PlayFab.PlayFabServer.Reset();
         GooglePlayGames.PlayGamesPlatform.Reset();
-        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
-            Billing.BillingStandIn.RevokeForTest(sku);
+        Billing.BillingStandIn.Reset();
         Scenes.Farsi = false;
         NewProcess();
         Debug.Logged += Log.Add;
