@@ -25,7 +25,7 @@ namespace GameStart
             Transform canvas = Obj("Canvas", null).transform;
             var loader = Add<LoadFirstLevel>("LoadFirstLevel");
             loader.LevelAfterSponsors = "MainMenu 1";
-            loader.FirstLunchLevel = "MainMenu 1";
+            loader.FirstLunchLevel = "Level1";
             loader.Sponsors = new[] { new Texture2D(4, 4) { name = "Sponsor" } };
             loader.loadingPanel = Panel("LoadingPanel", canvas);
             loader.loadingBarObj = Panel("LoadingBar", loader.loadingPanel.transform);

@@ -1,4 +1,5 @@
-// Job 1: the boot scene: sponsor fade, the sign-in question, the loading bar, the save loaded, the hangar.
+// Job 1: the boot scene: sponsor fade, the sign-in question, the loading bar, the save loaded, the first battle of a
+// fresh install or the hangar.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,7 +8,7 @@ using ObscuredPrefs = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs;
 public class BootTests : OnlineWorld
 {
     [Fact]
-    public void TheSponsorFadesThenNoToTheQuestionLoadsTheSaveAndOpensTheHangar()
+    public void TheSponsorFadesThenNoToTheQuestionLoadsTheSaveAndOpensTheFirstBattle()
     {
         GameStart.Program.Boot(false);
         Run("wait 5");
@@ -24,8 +25,8 @@ public class BootTests : OnlineWorld
         Assert.Equal(1f, bar.value);
         Assert.Equal("Loading Completed", loadingText.text);
         Run("wait 1");
-        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
-        Assert.Equal("2000", TextOf("CoinTextMain"));
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
+        Assert.Equal(2000, (int)Data.Coin);
         Assert.Equal(2, ObscuredPrefs.GetInt("ActiveSignInGoogle"));
         Assert.Equal(0, ObscuredPrefs.GetInt("DonotSave"));
     }

@@ -1,6 +1,6 @@
 // The rules the missions rest on: the level band picks the spawn slot, the saved wave resumes a band, the wave sets
-// the enemies' level, damage kills once and rewards, the enemies fight back, and the first launch's waves end the
-// mission through GameOverPlay. Levels are loaded with the state the hangar leaves.
+// the enemies' level, damage kills once and rewards, the enemies fight back, and the first launch's waves (the boot of a
+// fresh install opens them) end the mission through GameOverPlay. Other levels are loaded with the state the hangar leaves.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameStart;
@@ -153,9 +153,10 @@ public class MissionRulesTests : MissionWorld
     [Fact]
     public void FirstLaunchShowsTheHintsAndItsLastWaveEndsTheMissionThroughGameOverPlay()
     {
-        ToHangar();
-        Run("click MenuFuction.DeletSaveData");
-        StartSurvival();
+        ToQuestion(fresh: true);
+        Answer(yes: false);
+        Run("wait 6");
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
         Assert.True(Game.firstLunchBool);
         Assert.Equal(Game.FirstLunchlevelTransform.position, Player.transform.position);
         Assert.True(GameObject.Find("TutorialPanel0") != null);

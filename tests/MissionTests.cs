@@ -1,5 +1,6 @@
-// Missions from the hangar, on the commands a player would type: the survival mission (job 13), a story mission
-// (job 14), and the level lighting with the runway cinematics (job 22).
+// Missions on the commands a player would type: the first launch's battle and the hangar tutorial after it (job 15),
+// the survival mission (job 13), a story mission (job 14), and the level lighting with the runway cinematics (job 22).
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameDataManagment;
 using GameStart;
@@ -40,6 +41,39 @@ public abstract class MissionWorld : TestWorld
 
 public class MissionTests : MissionWorld
 {
+    [Fact]
+    public void AFreshInstallFliesTheFirstBattleWithHintsThenTheHangarTutorialRunsAndEndsForGood()
+    {
+        ToQuestion(fresh: true);
+        Answer(yes: false);
+        Run("wait 6");
+        Assert.Equal(("Level1", "Press TAKE OFF to leave the runway"), (EngineLoop.ActiveScene, TextOf("Hint")));
+        Run("press TakeOff", "release TakeOff", "wait 4", "press MainWeaponFire", "wait 4", "release MainWeaponFire");
+        Assert.Equal(1, (int)Game.enemyDeathInGame);
+        Assert.True(GameObject.Find("WaveSpawnerFirstLunch") != null && Active("FireArrow"));
+        Run("press Landing", "release Landing", "wait 24");
+        Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
+
+        Run("click CollectButton");
+        Assert.True(Active("TutorialStepPanel0"));
+        Assert.False(GameObject.Find("TutorialNext0").GetComponent<Button>().interactable);
+        Run("wait 1");
+        Assert.Equal("Welcome to the hangar, pilot!", TextOf("TutorialHint0"));
+        for (int i = 0; i < 9; i++)
+            Run("click TutorialNext" + i, "wait 1.1");
+        Assert.Equal(new[] { "TutorialStepPanel11" }, Enumerable.Range(0, 13).Select(i => "TutorialStepPanel" + i).Where(Active));
+        Assert.Equal(12, MenuFuction.instance.currentPageIndex);
+        Run("click TutorialNext9", "wait 1.1", "click TutorialEnd");
+        Assert.Equal(1, ObscuredPrefs.GetInt("PassTutorial"));
+        Assert.False(Active("TutorialPanel"));
+
+        // The next mission's summary brings it no more.
+        Data.endGameActive = true;
+        ReloadHangar();
+        Run("wait 6", "click CollectButton");
+        Assert.False(Active("TutorialPanel"));
+    }
+
     [Fact]
     public void SurvivalMissionIsFoughtPausedAndLandedThenTheHangarCountsIt()
     {

@@ -1,5 +1,4 @@
-// The hangar's modes: camera views and sharing (9), settings (10), mode selection (11), energy (12), the hangar
-// tutorial (15), language (21).
+// The hangar's modes: camera views and sharing (9), settings (10), mode selection (11), energy (12), language (21).
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -221,35 +220,6 @@ public class ModesTests : TestWorld
 
         ReloadHangar();
         Assert.False(Find<Button>("instagramButton").interactable);
-    }
-
-    // ---- 15 the hangar tutorial ----
-
-    [Fact]
-    public void FirstLaunchTutorialRunsItsStepsAfterTheFirstSummaryAndEndsForGood()
-    {
-        ToHangar();
-        Run("click CameraMenuRotation.endGameDeActive");
-        Assert.True(Shown("TutorialStepPanel0"));
-        Assert.False(Find<Button>("TutorialNext0").interactable);
-        Run("wait 1");
-        Assert.Equal("Welcome to the hangar, pilot!", TextOf("TutorialHint0"));
-
-        for (int i = 0; i < 9; i++)
-        {
-            Tap("TutorialNext" + i);
-            Run("wait 1");
-        }
-        Assert.Equal(new[] { "TutorialStepPanel11" }, Enumerable.Range(0, 13).Select(i => "TutorialStepPanel" + i).Where(Shown));
-        Assert.Equal(12, MenuFuction.instance.currentPageIndex);
-        Tap("TutorialNext9");
-        Run("wait 1");
-        Tap("TutorialEnd");
-        Assert.Equal(1, ObscuredPrefs.GetInt("PassTutorial"));
-        Assert.False(Shown("TutorialPanel"));
-
-        Run("click TutorialMNG.ActivePanel 0");
-        Assert.False(Shown("TutorialPanel"));
     }
 
     // ---- 21 language ----

@@ -80,7 +80,8 @@ public class ShopTests : TestWorld
         // The wipe forgets the sign-in answer too, so the next start asks again.
         Restart();
         Run("wait 14", "click No", "wait 6");
-        Assert.Equal("2000", TextOf("CoinTextMain"));
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
+        Assert.Equal(2000, (int)Data.Coin);
         Assert.False(Data.airFighter[1].bought);
         Assert.Equal(0, (int)Data.airActive);
     }

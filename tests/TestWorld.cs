@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using CodeStage.AntiCheat.ObscuredTypes;
 using GameDataManagment;
 using GameStart;
 using UnityEngine;
@@ -58,12 +59,14 @@ public abstract class TestWorld : IDisposable
         foreach (string c in commands) Commands.Run(c);
     }
 
-    /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade).</summary>
-    protected static void ToQuestion(bool offline = false)
+    /// <summary>Starts the game and waits for the sign-in question (after the sponsor's fade). Unless fresh, a new save is
+    /// then one whose first battle is played (FirstLunche as that battle leaves it), so the answer opens the hangar.</summary>
+    protected static void ToQuestion(bool offline = false, bool fresh = false)
     {
         Program.Boot(offline);
         Run("wait 14");
         Assert.True(Active("SignInQuestionPanel"));
+        if (!fresh && ObscuredPrefs.GetInt("FirstLunche") == 0) ObscuredPrefs.SetInt("FirstLunche", 1);
     }
 
     /// <summary>A tap on the sign-in question's Yes or No.</summary>

@@ -174,7 +174,6 @@ namespace GameDataManagment
                 Coin = 2000;
                 ObscuredPrefs.SetInt("Coin", Coin);
 
-                ObscuredPrefs.SetInt("FirstLunche", 1);
                 ObscuredPrefs.SetInt("InvertControll", 0);
                 ObscuredPrefs.SetInt("Accelometer", 0);
 
