@@ -446,7 +446,7 @@ public class ModeSelection : MonoBehaviour {
             {
                 levelSelectorArrow[i].SetActive(true);
 
-              gameData.storyMode = true;
+              gameData.ActiveStoryMode();
 
             }
             else {
@@ -466,7 +466,7 @@ public class ModeSelection : MonoBehaviour {
     /// </summary>
     public void StoryLevelStart()
     {
-        gameData.storyMode = true;
+        gameData.ActiveStoryMode();
         LevelStoryButtonFun();
     
 

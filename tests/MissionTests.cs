@@ -132,6 +132,9 @@ public class MissionTests : MissionWorld
         ToHangar();
         StartStory(0);
         Assert.Equal("Level1", EngineLoop.ActiveScene);
+        // Story flags alone: the story's day lightmaps, not survival's.
+        Assert.True(Data.storyMode && !Data.survivalMode);
+        Assert.Equal("m_lightMapSize1.m_lightmapArray", LightmapSettings.lightmaps[1].lightmapColor.name);
         Assert.True(Player.transform.position.y > 100f);
         Run("wait 1.5");
         Assert.Equal("Mission 1: Border Patrol", TextOf("MassageOne"));
