@@ -2,8 +2,8 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 /// <summary>
-/// Awards score medals once each, based on the saved high score. It reads PlayerPrefs directly, not
-/// ObscuredPrefs.
+/// Awards score medals once each, based on the saved total score. Its own counters and flags are
+/// read from PlayerPrefs directly, not ObscuredPrefs.
 /// </summary>
 public class AchivimentController : MonoBehaviour
 {
@@ -39,9 +39,9 @@ public class AchivimentController : MonoBehaviour
 		ShipMissileDestroy = PlayerPrefs.GetInt("ShipMissileAchviment");
 
 		#region Medal
-		// The thresholds are cumulative. A high score of 35000 passes both 10000 and 30000, so it
-		// can award Medal2 and Medal3 in the same Start.
-		if (PlayerPrefs.GetInt("highsCore") >= 10000)
+		// The thresholds are cumulative. A total of 35000 passes both 10000 and 30000, so it can
+		// award Medal2 and Medal3 in the same Start.
+		if (ObscuredPrefs.GetInt("TotalScore") >= 10000)
 		{
 			// The Medal2 flag makes the 5-gem reward one-time. Later starts with the flag at 1
 			// only hide the medal object.
@@ -60,7 +60,7 @@ public class AchivimentController : MonoBehaviour
 				AchivimentMedal[0].SetActive(false);
 			}
 		}
-		if (PlayerPrefs.GetInt("highsCore") >= 30000)
+		if (ObscuredPrefs.GetInt("TotalScore") >= 30000)
 		{
 			if (PlayerPrefs.GetInt("Medal3") == 0)
 			{
@@ -77,7 +77,7 @@ public class AchivimentController : MonoBehaviour
 				AchivimentMedal[1].SetActive(false);
 			}
 		}
-		if (PlayerPrefs.GetInt("highsCore") >= 50000)
+		if (ObscuredPrefs.GetInt("TotalScore") >= 50000)
 		{
 			if (PlayerPrefs.GetInt("Medal4") == 0)
 			{

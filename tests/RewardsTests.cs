@@ -217,9 +217,10 @@ public class RewardsTests : TestWorld
     [Fact]
     public void ScoreMedalsAreReportedOnceToTheSignedInPlayer()
     {
-        ToHangar();
-        Run("click SignToGoogle.StartYesSighnInGoogle", "wait 3");
-        PlayerPrefs.SetInt("highsCore", 35000);
+        // The medals follow the total score that the mission summary's collect saves.
+        ToHangar(signIn: true);
+        FinishMission(0, 0, 35000);
+        Tap("CollectButton");
         ReloadHangar();
         Assert.Contains(Log, l => l.Contains("achievement ACHIEVEMENT_ID_MEDAL2 progress 100 recorded"));
         Assert.Contains(Log, l => l.Contains("achievement ACHIEVEMENT_ID_MEDAL3 progress 100 recorded"));
