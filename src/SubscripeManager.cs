@@ -96,9 +96,9 @@ public class SubscripeManager : MonoBehaviour
         }
         else if (toDaymyDatePrefs > toDayExpireDateSubscripBuyPrefsItem) purcheaseMNG.CheckSubscripBouth();
 
-        // This compares a day count with a seconds timestamp, so it is true for any purchase time
-        // much above zero and sets the perks on.
-        if (toDaymyDatePrefs > dateSubscripItem15Days)
+        // Both sides are day numbers: the perks are on once today is past the day 15 days after
+        // the purchase, and off before.
+        if (toDaymyDatePrefs > dateSubscripItem15Days / 86400)
         {
             ObscuredPrefs.SetInt("FullEnergy", 1);
             ObscuredPrefs.SetInt("XpDouble", 2);

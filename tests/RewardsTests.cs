@@ -174,10 +174,16 @@ public class RewardsTests : TestWorld
         BillingStandIn.GrantForTest(ButtonsCallBacks.SilverSubSku);
         Tap("SilverSubBuyButton");
         Assert.Equal("15", TextOf("GoldTextMain"));
+        Assert.Equal((0, 0), (ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
 
         ObscuredPrefs.SetInt("LastDatCillectGoldSilverSub", Now - 2 * Day);
         ReloadHangar();
         Assert.Equal("45", TextOf("GoldTextMain"));
+
+        // Past its first fifteen days, silver turns the perks on.
+        ObscuredPrefs.SetInt("dateSubscribSilverBuy", Now - 16 * Day);
+        ReloadHangar();
+        Assert.Equal((1, 2), (ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
     }
 
     [Fact]
