@@ -1,6 +1,6 @@
 // The hangar's in-app purchases, bought through the store's billing service: pack 7 (the paid spin
-// of the prize wheel) and the silver and gold subscriptions (the subscription panel's two buy
-// buttons). Only a paid purchase gives anything. CheckSubscripBouth asks the store again once a
+// of the prize wheel), the aircraft sold for money (the aircraft page's money buy button) and the
+// silver and gold subscriptions (the subscription panel's two buy buttons). Only a paid purchase gives anything. CheckSubscripBouth asks the store again once a
 // subscription period has run out: a subscription still owned starts a new period, one no longer
 // owned is cleared.
 using Billing;
@@ -13,6 +13,7 @@ public class ButtonsCallBacks : MonoBehaviour
 
     // The store's item ids.
     public const string Pack7Sku = "pack7";
+    public const string A117Sku = "a117";
     public const string SilverSubSku = "silver_subscription";
     public const string GoldSubSku = "gold_subscription";
 
@@ -31,6 +32,19 @@ public class ButtonsCallBacks : MonoBehaviour
             BillingStandIn.Consume(Pack7Sku);
             SpinWheel spinWheel = (SpinWheel)FindObjectOfType(typeof(SpinWheel));
             spinWheel.BuyDollarSpin();
+        });
+    }
+
+    /// <summary>
+    /// The money-only aircraft: once paid, the aircraft shown is bought and equipped
+    /// (AirFighterSelection.BuyAirA117).
+    /// </summary>
+    public void OnPurchaseA117()
+    {
+        Buy(A117Sku, () =>
+        {
+            AirFighterSelection airFighterSelection = (AirFighterSelection)FindObjectOfType(typeof(AirFighterSelection));
+            airFighterSelection.BuyAirA117();
         });
     }
 

@@ -134,7 +134,7 @@ namespace GameStart
             air.airFighterGoldPriceText = Add<Text>("AirFighterGoldPriceText", price);
             air.CoinPriceButton = ButtonTo("CoinPriceButton", price, air.BuyAirFighterWithCoin);
             air.GoldPriceButton = ButtonTo("GoldPriceButton", price, air.BuyAirFighterWithGold);
-            air.MoneyBuyButton = AirButton("MoneyBuyButton", price);
+            air.MoneyBuyButton = ButtonTo("MoneyBuyButton", price, () => ButtonsCallBacks.sharedInstance.OnPurchaseA117());
             air.levelRequairedText = Add<Text>("LevelRequiredText", price).gameObject;
             air.levelRequairedText.GetComponent<Text>().text = "Level required for coins";
             air.comingSoonText = Add<Text>("ComingSoonText", price).gameObject;

@@ -136,6 +136,22 @@ public class ShopTests : TestWorld
     }
 
     [Fact]
+    public void TheAircraftSoldForMoneyIsBoughtAndEquippedOnlyWhenPaid()
+    {
+        ToHangar();
+        Run("click PrevAirButton", "wait 1", "click PrevAirButton", "wait 1");
+        Assert.Equal("A117", TextOf("AirFighterNameText"));
+        Run("click MoneyBuyButton");
+        Assert.Contains("Message: The purchase was not completed", Log);
+        Assert.False(Data.airFighter[11].bought);
+
+        Billing.BillingStandIn.GrantForTest(ButtonsCallBacks.A117Sku);
+        Run("click MoneyBuyButton", "wait 1");
+        Assert.True(Active("MainMenuPanel") && !Active("PriceDetailPanel"));
+        Assert.Equal((11, 1), ((int)Data.airActive, ObscuredPrefs.GetInt("A117")));
+    }
+
+    [Fact]
     public void TooFewCoinsOpenTheNotEnoughPageWhoseButtonLeadsToTheCoinShop()
     {
         SavedGame(coin: 1000, gold: 0);

@@ -27,7 +27,7 @@ public abstract class TestWorld : IDisposable
         PlayerPrefs.Save();
         PlayFab.PlayFabServer.Reset();
         GooglePlayGames.PlayGamesPlatform.Reset();
-        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
+        foreach (string sku in new[] { ButtonsCallBacks.Pack7Sku, ButtonsCallBacks.A117Sku, ButtonsCallBacks.SilverSubSku, ButtonsCallBacks.GoldSubSku })
             Billing.BillingStandIn.RevokeForTest(sku);
         NewProcess();
         Debug.Logged += Log.Add;
