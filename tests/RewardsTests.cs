@@ -157,10 +157,16 @@ public class RewardsTests : TestWorld
         BillingStandIn.GrantForTest(ButtonsCallBacks.SilverSubSku);
         Tap("SilverSubBuyButton");
         Assert.Equal("15", TextOf("GoldTextMain"));
+        Assert.Equal((0, 0), (ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
 
         ObscuredPrefs.SetInt("LastDatCillectGoldSilverSub", Now - 2 * Day);
         ReloadHangar();
         Assert.Equal("45", TextOf("GoldTextMain"));
+
+        // Past its first fifteen days, silver turns the perks on.
+        ObscuredPrefs.SetInt("dateSubscribSilverBuy", Now - 16 * Day);
+        ReloadHangar();
+        Assert.Equal((1, 2), (ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
     }
 
     [Fact]
@@ -200,8 +206,10 @@ public class RewardsTests : TestWorld
     [Fact]
     public void ScoreMedalsAreReportedOnceToTheSignedInPlayer()
     {
+        // The medals follow the total score that the mission summary's collect saves.
         ToHangar(signIn: true);
-        PlayerPrefs.SetInt("highsCore", 35000);
+        FinishMission(0, 0, 35000);
+        Tap("CollectButton");
         ReloadHangar();
         Assert.Contains(Log, l => l.Contains("achievement ACHIEVEMENT_ID_MEDAL2 progress 100 recorded"));
         Assert.Contains(Log, l => l.Contains("achievement ACHIEVEMENT_ID_MEDAL3 progress 100 recorded"));

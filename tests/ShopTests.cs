@@ -69,7 +69,8 @@ public class ShopTests : TestWorld
         // The wipe forgets the sign-in answer too, so the next start asks again.
         Restart();
         Run("wait 14", "click No", "wait 6");
-        Assert.Equal("2000", TextOf("CoinTextMain"));
+        Assert.Equal("Level1", EngineLoop.ActiveScene);
+        Assert.Equal(2000, (int)Data.Coin);
         Assert.False(Data.airFighter[1].bought);
         Assert.Equal(0, (int)Data.airActive);
     }
@@ -123,6 +124,22 @@ public class ShopTests : TestWorld
         Assert.True(Active("ComingSoonText") && !Active("CoinPriceButton") && !Active("GoldPriceButton"));
         Run("click PrevAirButton", "wait 1");
         Assert.True(Active("MoneyBuyButton") && !Active("CoinPriceButton") && !Active("ComingSoonText"));
+    }
+
+    [Fact]
+    public void TheAircraftSoldForMoneyIsBoughtAndEquippedOnlyWhenPaid()
+    {
+        ToHangar();
+        Run("click PrevAirButton", "wait 1", "click PrevAirButton", "wait 1");
+        Assert.Equal("A117", TextOf("AirFighterNameText"));
+        Run("click MoneyBuyButton");
+        Assert.Contains("Message: The purchase was not completed", Log);
+        Assert.False(Data.airFighter[11].bought);
+
+        Billing.BillingStandIn.GrantForTest(ButtonsCallBacks.A117Sku);
+        Run("click MoneyBuyButton", "wait 1");
+        Assert.True(Active("MainMenuPanel") && !Active("PriceDetailPanel"));
+        Assert.Equal((11, 1), ((int)Data.airActive, ObscuredPrefs.GetInt("A117")));
     }
 
     [Fact]
