@@ -13,7 +13,6 @@ public class LocalizechangeSprit : LocalizeBase {
 	/// Unlike LocalizeImage, a null sprite here is assigned as it is, which clears the image.
 	/// </summary>
 	public override void UpdateLocale(){
-		if (!image) return;
 		if (ObscuredPrefs.GetString ("locale") == "Farsi")
 		{
 			image.sprite = farsiSprite;
