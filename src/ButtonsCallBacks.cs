@@ -1,8 +1,9 @@
 // The hangar's in-app purchases, bought through the store's billing service: pack 7 (the paid spin
 // of the prize wheel), the aircraft sold for money (the aircraft page's money buy button) and the
-// silver and gold subscriptions (the subscription panel's two buy buttons). Only a paid purchase gives anything. CheckSubscripBouth asks the store again once a
-// subscription period has run out: a subscription still owned starts a new period, one no longer
-// owned is cleared. The store answers on a later frame.
+// silver and gold subscriptions (the subscription panel's two buy buttons). Only a paid purchase
+// gives anything. CheckSubscripBouth asks the store again once a subscription period has run out:
+// a subscription still owned starts a new period, one no longer owned is cleared. The store
+// answers on a later frame.
 using Billing;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -68,9 +68,8 @@ public class MissionTests : MissionWorld
         Assert.False(Active("TutorialPanel"));
 
         // The next mission's summary brings it no more.
-        Data.endGameActive = true;
-        ReloadHangar();
-        Run("wait 6", "click CollectButton");
+        FinishMission(0, 0, 0);
+        Run("click CollectButton");
         Assert.False(Active("TutorialPanel"));
     }
 
