@@ -136,6 +136,7 @@ public class SignToGoogle : MonoBehaviour {
 			// started twice.
 			if (!AccountInfo.connectToPlayfab)
 			{
+	            GameDataManagment.GameDataManager.Instance.Load();
 	            AccountInfo.Instance.LoginButton();
 	            FireBaseAnalyticsFun.instance.StartFireBaseSDK();
 	            connectToPlayFabSetting = true;

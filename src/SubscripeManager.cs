@@ -96,9 +96,9 @@ public class SubscripeManager : MonoBehaviour
         }
         else if (toDaymyDatePrefs > toDayExpireDateSubscripBuyPrefsItem) purcheaseMNG.CheckSubscripBouth();
 
-        // Both sides are day numbers: the perks are on once today is past the day 15 days after
-        // the purchase, and off before.
-        if (toDaymyDatePrefs > dateSubscripItem15Days / 86400)
+        // Both sides are day numbers: the perks are on while the plan runs and today is past the
+        // day 15 days after the purchase; before that, and once the plan has ended, they are off.
+        if (toDaymyDatePrefs <= toDayExpireDateSubscripBuyPrefsItem && toDaymyDatePrefs > dateSubscripItem15Days / 86400)
         {
             ObscuredPrefs.SetInt("FullEnergy", 1);
             ObscuredPrefs.SetInt("XpDouble", 2);

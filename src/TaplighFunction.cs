@@ -236,6 +236,7 @@ public class TaplighFunction : MonoBehaviour {
 
         Debug.Log("ON LOAD ERROR : THE UNIT IS : " + unitCode);
         Debug.Log(result);
+        LoadingManagerProgress.instance.DeactiveLoading();
     }
 
 

@@ -158,6 +158,11 @@ public class ModesTests : TestWorld
         Open("BattleButton");
         Assert.Equal("10", TextOf("EnergyText"));
         Assert.False(Find<Button>("StartBattle").interactable);
+
+        // The video's load fails, and its loading overlay goes.
+        SpendEnergy(3);
+        Run("click EnergyVideoButton", "wait 1");
+        Assert.False(Active("MiddleLoadingPanel"));
     }
 
     // ---- 10 settings ----

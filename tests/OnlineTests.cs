@@ -198,9 +198,11 @@ public class LeaderBoardTests : OnlineWorld
         Run("click WeeklyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("WeeklyName1"), TextOf("WeeklyScore1")));
 
-        // The next launch on this device: the server kept the name and the score, so the board opens with them.
+        // The next launch on this device logs in with the loaded save, so the boards keep the name and the score.
         RestartToHangar();
-        Run("click LeaderBoardButton", "wait 1", "click DailyTab", "wait 0.2");
+        Run("click LeaderBoardButton", "wait 1");
+        Assert.Equal(("Ace", "75"), (TextOf("AllTimeName1"), TextOf("AllTimeScore1")));
+        Run("click DailyTab", "wait 0.2");
         Assert.Equal(("Ace", "75"), (TextOf("DailyName1"), TextOf("DailyScore1")));
     }
 

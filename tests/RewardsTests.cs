@@ -167,6 +167,13 @@ public class RewardsTests : TestWorld
         ObscuredPrefs.SetInt("dateSubscribSilverBuy", Now - 16 * Day);
         ReloadHangar();
         Assert.Equal((1, 2), (ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
+
+        // An ended plan takes its perks with it.
+        BillingStandIn.RevokeForTest(ButtonsCallBacks.SilverSubSku);
+        ObscuredPrefs.SetInt("dateSubscribSilverBuy", Now - 32 * Day);
+        ReloadHangar();
+        Assert.Contains("Silver subscription ended", Log);
+        Assert.Equal((0, 0, 0), (ObscuredPrefs.GetInt("BuySilverSub"), ObscuredPrefs.GetInt("FullEnergy"), ObscuredPrefs.GetInt("XpDouble")));
     }
 
     [Fact]
