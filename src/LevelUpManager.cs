@@ -13,8 +13,6 @@ public class LevelUpManager : MonoBehaviour
     public Text levelText;
     public Text xpText;
     public Text scoreText;
-    // Shown when a level is gained.
-    public GameObject levelUpPanel;
 
     private void Awake()
     {
@@ -42,7 +40,6 @@ public class LevelUpManager : MonoBehaviour
         if (level > shownLevel)
         {
             Debug.Log("Level up: " + level);
-            levelUpPanel.SetActive(true);
         }
         if (xp != 0 || level != startLevel)
         {

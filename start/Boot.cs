@@ -48,13 +48,15 @@ namespace GameStart
             overlay.popUpWithButtonPanel = Panel("ButtonPopUpPanel", overlay.transform);
             GameObject goOnline = overlay.popUpWithButtonPanel;
             ButtonTo("SignInGoogleButton", goOnline.transform, () => { google.GoogleSingInButtonSetting(); goOnline.SetActive(false); });
-            ButtonTo("CloseButton", goOnline.transform, () => goOnline.SetActive(false));
+            // Declining it turns the settings' online switch back off, as a failed sign-in from the settings does.
+            ButtonTo("CloseButton", goOnline.transform, () => { goOnline.SetActive(false); Object.FindObjectOfType<SettingMenu>().OffOnlineButton(); });
             overlay.loadingPanel = Panel("MiddleLoadingPanel", overlay.transform);
             var popups = Add<PopupView>("PopupView", overlayCanvas);
             popups.messagePanel = Panel("TitledMessagePanel", popups.transform);
             popups.messageTitleText = Add<Text>("TitledMessageTitle", popups.messagePanel.transform);
             popups.messageText = Add<Text>("TitledMessageText", popups.messagePanel.transform);
             popups.ratePanel = Panel("RatePopUpPanel", popups.transform);
+            ButtonTo("CloseRateButton", popups.ratePanel.transform, () => popups.ratePanel.SetActive(false));
 
             var data = Add<GameDataManager>("GameDataManager");
             Catalogue(data);

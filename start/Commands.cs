@@ -62,13 +62,17 @@ namespace GameStart
         private static T Find<T>(string objectName) where T : Component
             => GameObject.Find(objectName)?.GetComponent<T>() ?? throw new ArgumentException("no active " + typeof(T).Name + " named " + objectName);
 
-        /// <summary>A tap on the button with that name: only an active, interactable one answers. An open native
-        /// dialog is in front of the game: a tap on one of its answers answers it.</summary>
+        /// <summary>A tap on the button with that name: only an active, interactable one answers, and none under a
+        /// CanvasGroup that blocks no raycasts (a page fading out). An open native dialog is in front of the game: a
+        /// tap on one of its answers answers it.</summary>
         public static void Tap(string objectName)
         {
             if (AndroidNative.Answer(objectName)) return;
             Button button = Find<Button>(objectName);
             if (!button.interactable) throw new InvalidOperationException(objectName + " is not interactable");
+            for (Transform t = button.transform; t != null; t = t.parent)
+                if (t.GetComponent<CanvasGroup>() is CanvasGroup group && !group.blocksRaycasts)
+                    throw new InvalidOperationException(objectName + " takes no taps: " + t.name + " blocks no raycasts");
             button.onClick.Invoke();
         }
 

@@ -1,7 +1,8 @@
 // The hangar's menu pages and shop: the pages and counters (MenuFuction, SlidingText) and the exit prompt; the aircraft
 // (AirFighterSelection over the aircraft models, each carrying its weapon models: MainWeaponSpawn, SecondWeaponSpawn);
-// the main and second weapons with the second-slot unlock (MainWeaponSelection) and the machine guns
-// (MachinGunSelection), each list on a ScrollRectSnap carousel; the feature slots (DropMe, DropMetwo).
+// the main and second weapons with the second-slot unlock, whose panel slides with its animator (MainWeaponSelection,
+// SlidingPanel), and the machine guns (MachinGunSelection), each list on a ScrollRectSnap carousel; the feature slots
+// (DropMe, DropMetwo).
 using System.Collections.Generic;
 using System.Linq;
 using GameDataManagment;
@@ -192,6 +193,8 @@ namespace GameStart
             weapon.lockAnim = Add<Animation>("SecondSlotLock", weapon.weaponButtonSectionDisabled.transform);
             weapon.sub_Animator = Add<Animator>("SecondSlotAnimator", secondSection.transform);
             weapon.subscripSecond = Panel("SecondSlotUnlockPanel", secondSection.transform);
+            var slide = Add<SlidingPanel>(weapon.sub_Animator.gameObject);
+            (slide.animator, slide.shownBool, slide.panel) = (weapon.sub_Animator, "SubSecoWeapon", weapon.subscripSecond);
             weapon.BuySecondWeaponSectionButCoin = AirButton("UnlockWithCoinButton", weapon.subscripSecond.transform);
             weapon.buyButtonCoinTextSeconSec = Add<Text>("UnlockCoinPriceText", weapon.BuySecondWeaponSectionButCoin.transform);
             weapon.buyButtonCoinTextSeconSec.text = "70000";

@@ -71,8 +71,12 @@ public class GoogleTests : OnlineWorld
         ToHangar(signIn: false);
         ObscuredPrefs.SetInt("Coin", 1234);
 
+        // Declining the question turns the switch back off.
+        Run("click SettingsButton", "wait 1", "click OnlineSwitch", "click CloseButton");
+        Assert.False(Active("ButtonPopUpPanel") || GameObject.FindObjectOfType<SettingMenu>().onlineHandler.isOn);
+
         PlayGamesPlatform.SignInRefused = true;
-        Run("click SettingsButton", "wait 1", "click OnlineSwitch");
+        Run("click OnlineSwitch");
         Assert.True(Active("ButtonPopUpPanel"));
         Run("click SignInGoogleButton", "wait 5");
         Assert.False(Active("ButtonPopUpPanel"));

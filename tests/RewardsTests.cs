@@ -33,6 +33,14 @@ public class RewardsTests : TestWorld
         Assert.Contains("Level up: 2", Log);
         Assert.Equal((2300, 150, 1200), (ObscuredPrefs.GetInt("Coin"), ObscuredPrefs.GetInt("TotalXpPoint"), ObscuredPrefs.GetInt("TotalScore")));
         Assert.Equal(0, (int)Data.coinNow);
+
+        // A few missions after the first battle, a collect asks once for a rating, and its button closes it.
+        ObscuredPrefs.SetInt("FirstLunche", 3);
+        FinishMission(0, 0, 0);
+        Run("click CollectButton", "wait 2.5");
+        Assert.True(Active("RatePopUpPanel"));
+        Run("click CloseRateButton");
+        Assert.False(Active("RatePopUpPanel"));
     }
 
     [Fact]

@@ -26,7 +26,11 @@ public class ShopTests : TestWorld
     public void APageFadesInWhileTheOldOneFadesOutAndTheTopBarShowsOnlyOnTheFirstPage()
     {
         ToHangar();
-        Run("click WeaponsButton", "wait 1");
+        Run("click WeaponsButton");
+        // The page fading out takes no taps.
+        var refused = Assert.Throws<System.InvalidOperationException>(() => Run("click NextAirButton"));
+        Assert.Equal("NextAirButton takes no taps: MainMenuPanel blocks no raycasts", refused.Message);
+        Run("wait 1");
         Assert.False(Scenes.HangarPages[0].gameObject.activeSelf);
         Assert.True(Active("WeaponPanel"));
         var page = GameObject.Find("WeaponPanel");
@@ -243,6 +247,9 @@ public class ShopTests : TestWorld
         Assert.True(Active("SecondSectionLocked"));
         Assert.False(GameObject.Find("SecondSectionButton").GetComponent<Button>().interactable);
 
+        // The unlock panel slides in, and its close button slides it out.
+        Run("click SecondSectionLocked", "click CloseUnlockButton");
+        Assert.False(Active("SecondSlotUnlockPanel"));
         Run("click SecondSectionLocked");
         Assert.True(Active("SecondSlotUnlockPanel"));
         Assert.False(GameObject.Find("UnlockWithCoinButton").GetComponent<Button>().interactable);
