@@ -595,9 +595,9 @@ public class SignToGoogle : MonoBehaviour {
         {
             if (isSaving)
             {
-                // ASCII encoding turns any non-ASCII character into '?'. SavedRead decodes with
-                // ASCII as well, so both sides must keep the same encoding.
-                byte[] myData = Encoding.ASCII.GetBytes(GetSaveString());
+                // UTF-8 keeps a name in any script (a Farsi name too). SavedRead decodes with
+                // UTF-8 as well, so both sides must keep the same encoding.
+                byte[] myData = Encoding.UTF8.GetBytes(GetSaveString());
                 SavedGameMetadataUpdate updatedMetadata = new SavedGameMetadataUpdate.Builder().WithUpdatedDescription("Save at " + DateTime.Now.ToString()).Build();
 
                 ((PlayGamesPlatform)Social.Active).SavedGame.CommitUpdate(meta, updatedMetadata, myData, SaveUpdate);
@@ -618,7 +618,7 @@ public class SignToGoogle : MonoBehaviour {
     {
         if (status == SavedGameRequestStatus.Success)
         {
-            string loadTheData = Encoding.ASCII.GetString(data);
+            string loadTheData = Encoding.UTF8.GetString(data);
             
             // An empty string means the cloud snapshot holds no data yet. Local progress is
             // uploaded instead. The game-data reload and backend login happen here because

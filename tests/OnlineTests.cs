@@ -49,13 +49,14 @@ public class GoogleTests : OnlineWorld
     {
         ToHangar(signIn: true);
         Assert.True(SignToGoogle.SharedInstance.userSignedIn);
+        Register("عقاب");
 
         // Progress lost on the device comes back from the cloud at the next start, with no question asked.
         ObscuredPrefs.SetInt("Coin", 5);
         Restart();
         Run("wait 16");
         Assert.Equal("MainMenu 1", EngineLoop.ActiveScene);
-        Assert.Equal("2000", TextOf("CoinTextMain"));
+        Assert.Equal(("2000", "عقاب"), (TextOf("CoinTextMain"), ObscuredPrefs.GetString("USERNAME")));
 
         // Without a connection the sign-in cannot reach Google: the retry dialog, no download, the save marked offline.
         ObscuredPrefs.SetInt("Coin", 5);
