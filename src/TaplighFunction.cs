@@ -1215,7 +1215,7 @@ public class TaplighFunction : MonoBehaviour {
 
     /// <summary>
     /// Clears energyVideo after paying out. The other two flags are left as they are until the next
-    /// button sets them.
+    /// button sets them or the back-to-menu ad clears them.
     /// </summary>
     void GiftEnergy()
     {
@@ -1245,16 +1245,21 @@ public class TaplighFunction : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only Google Play builds show an ad on returning to the menu. Rewarded placements are tried
-    /// before the interstitial, and no reward flag is set here.
+    /// Only Google Play builds show an ad on returning to the menu. The Unity video and the AdMob
+    /// rewarded video are tried before the interstitial, and the reward flags are cleared here, so
+    /// this ad pays nothing.
     /// </summary>
     public void ShowBackToMenuVideo()
     {
+        videoGift = false;
+        doubleCoinAdVideo = false;
+        energyVideo = false;
+
         if (googlePlayStore)
         {
             if (Advertisement.IsReady(placementId))
             {
-                ShowUnityAd();
+                ShowUnityVideoAd();
             }
             else if (rewardBasedVideo.IsLoaded())
             {
