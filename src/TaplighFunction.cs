@@ -988,10 +988,10 @@ public class TaplighFunction : MonoBehaviour {
         }
         else
         {
-            // Once the count passes zero, the server time is read again so the next gift button
-            // can unlock. Then this repeating call is stopped.
-            GetTimeInServer();
+            // Once the count passes zero, this repeating call is stopped and the server time is
+            // read again, so the next gift button can unlock or a new countdown starts.
             CancelInvoke("Kamshodan");
+            GetTimeInServer();
         }
     }
 
@@ -1156,8 +1156,9 @@ public class TaplighFunction : MonoBehaviour {
         vidoeShowButton[1].interactable = false;
         vidoeShowButton[2].interactable = false;
 
-        // i is the time read by the last GetTimeInServer call, and that value becomes the start of
-        // the cooldown.
+        // i is read again here, so the cooldown starts when this gift is claimed, not when the
+        // time was last checked.
+        i = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
         ObscuredPrefs.SetInt("timeVideo", i);
         // Since timeVideo was just set to i, this is 0, so x starts at the full 18000 seconds.
         x = i - ObscuredPrefs.GetInt("timeVideo");

@@ -135,7 +135,9 @@ public class RewardsTests : TestWorld
         Run("click VideoGiftsButton");
         Tap("VideoGift1");
         Tap("VideoGift2");
+        Run("wait 10");
         Tap("VideoGift3");
+        Assert.InRange(ObscuredPrefs.GetInt("timeVideo"), Now - 2, Now);
         Assert.Equal("2700", TextOf("CoinTextMain"));
         Assert.Equal("400 Coins  Recived", TextOf("popUpMassageText"));
         Run("wait 2");
@@ -145,6 +147,13 @@ public class RewardsTests : TestWorld
         ObscuredPrefs.SetInt("timeVideo", Now - 18001);
         ReloadHangar();
         Assert.True(GameObject.Find("TaplighFunction").GetComponent<TaplighFunction>().vidoeShowButton[0].interactable);
+
+        // A countdown that ends while the server's time still shows seconds to wait counts them down too.
+        ObscuredPrefs.SetInt("timeVideo", Now - 17997);
+        ReloadHangar();
+        ObscuredPrefs.SetInt("timeVideo", Now - 17994);
+        Run("wait 10", "click VideoGiftsButton");
+        Assert.True(GameObject.Find("VideoGift1").GetComponent<Button>().interactable);
     }
 
     // ---- 19 subscriptions ----
