@@ -20,6 +20,8 @@ public class ADManager : MonoBehaviour {
 
 
     int i, j, x, p;
+    // Set while the back-to-menu ad is a rewarded video, which pays no gift.
+    bool backToMenuVideo;
     public Text timeing;
     public Text sumGift;
 
@@ -136,7 +138,8 @@ public class ADManager : MonoBehaviour {
     void VideoAd_OnAdRewarded(object sender, System.EventArgs e)
     {
         Debug.Log("************************************** Video ADmob is Rewarded ****************************************");
-        gift();
+        if (!backToMenuVideo)
+            gift();
     }
 
     public void ShowUnityVideoAd()
@@ -170,6 +173,7 @@ public class ADManager : MonoBehaviour {
 
     public void AdmobRewardedVideoShow()
     {
+        backToMenuVideo = false;
         ShowVideoRewardedAD();
     }
     public void UnityAdsRewardedShow()
@@ -270,10 +274,11 @@ public class ADManager : MonoBehaviour {
     {
         if (Advertisement.IsReady(placementId))
         {
-            ShowUnityAd();
+            ShowUnityVideoAd();
         }
         else if (rewardBasedVideo.IsLoaded())
         {
+            backToMenuVideo = true;
             ShowVideoRewardedAD();
         }
         else if (interstitialAd.IsLoaded())
