@@ -200,7 +200,7 @@ public class SignToGoogle : MonoBehaviour {
                 SettingMenu settingMenu = (SettingMenu)FindObjectOfType(typeof(SettingMenu));
                 settingMenu.OffOnlineButton();
 
-                if (!TimeManager.sharedInstance.NoInternetConnection())
+                if (!TimeManager.sharedInstance.NoInternetConnection() && !AccountInfo.connectToPlayfab)
                 {
                     AccountInfo.Instance.LoginButton();
                     FireBaseAnalyticsFun.instance.StartFireBaseSDK();
@@ -648,7 +648,7 @@ public class SignToGoogle : MonoBehaviour {
     void SaveUpdate(SavedGameRequestStatus status, ISavedGameMetadata meta)
     {
         loadedFromGoogle = false;
-        savedToGoogle = true;
+        savedToGoogle = status == SavedGameRequestStatus.Success;
 
         Debug.Log(status);
         Debug.Log("================================STATUS=============================" + status);
