@@ -406,6 +406,8 @@ public class AccountInfo : MonoBehaviour
 
     static void OnUpdateDatabase(GetCatalogItemsResult result)
     {
+        Instance.CatalogCards.Clear();
+        Instance.InAppItem.Clear();
         for (int i = 0; i < result.Catalog.Count; i++)
         {
             if(result.Catalog[i].ItemClass == ITEM_CARDS)

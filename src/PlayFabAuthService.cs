@@ -175,7 +175,7 @@ public class PlayFabAuthService
         }
         else if (!RememberMe && String.IsNullOrEmpty(Email) && String.IsNullOrEmpty(Password))
         {
-            OnDisplayAuthentication();
+            if (OnDisplayAuthentication != null) OnDisplayAuthentication();
             return;
         }
 
