@@ -295,6 +295,19 @@ public class CameraFuctionPlayer : MonoBehaviour {
 				}
 			}
 		}
+		else if (transition < 0f)
+		{
+			// Played backward after a ping-pong bounce: the segment before, and at the first node a
+			// bounce forward again.
+			transition = 1f;
+			currentSegLanding--;
+			if (currentSegLanding == -1)
+			{
+				transition = 0f;
+				currentSegLanding = 0;
+				isReversed = !isReversed;
+			}
+		}
 		transform.position = cinematicCamLanding.PositionalRail(currentSegLanding, transition, mode);
 		transform.rotation = cinematicCamLanding.Orientation(currentSegLanding, transition);
 	}
@@ -330,12 +343,27 @@ public class CameraFuctionPlayer : MonoBehaviour {
 				else
 				{
 					isCompleted = true;
-					// Take-off clears both flags so the next frame returns to follow mode.
+					// Take-off clears both flags so the next frame returns to follow mode, and starts
+					// the next take-off from the first node.
+					currentSegtakeOff = 0;
 					TakeOff = false;
 					landing = false;
 
 					return;
 				}
+			}
+		}
+		else if (transition < 0f)
+		{
+			// Played backward after a ping-pong bounce: the segment before, and at the first node a
+			// bounce forward again.
+			transition = 1f;
+			currentSegtakeOff--;
+			if (currentSegtakeOff == -1)
+			{
+				transition = 0f;
+				currentSegtakeOff = 0;
+				isReversed = !isReversed;
 			}
 		}
 		transform.position = cinematicCamTakOff.PositionalRail(currentSegtakeOff, transition, mode);
