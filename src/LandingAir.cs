@@ -7,6 +7,9 @@ public class LandingAir : MonoBehaviour {
     
     public Transform[] nodes;
 
+    // A press is read on its frame and kept for the next physics step, which that frame may not have.
+    bool landingPressed;
+
     /// <summary>
     /// Any mode not listed falls to linear through default. seg must lie in 0 to nodes.Length - 2,
     /// and ratio runs from 0 at nodes[seg] to 1 at nodes[seg + 1].
@@ -76,6 +79,14 @@ public class LandingAir : MonoBehaviour {
         return Quaternion.Lerp(q1, q2, ratio);
     }
 
+    void Update()
+    {
+        if (ControlFreak2.CF2Input.GetButtonDown("Landing"))
+        {
+            landingPressed = true;
+        }
+    }
+
     private bool InFOV()
     {
         float distance = Vector3.Distance(player.transform.position, transform.position);
@@ -92,10 +103,11 @@ public class LandingAir : MonoBehaviour {
         if (player != null && InFOV())
         {
             ButtonFuction.inst.ActiveLandingButton();
-            // The button stays shown while the player is within 500 units, but landing fires only
-            // on the frame the press begins.
-            if (ControlFreak2.CF2Input.GetButtonDown("Landing"))
+            // The button stays shown while the player is within 500 units, and a press fires landing
+            // once, on the next physics step.
+            if (landingPressed)
             {
+                landingPressed = false;
                 ButtonFuction.inst.LandingAir();
             }
             Debug.Log("See Player Landing");

@@ -7,6 +7,9 @@ public class TakeOffAir : MonoBehaviour {
     public bool startMission = false;
     public Transform[] nodes;
 
+    // A press is read on its frame and kept for the next physics step, which that frame may not have.
+    bool takeOffPressed;
+
     /// <summary>
     /// Any mode not listed falls to linear through default. seg must lie in 0 to nodes.Length - 2.
     /// </summary>
@@ -81,6 +84,14 @@ public class TakeOffAir : MonoBehaviour {
         return Quaternion.Lerp(q1, q2, ratio);
     }
 
+    void Update()
+    {
+        if (ControlFreak2.CF2Input.GetButtonDown("TakeOff"))
+        {
+            takeOffPressed = true;
+        }
+    }
+
     /// <summary>
     /// There is no tag check here, so any collider staying inside drives the button.
     /// </summary>
@@ -91,8 +102,11 @@ public class TakeOffAir : MonoBehaviour {
             // A new coroutine starts on every physics step while inside, and each one shows the
             // button half a second later. The string must match the method name.
             StartCoroutine("NewMethod");
-            if (ControlFreak2.CF2Input.GetButtonDown("TakeOff"))
+            if (takeOffPressed)
             {
+                takeOffPressed = false;
+                // The waits still pending would show the button again after take-off.
+                StopCoroutine("NewMethod");
                 ButtonFuction.inst.TakeOffAir();
                 // Clearing the flag routes the next step to the hide branch, so take-off fires
                 // once.

@@ -19,7 +19,7 @@ namespace GameStart
         public static void Register(string timeUrl)
         {
             TimeUrl = timeUrl;
-            // One physics step a frame, so that a button read in a trigger callback is seen on the frame it is pressed.
+            // One physics step a frame, so that the physics advances with each frame the commands run.
             Time.fixedDeltaTime = EngineLoop.FrameTime;
             EngineLoop.RegisterScene("LoadingFirst", BuildBoot);
             EngineLoop.RegisterScene("MainMenu 1", BuildHangar);
