@@ -80,6 +80,11 @@ public class LockAbility : MonoBehaviour
         RaycastHit hit;
         if (Physics.Raycast(transform.position, transform.forward, out hit, MaxAimRange))
         {
+            AimPoint = hit.point;
+            AimObject = hit.collider.gameObject;
+        }
+        else
+        {
             AimPoint = transform.position + transform.forward * MaxAimRange;
             AimObject = null;
         }
@@ -196,7 +201,10 @@ public class LockAbility : MonoBehaviour
 	}
 	else if (!zoomFovBoostCam)
 	{
+            if (!lockAbilitybool)
+            {
                 maincameraPlayer.fieldOfView = Mathf.Lerp(maincameraPlayer.fieldOfView, 60, 1 * Time.deltaTime);
+            }
 	}
 
         if (target)
@@ -234,13 +242,15 @@ public class LockAbility : MonoBehaviour
         pivotPointTex = new Vector2(Screen.width / 2, Screen.height / 2);
 
         if (LockAbilityTex)
-            GUI.DrawTexture(new Rect(positionTarget.x, positionTarget.y, 100f, 100f), LockAbilityTex);
+            GUI.DrawTexture(new Rect(LockAbilityGuiPos.x, Screen.height - LockAbilityGuiPos.y, 100f, 100f), LockAbilityTex);
     }
 
     public void activeLock()
     {
         lockAbilitybool = true;
-        StartCoroutine(UnlockLockAbility());
+        // A new activation restarts the unlock time.
+        StopCoroutine("UnlockLockAbility");
+        StartCoroutine("UnlockLockAbility");
     }
 
     public void DeactiveLock()
