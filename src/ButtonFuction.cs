@@ -410,7 +410,11 @@ public class ButtonFuction : MonoBehaviour
            // While held, the AC130 trackpad replaces the main joystick; release swaps them back.
            PlayerMotor.inst.AC130Gun();
           JoySticky.gameObject.SetActive(false);
-           TrackPadAC130.gameObject.SetActive(true);
+           // The trackpad may be missing from the scene, as Start allows.
+           if (TrackPadAC130 != null)
+           {
+               TrackPadAC130.gameObject.SetActive(true);
+           }
     }
 
     public void DeActiveGunAC130()
@@ -418,7 +422,10 @@ public class ButtonFuction : MonoBehaviour
   
            PlayerMotor.inst.DeAC130Gun();
            JoySticky.gameObject.SetActive(true);
-          TrackPadAC130.gameObject.SetActive(false);
+           if (TrackPadAC130 != null)
+           {
+               TrackPadAC130.gameObject.SetActive(false);
+           }
 
     }
 
