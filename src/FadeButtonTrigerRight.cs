@@ -14,13 +14,12 @@ public class FadeButtonTrigerRight : MonoBehaviour
 
     }
 
-    void OnTriggerStay(Collider other)
+    void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.tag == "MainCamera")
         {
 
-            // Runs every physics step while the camera stays inside, starting a new overlapping
-            // coroutine each time.
+            // Runs once as the camera comes inside, so one fade runs to its end.
             StartCoroutine(FadeLeft(1));
             Debug.Log("222222");
         }
