@@ -161,14 +161,16 @@ public class MissionTests : MissionWorld
         StartSurvival(day: true);
         Assert.Equal("levelDay", RenderSettings.skybox.name);
         Assert.Equal("m_lightMapSize3.m_lightmapArray", LightmapSettings.lightmaps[1].lightmapColor.name);
-        Run("press TakeOff", "release TakeOff", "wait 0.5");
+        PressOnAFrameWithNoPhysicsStep("TakeOff");
+        Run("wait 0.5");
         CameraFuctionPlayer cam = CameraFuctionPlayer.inst;
         Assert.True(cam.TakeOff);
         Assert.True(Vector3.Distance(cam.transform.position, cam.cinematicCamTakOff.nodes[0].position) < 20f);
         Run("wait 4");
         Assert.False(cam.TakeOff);
         Assert.True(Vector3.Distance(cam.transform.localPosition, new Vector3(0f, 5f, -20f)) < 1f);
-        Run("press Landing", "release Landing", "wait 0.5");
+        PressOnAFrameWithNoPhysicsStep("Landing");
+        Run("wait 0.5");
         Assert.True(cam.landing);
         Assert.True(Vector3.Distance(cam.transform.position, cam.cinematicCamLanding.nodes[0].position) < 20f);
         Run("wait 18");
@@ -185,5 +187,50 @@ public class MissionTests : MissionWorld
         Assert.False(lights.rainFX.emit);
         Run("wait 3");
         Assert.True(lights.rainFX.emit);
+    }
+
+    // Physics at 20 steps a second: the frames of the press and the release have no physics step.
+    private static void PressOnAFrameWithNoPhysicsStep(string button)
+    {
+        Time.fixedDeltaTime = 0.05f;
+        Run("press " + button, "release " + button);
+        Time.fixedDeltaTime = EngineLoop.FrameTime;
+    }
+
+    [Fact]
+    public void TheTakeOffButtonGoesTheLockAimsAndZoomsOnTheJetAheadAndTheRailPlaysAgain()
+    {
+        ToHangar();
+        StartSurvival();
+        ButtonFuction hud = ButtonFuction.inst;
+        Run("wait 1", "press TakeOff", "release TakeOff");
+        for (int i = 0; i < 40; i++)
+        {
+            Run("wait 0.016");
+            Assert.False(hud.TakeOffButtom.enabled);
+        }
+        Run("wait 4");
+
+        // A jet ahead: the aim finds it, and the gun's lock zooms in on it.
+        Transform player = Player.transform;
+        GameObject jet = (GameObject)Object.Instantiate(Object.FindObjectOfType<WaveSpawnerLoop>().waves[1].enemy, player.position + player.forward * 120f, player.rotation);
+        Run("wait 0.016");
+        Assert.Equal(jet, LockAbility.inst.AimObject);
+        Run("press MachinGunFire", "release MachinGunFire", "wait 1");
+        Assert.True(LockAbility.inst.maincameraPlayer.fieldOfView < 45f);
+
+        // The gun switch in a scene without the AC-130 trackpad.
+        hud.TrackPadAC130 = null;
+        Run("press SwichGunPilot", "release SwichGunPilot");
+
+        // The take-off rail played again, there and back: from its first node, bouncing at both ends.
+        CameraFuctionPlayer cam = CameraFuctionPlayer.inst;
+        cam.isLooping = cam.pingPong = true;
+        cam.ActiveTakeOff();
+        Run("wait 0.5");
+        Assert.True(Vector3.Distance(cam.transform.position, cam.cinematicCamTakOff.nodes[0].position) < 20f);
+        Run("wait 7");
+        Assert.True(cam.TakeOff && !cam.isReversed);
+        Assert.Empty(EngineLoop.Exceptions);
     }
 }
