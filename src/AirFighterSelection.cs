@@ -298,6 +298,9 @@ public class AirFighterSelection : MonoBehaviour {
 	//deactivate all them bofore activate again
 	public void DeactivePrecentOBJ()
 	{
+		// The previous aircraft's bar coroutines (and its name, if still typing) stop here, so they
+		// light no bar after the clear.
+		StopAllCoroutines ();
 		// The loop runs to airFighterPower.Length, so the speed and attack bar arrays must be at
 		// least that long.
 		for (int i = 0; i < airFighterPower.Length; i++) {

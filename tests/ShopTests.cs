@@ -128,6 +128,10 @@ public class ShopTests : TestWorld
         Assert.True(Active("ComingSoonText") && !Active("CoinPriceButton") && !Active("GoldPriceButton"));
         Run("click PrevAirButton", "wait 1");
         Assert.True(Active("MoneyBuyButton") && !Active("CoinPriceButton") && !Active("ComingSoonText"));
+
+        // Back as soon as MQ1's name is typed, its 9 power bars still lighting: A117 shows its own 8.
+        Run("click NextAirButton", "wait 0", "click PrevAirButton", "wait 1");
+        Assert.Equal(8, Enumerable.Range(0, 10).Count(b => Active("PowerBar" + b)));
     }
 
     [Fact]
