@@ -71,6 +71,37 @@ public class CameraMenuFuction : MonoBehaviour
 					currentAirview = 0;
 				}
 			}
+			else if (currentAirview == AirViewCam.nodes.Length - 1)
+			{
+				// Without looping the run stops at the final node.
+				isCompleted = true;
+				return;
+			}
+		}
+		// Played backwards, the run steps back a segment below 0; at node 0 it loops, flips or stops
+		// as at the final node.
+		else if (transition < 0f)
+		{
+			transition = 1f;
+			currentAirview--;
+			if (currentAirview == -1 && isLooping)
+			{
+				if (pingPong)
+				{
+					transition = 0f;
+					currentAirview = 0;
+					isReversed = !isReversed;
+				}
+				else
+				{
+					currentAirview = AirViewCam.nodes.Length - 2;
+				}
+			}
+			else if (currentAirview == -1)
+			{
+				isCompleted = true;
+				return;
+			}
 		}
 		base.transform.position = AirViewCam.PositionalRail(currentAirview, transition, mode);
 		base.transform.rotation = AirViewCam.Orientation(currentAirview, transition);
