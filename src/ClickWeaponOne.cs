@@ -4,10 +4,10 @@ using UnityEngine.UI;
 public class ClickWeaponOne : MonoBehaviour
 {
     public Text m_Text;
+    // The clicks counted so far; the text shows the count.
+    private int i = 0;
     private void OnMouseDown()
     {
-        // The counter is local, so it restarts at zero on every click and the text always shows 1.
-        int i = 0;
         i++;
         m_Text.text = i.ToString();
         Debug.Log("Dariush joooonaaam");
