@@ -56,9 +56,9 @@ public class MenuFuction : MonoBehaviour
     void Update()
     {
 
-        // GetKey is true on every frame the key is held, so the advert and the save can run many
-        // times during one press.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so the advert and the save run
+        // once a press, however long the key is held.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             if (ObscuredPrefs.GetString("locale") == "Farsi")

@@ -47,8 +47,9 @@ public class ShopTests : TestWorld
     public void EscapeShowsTheInterstitialAndAsksAndYesQuitsAfterFourSeconds()
     {
         ToHangar();
-        Run("key Escape");
-        Assert.Contains(Log, l => l.StartsWith("[ads] interstitial shown"));
+        // Held for three frames, it is one press.
+        Run("key Escape", "key Escape", "key Escape");
+        Assert.Single(Log, l => l.StartsWith("[ads] interstitial shown"));
         Assert.True(Active("ExitPanel"));
         Run("click ExitNo");
         Assert.False(Active("ExitPanel"));

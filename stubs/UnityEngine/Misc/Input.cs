@@ -1,6 +1,6 @@
 // Stand-in of the engine's input: no mouse, no touches, no keys held. The start program presses a
 // key with Input.PressKey; it reads as held until the frame loop calls Input.EndFrame after the
-// frame.
+// frame. A key pressed on frames in a row is held down once.
 using System;
 using System.Collections.Generic;
 
@@ -28,6 +28,7 @@ namespace UnityEngine
     public static class Input
     {
         private static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition
         {
@@ -54,6 +55,11 @@ namespace UnityEngine
             return pressed.Contains(key);
         }
 
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return pressed.Contains(key) && !heldBefore.Contains(key);
+        }
+
         public static bool GetMouseButtonDown(int button)
         {
             return false;
@@ -68,6 +74,8 @@ namespace UnityEngine
         // Called by the frame loop after each frame: pressed keys are released.
         public static void EndFrame()
         {
+            heldBefore.Clear();
+            heldBefore.UnionWith(pressed);
             pressed.Clear();
         }
     }
