@@ -118,6 +118,8 @@ public class MenuFuction : MonoBehaviour
     {
         if (newPanel != currentPageIndex)
         {
+            // A change still fading is dropped; this one fades out whatever page is current.
+            StopCoroutine("ChangeMenuPanel");
             StartCoroutine("ChangeMenuPanel", newPanel);
         }
 

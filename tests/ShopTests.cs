@@ -41,6 +41,10 @@ public class ShopTests : TestWorld
         Run("click WeaponBackButton", "wait 1");
         Assert.True(Active("MainMenuPanel") && !Active("WeaponPanel"));
         Assert.Equal(1f, MenuFuction.instance.p_UpBarPanel.alpha);
+
+        // Another page picked during the fade: only that one opens.
+        Run("click WeaponsButton", "click BattleButton", "wait 2");
+        Assert.True(Active("ModeSelectionPanel") && !Active("WeaponPanel") && !Active("MainMenuPanel"));
     }
 
     [Fact]
