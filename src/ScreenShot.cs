@@ -225,12 +225,12 @@ public class ScreenShot : MonoBehaviour {
         whatsappShare = false;
         socialShare = true;
         sheetShare = false;
-        // Always uses the EN message, URL and image, whatever the locale, so the EN file must
-        // exist. Start writes it only when the locale is not Farsi.
+        // Always uses the EN message and URL, whatever the locale; the image is the one Start
+        // wrote for the locale.
         SocialShareSheet _shareSheet = new SocialShareSheet();        
         _shareSheet.Text = m_shareMessageEn;
         _shareSheet.URL = m_shareURLEN;
-        _shareSheet.AttachImageAtPath(GetImageFullPathEN());
+        _shareSheet.AttachImageAtPath(ObscuredPrefs.GetString("locale") == "Farsi" ? GetImageFullPathIR() : GetImageFullPathEN());
 
         NPBinding.UI.SetPopoverPointAtLastTouchPosition();
         NPBinding.Sharing.ShowView(_shareSheet, FinishedSharing);

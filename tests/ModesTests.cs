@@ -273,6 +273,8 @@ public class ModesTests : TestWorld
 
         Scenes.Farsi = true;
         RestartToHangar();
+        Run("click ShareSocialButton");
+        Assert.Contains(Log, l => l.StartsWith("[share] SocialShareSheet") && l.Contains("SharePicture_FRLow.JPG") && !l.Contains("missing"));
         Open("SettingsButton");
         Assert.Equal(Fa.faConvert("صدا"), TextOf("SoundSwitchLabel"));
         Open("SettingsBackButton");
