@@ -67,7 +67,7 @@ public class SecondWeaponSelection : MonoBehaviour
                 DetailWeapon(mainWeaponDetail[0]);
                 PRMActive(mainWeaponPowerPrecent[0], mainWeaponReloadPrecent[0], mainWeaponMagazinePrecent[0]);
                 // Index 0 is the only case that hides the buy button and shows the equipped sign;
-                // every other case shows the buy button and leaves the sign as it was.
+                // every other case shows the buy button and hides the sign.
                 changeAmmoText(0);
                 BuyMainWeaponButton.SetActive(false);
                 EquiSign.SetActive(true);
@@ -257,6 +257,7 @@ public class SecondWeaponSelection : MonoBehaviour
         // it is already visible.
         BuyMainWeaponButton.SetActive(false);
         BuyMainWeaponButton.SetActive(true);        
+        EquiSign.SetActive(false);
     }
     public void BuymainWeapon(int numMachine)
     {
