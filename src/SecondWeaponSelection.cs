@@ -55,6 +55,8 @@ public class SecondWeaponSelection : MonoBehaviour
     /// </summary>
     public void MainWeaponFun(int MachinGunNum)
     {
+        // The previous name stops typing before the new one starts.
+        StopAllCoroutines();
         switch (MachinGunNum)
         {
             case 0:
@@ -211,8 +213,8 @@ public class SecondWeaponSelection : MonoBehaviour
     }
 
     /// <summary>
-    /// Reveals the name one character per frame, so a ten-letter name takes ten frames. A new call
-    /// does not stop an earlier coroutine, so fast switching can interleave letters from two names.
+    /// Reveals the name one character per frame, so a ten-letter name takes ten frames. MainWeaponFun
+    /// stops an earlier one first, so fast switching never interleaves letters from two names.
     /// </summary>
     IEnumerator TypeName(string machinGunName)
     {
