@@ -430,7 +430,7 @@ public class AirFighterSelection : MonoBehaviour {
 			YesBuyButton.onClick.AddListener(BuyButtonAirFighteCoin);
 			MenuFuction.instance.newShopSubPanel(5);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyCoin);
@@ -448,7 +448,7 @@ public class AirFighterSelection : MonoBehaviour {
 				YesBuyButton.onClick.AddListener(BuyButtonAirFighteGold);
 				MenuFuction.instance.newShopSubPanel(5);
 			} else {
-				notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+				notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
 				MenuFuction.instance.newShopSubPanel (7);
 				goToCoinGoldShop.onClick.RemoveAllListeners();
 				goToCoinGoldShop.onClick.AddListener(BuyGold);
@@ -478,7 +478,7 @@ public class AirFighterSelection : MonoBehaviour {
 			EquipmentAir (buyButton);
 			MenuFuction.instance.newShopSubPanel (0);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyCoin);
@@ -495,7 +495,7 @@ public class AirFighterSelection : MonoBehaviour {
 			EquipmentAir (buyButton);
 			MenuFuction.instance.newShopSubPanel (0);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyGold);

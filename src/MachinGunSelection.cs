@@ -204,11 +204,11 @@ public class MachinGunSelection : MonoBehaviour
 		{
 			if (ObscuredPrefs.GetString ("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
+				notEnoughCoinGold.text = "<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
 			}
 			else
 			{
-				notEnoughCoinGold.text = "<color=withe> Your coins are not enough to buy </color>";
+				notEnoughCoinGold.text = "<color=white> Your coins are not enough to buy </color>";
 			}
 			// Opens shop sub-panel 7 and points its button at the coin shop.
 			MenuFuction.instance.newShopSubPanel(7);
@@ -238,11 +238,11 @@ public class MachinGunSelection : MonoBehaviour
 			{
 				if (ObscuredPrefs.GetString ("locale") == "Farsi")
 				{
-					notEnoughCoinGold.text = "<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+					notEnoughCoinGold.text = "<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
 				} 
 				else
 				{
-					notEnoughCoinGold.text = "<color=withe> Your Golds are not enough to buy </color>";
+					notEnoughCoinGold.text = "<color=white> Your Golds are not enough to buy </color>";
 				}
 				MenuFuction.instance.newShopSubPanel(7);
 

@@ -242,9 +242,9 @@ public class MainWeaponSelection : MonoBehaviour
 		}else{
 			if (ObscuredPrefs.GetString("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ " + "</color>";
 			}else{
-				notEnoughCoinGold.text = "<color=withe>" + " Your coins are not enough to buy " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " Your coins are not enough to buy " + "</color>";
 			}
 			
 			MenuFuction.instance.newShopSubPanel(7);
@@ -273,9 +273,9 @@ public class MainWeaponSelection : MonoBehaviour
 			}else{
 				if (ObscuredPrefs.GetString("locale") == "Farsi")
 				{
-					notEnoughCoinGold.text = "<color=withe>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
+					notEnoughCoinGold.text = "<color=white>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
 				}else{
-					notEnoughCoinGold.text = "<color=withe>" + " Your Golds are not enough to buy " + "</color>";
+					notEnoughCoinGold.text = "<color=white>" + " Your Golds are not enough to buy " + "</color>";
 				}
 				MenuFuction.instance.newShopSubPanel(7);
 				CameraMenuFunction.Instance.MainMenuView();
@@ -422,9 +422,9 @@ public class MainWeaponSelection : MonoBehaviour
 		}else{
 			if (ObscuredPrefs.GetString("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ " + "</color>";
 			}else{
-				notEnoughCoinGold.text = "<color=withe>" + " Your coins are not enough to buy " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " Your coins are not enough to buy " + "</color>";
 			}
 			MenuFuction.instance.newShopSubPanel(7);
 			CameraMenuFunction.Instance.MainMenuView();
@@ -448,9 +448,9 @@ public class MainWeaponSelection : MonoBehaviour
 		}else{
 			if (ObscuredPrefs.GetString("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
 			}else{
-				notEnoughCoinGold.text = "<color=withe>" + " Your Golds are not enough to buy " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " Your Golds are not enough to buy " + "</color>";
 			}
 			MenuFuction.instance.newShopSubPanel(7);
 			CameraMenuFunction.Instance.MainMenuView();
@@ -554,9 +554,9 @@ public class MainWeaponSelection : MonoBehaviour
 		}else{
 			if (ObscuredPrefs.GetString("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ " + "</color>";
 			}else{
-				notEnoughCoinGold.text = "<color=withe>" + " Your Golds are not enough " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " Your Golds are not enough " + "</color>";
 			}
 			MenuFuction.instance.newShopSubPanel(7);
 			CameraMenuFunction.Instance.MainMenuView();
@@ -575,9 +575,9 @@ public class MainWeaponSelection : MonoBehaviour
 		}else{
 			if (ObscuredPrefs.GetString("locale") == "Farsi")
 			{
-				notEnoughCoinGold.text = "<color=withe>" + "!!! ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺎﻤﺷ ﻪﮑﺳ" + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + "!!! ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺎﻤﺷ ﻪﮑﺳ" + "</color>";
 			}else{
-				notEnoughCoinGold.text = "<color=withe>" + " Your coins are not enough " + "</color>";
+				notEnoughCoinGold.text = "<color=white>" + " Your coins are not enough " + "</color>";
 			}
 			MenuFuction.instance.newShopSubPanel(7);
 			CameraMenuFunction.Instance.MainMenuView();

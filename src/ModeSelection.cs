@@ -184,7 +184,7 @@ public class ModeSelection : MonoBehaviour {
         }
         else {
                       
-            notEnoughCoinGold.text = "<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+            notEnoughCoinGold.text = "<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
             MenuFuction.instance.newShopSubPanel(7);
 
 
