@@ -138,9 +138,9 @@ public class EnergyManager : MonoBehaviour {
         ChekTimeAndFual();
 
 
-        // Each spend below 2 calls InvokeRepeating again, so reminders can stack until
-        // CancelInvoke runs.
-        if (sumFual < 2)
+        // A spend below 2 starts the reminder unless it already repeats, so reminders never
+        // stack before CancelInvoke runs.
+        if (sumFual < 2 && !IsInvoking("PlaySubEnergyAnim"))
         {
             InvokeRepeating("PlaySubEnergyAnim", 20, 4);
 
