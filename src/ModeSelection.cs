@@ -551,9 +551,8 @@ public class ModeSelection : MonoBehaviour {
                     
                     StoryModeStartButton.interactable = false;
                     // Only this branch shows the arrow again after a failed energy check; it
-                    // indexes with the unclamped missionNumberActive, so values above 9 reach the
-                    // array directly.
-                    levelSelectorArrow[gameData.missionNumberActive].SetActive(true);
+                    // indexes with levelSelectorID, clamped to 9 above.
+                    levelSelectorArrow[levelSelectorID].SetActive(true);
                 }
                 break;
 
