@@ -298,6 +298,9 @@ public class AirFighterSelection : MonoBehaviour {
 	//deactivate all them bofore activate again
 	public void DeactivePrecentOBJ()
 	{
+		// The previous aircraft's bar coroutines (and its name, if still typing) stop here, so they
+		// light no bar after the clear.
+		StopAllCoroutines ();
 		// The loop runs to airFighterPower.Length, so the speed and attack bar arrays must be at
 		// least that long.
 		for (int i = 0; i < airFighterPower.Length; i++) {
@@ -427,7 +430,7 @@ public class AirFighterSelection : MonoBehaviour {
 			YesBuyButton.onClick.AddListener(BuyButtonAirFighteCoin);
 			MenuFuction.instance.newShopSubPanel(5);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyCoin);
@@ -445,7 +448,7 @@ public class AirFighterSelection : MonoBehaviour {
 				YesBuyButton.onClick.AddListener(BuyButtonAirFighteGold);
 				MenuFuction.instance.newShopSubPanel(5);
 			} else {
-				notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+				notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
 				MenuFuction.instance.newShopSubPanel (7);
 				goToCoinGoldShop.onClick.RemoveAllListeners();
 				goToCoinGoldShop.onClick.AddListener(BuyGold);
@@ -475,7 +478,7 @@ public class AirFighterSelection : MonoBehaviour {
 			EquipmentAir (buyButton);
 			MenuFuction.instance.newShopSubPanel (0);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻪﮑﺳ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyCoin);
@@ -492,7 +495,7 @@ public class AirFighterSelection : MonoBehaviour {
 			EquipmentAir (buyButton);
 			MenuFuction.instance.newShopSubPanel (0);
 		} else {
-			notEnoughCoinGold.text="<color=withe> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
+			notEnoughCoinGold.text="<color=white> ﺖﺴﯿﻧ ﯽﻓﺎﮐ ﺪﯾﺮﺧ ﯼﺍﺮﺑ ﺎﻤﺷ ﻼﻃ </color>";
 			MenuFuction.instance.newShopSubPanel (7);
 			goToCoinGoldShop.onClick.RemoveAllListeners();
 			goToCoinGoldShop.onClick.AddListener(BuyGold);

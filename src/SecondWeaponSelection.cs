@@ -55,6 +55,8 @@ public class SecondWeaponSelection : MonoBehaviour
     /// </summary>
     public void MainWeaponFun(int MachinGunNum)
     {
+        // The previous name stops typing before the new one starts.
+        StopAllCoroutines();
         switch (MachinGunNum)
         {
             case 0:
@@ -67,7 +69,7 @@ public class SecondWeaponSelection : MonoBehaviour
                 DetailWeapon(mainWeaponDetail[0]);
                 PRMActive(mainWeaponPowerPrecent[0], mainWeaponReloadPrecent[0], mainWeaponMagazinePrecent[0]);
                 // Index 0 is the only case that hides the buy button and shows the equipped sign;
-                // every other case shows the buy button and leaves the sign as it was.
+                // every other case shows the buy button and hides the sign.
                 changeAmmoText(0);
                 BuyMainWeaponButton.SetActive(false);
                 EquiSign.SetActive(true);
@@ -211,8 +213,8 @@ public class SecondWeaponSelection : MonoBehaviour
     }
 
     /// <summary>
-    /// Reveals the name one character per frame, so a ten-letter name takes ten frames. A new call
-    /// does not stop an earlier coroutine, so fast switching can interleave letters from two names.
+    /// Reveals the name one character per frame, so a ten-letter name takes ten frames. MainWeaponFun
+    /// stops an earlier one first, so fast switching never interleaves letters from two names.
     /// </summary>
     IEnumerator TypeName(string machinGunName)
     {
@@ -257,6 +259,7 @@ public class SecondWeaponSelection : MonoBehaviour
         // it is already visible.
         BuyMainWeaponButton.SetActive(false);
         BuyMainWeaponButton.SetActive(true);        
+        EquiSign.SetActive(false);
     }
     public void BuymainWeapon(int numMachine)
     {

@@ -41,14 +41,19 @@ public class ShopTests : TestWorld
         Run("click WeaponBackButton", "wait 1");
         Assert.True(Active("MainMenuPanel") && !Active("WeaponPanel"));
         Assert.Equal(1f, MenuFuction.instance.p_UpBarPanel.alpha);
+
+        // Another page picked during the fade: only that one opens.
+        Run("click WeaponsButton", "click BattleButton", "wait 2");
+        Assert.True(Active("ModeSelectionPanel") && !Active("WeaponPanel") && !Active("MainMenuPanel"));
     }
 
     [Fact]
     public void EscapeShowsTheInterstitialAndAsksAndYesQuitsAfterFourSeconds()
     {
         ToHangar();
-        Run("key Escape");
-        Assert.Contains(Log, l => l.StartsWith("[ads] interstitial shown"));
+        // Held for three frames, it is one press.
+        Run("key Escape", "key Escape", "key Escape");
+        Assert.Single(Log, l => l.StartsWith("[ads] interstitial shown"));
         Assert.True(Active("ExitPanel"));
         Run("click ExitNo");
         Assert.False(Active("ExitPanel"));
@@ -128,6 +133,10 @@ public class ShopTests : TestWorld
         Assert.True(Active("ComingSoonText") && !Active("CoinPriceButton") && !Active("GoldPriceButton"));
         Run("click PrevAirButton", "wait 1");
         Assert.True(Active("MoneyBuyButton") && !Active("CoinPriceButton") && !Active("ComingSoonText"));
+
+        // Back as soon as MQ1's name is typed, its 9 power bars still lighting: A117 shows its own 8.
+        Run("click NextAirButton", "wait 0", "click PrevAirButton", "wait 1");
+        Assert.Equal(8, Enumerable.Range(0, 10).Count(b => Active("PowerBar" + b)));
     }
 
     [Fact]
