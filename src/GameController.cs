@@ -605,14 +605,14 @@ public class GameController : MonoBehaviour
 
 
 
-        gameData.enemyF16 = enemyF16InGame;
-        gameData.enemyF18 = enemyF18InGame;
-        gameData.enemyJ37 = enemyJ37InGame;
-        gameData.enemyMig29 = enemyMig29InGame;
-        gameData.enemyMig31 = enemyMig31InGame;
-        gameData.enemyMissileTank = enemyMissileTankInGame;
-        gameData.enemyMissileLuncher = enemyMissileTankLuncherInGame;
-        gameData.enemyPAC = enemyPACInGame;
+        gameData.enemyF16 += enemyF16InGame;
+        gameData.enemyF18 += enemyF18InGame;
+        gameData.enemyJ37 += enemyJ37InGame;
+        gameData.enemyMig29 += enemyMig29InGame;
+        gameData.enemyMig31 += enemyMig31InGame;
+        gameData.enemyMissileTank += enemyMissileTankInGame;
+        gameData.enemyMissileLuncher += enemyMissileTankLuncherInGame;
+        gameData.enemyPAC += enemyPACInGame;
 
         gameData.GameOverFunction();
 
@@ -678,11 +678,14 @@ public class GameController : MonoBehaviour
             }
         }
 
-        gameData.enemyF16 = enemyF16InGame;
-        gameData.enemyF18 = enemyF18InGame;
-        gameData.enemyJ37 = enemyJ37InGame;
-        gameData.enemyMig29 = enemyMig29InGame;
-        gameData.enemyMig31 = enemyMig31InGame;
+        gameData.enemyF16 += enemyF16InGame;
+        gameData.enemyF18 += enemyF18InGame;
+        gameData.enemyJ37 += enemyJ37InGame;
+        gameData.enemyMig29 += enemyMig29InGame;
+        gameData.enemyMig31 += enemyMig31InGame;
+        gameData.enemyMissileTank += enemyMissileTankInGame;
+        gameData.enemyMissileLuncher += enemyMissileTankLuncherInGame;
+        gameData.enemyPAC += enemyPACInGame;
 
         scoreGetPlayerText.text = scoreGame.ToString();
         enemyDeathText.text = enemyDeathInGame.ToString();

@@ -151,6 +151,32 @@ public class MissionRulesTests : MissionWorld
     }
 
     [Fact]
+    public void GoldChangedInFlightAndEveryKindOfKillAreSavedIntoTheTotals()
+    {
+        // A save from earlier games: 300 in jet kills, 50 in tank kills, and 10 gold.
+        foreach (var (key, value) in new[] { ("TotalEnemyF16Death", 300), ("TotalAirEnemyDeath", 300), ("TotalEnemyMisTanDeath", 50), ("TotalGroundEnemyDeath", 50), ("Gold", 10) })
+            ObscuredPrefs.SetInt(key, value);
+        ToHangar();
+        StartSurvival();
+        Run("press PuseButton", "release PuseButton", "click CoinShopButton", "slide GoldToCoinSlider 3", "click BuyCoinToGold");
+        Assert.Equal((7, 2060), (ObscuredPrefs.GetInt("Gold"), ObscuredPrefs.GetInt("Coin")));
+        Run("click CoinMassageOkButton", "click CoinBackButton", "press PuseButton", "release PuseButton");
+
+        // A tank is destroyed, then the player dies; the summary is collected in the hangar.
+        GameObject tank = Place(Object.FindObjectOfType<WaveSpawnerLoop>().waves[2].enemyGround1, Player.transform.position + new Vector3(0f, 0f, 800f), Vector3.back);
+        tank.SendMessage("ApplyDamage", 1000);
+        Run("wait 0.1");
+        int tanks = 50 + Game.enemyMissileTankInGame;
+        Game.GameOverPlay();
+        Run("click GoToHangerButton", "wait 7", "click CollectButton");
+        string[] keys = { "TotalEnemyF16Death", "TotalAirEnemyDeath", "TotalEnemyMisTanDeath", "TotalGroundEnemyDeath" };
+        Assert.Equal(new[] { 300, 300, tanks, tanks }, keys.Select(k => ObscuredPrefs.GetInt(k)));
+        // A later save keeps them.
+        Data.Save();
+        Assert.Equal(new[] { 300, 300, tanks, tanks }, keys.Select(k => ObscuredPrefs.GetInt(k)));
+    }
+
+    [Fact]
     public void FirstLaunchShowsTheHintsAndItsLastWaveEndsTheMissionThroughGameOverPlay()
     {
         ToQuestion(fresh: true);

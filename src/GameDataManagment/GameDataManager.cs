@@ -325,10 +325,10 @@ namespace GameDataManagment
             enemyDeathTotal += enemyDeathNow;
             playerTotalDeath += playerDeathNow;
 
-            // Air and ground totals each grow by the current sum of their per-type counters. For
-            // example, F16 3, F18 1 and the other air types 0 add 4 to airEnemyDeath.
-            airEnemyDeath += enemyF16 + enemyF18 + enemyJ37 + enemyMig29 + enemyMig31;
-            groundEnemyDeath += enemyMissileLuncher + enemyMissileTank + enemyPAC;
+            // Air and ground totals are the sums of their per-type totals, which already hold this
+            // game's kills. For example, F16 3, F18 1 and the other air types 0 give airEnemyDeath 4.
+            airEnemyDeath = enemyF16 + enemyF18 + enemyJ37 + enemyMig29 + enemyMig31;
+            groundEnemyDeath = enemyMissileLuncher + enemyMissileTank + enemyPAC;
 
             secondWeaponBouth = ObscuredPrefs.GetInt("SecondWeaponBouth") == 1;
         }
@@ -343,19 +343,6 @@ namespace GameDataManagment
             xpGameNow = 0;
             enemyDeathNow = 0;
             playerDeathNow = 0;
-
-
-            // enemyF16 through enemyPAC are reset here as per-game counters, but Load fills them
-            // from the Total...Death keys and Save and SaveScore write them back to those keys.
-            // Whatever they hold at the next save replaces the stored total.
-            enemyF16 = 0;
-            enemyF18 = 0;
-            enemyJ37 = 0;
-            enemyMig29 = 0;
-            enemyMig31 = 0;
-            enemyMissileLuncher = 0;
-            enemyMissileTank = 0;
-            enemyPAC = 0;
         }
 
         /// <summary>
@@ -628,11 +615,12 @@ namespace GameDataManagment
 
         /// <summary>
         /// The in-game variant skips the slider animation. Change(true) still does nothing outside
-        /// the main menu scene.
+        /// the main menu scene, so the new amount is also stored here.
         /// </summary>
         public void PlusGoldINGame(int cost)
         {
             Gold = Gold + cost;
+            ObscuredPrefs.SetInt("Gold", Gold);
             Change(true);
 
             if (cost < 0)
@@ -651,6 +639,7 @@ namespace GameDataManagment
         public void PlusCoinINGame(int cost)
         {
             Coin = Coin + cost;
+            ObscuredPrefs.SetInt("Coin", Coin);
             Change(true);
         }
 
