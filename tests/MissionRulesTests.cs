@@ -138,6 +138,19 @@ public class MissionRulesTests : MissionWorld
     }
 
     [Fact]
+    public void HeldAntiMissileFiresAtItsRateFromTwoLaunchPointsWithOneShellPoint()
+    {
+        ToHangar();
+        LoadSurvival();
+        var flares = Player.GetComponentInChildren<AntiMissileLauncher>();
+        flares.MissileOuter = new[] { flares.transform, Player.transform };
+        flares.ShellOuter = new[] { flares.transform };
+        flares.Shell = new GameObject("Shell");
+        Run("press AntiMissileFire", "wait 0.5", "release AntiMissileFire");
+        Assert.Equal(5, Object.FindObjectsOfType<DamageBase>().Count(d => d.name == "Flare(Clone)"));
+    }
+
+    [Fact]
     public void TanksDriveTheirRouteAndShootThePlayerInRange()
     {
         ToHangar();

@@ -156,15 +156,15 @@ namespace SolvoVik {
 								
 								//Save Data
 								gameData.Save();
-								
-								if(SoundReloading &&  audioSource) {
-									audioSource.PlayOneShot(SoundReloading);
-								}
 							}
 						}
 					}else  if(Ammo <= 0 && AmmoMax > 0 ) {
 						Reloading = true;
 						reloadTimeTemp = Time.time;
+						
+						if(SoundReloading &&  audioSource) {
+							audioSource.PlayOneShot(SoundReloading);
+						}
 					}
 			}
 		}
@@ -178,8 +178,8 @@ namespace SolvoVik {
 			}
 			
 			// With FireRate 0.1, a shot at t=5 leaves nextFireTime at 5.1, so the next shot needs
-			// Time.time above 5.2.
-			if(Ammo > 0 && Time.time > nextFireTime +FireRate) {
+			// Time.time above 5.1.
+			if(Ammo > 0 && Time.time > nextFireTime) {
 				nextFireTime = Time.time;
 				
 				torqueTemp = TorqueSpeedAxis;
@@ -268,7 +268,7 @@ namespace SolvoVik {
 					
 					Transform trans = transform;
 					if(ShellOuter.Length > 0){
-						trans = ShellOuter[currentOuter];
+						trans = ShellOuter[currentOuter % ShellOuter.Length];
 					}
 					
 					GameObject machineEff = (GameObject) Instantiate(Shell, trans.position , Random.rotation);
