@@ -63,7 +63,7 @@ public class TankAI : MonoBehaviour {
 								target = AIManager.Targets[i];
 								// Refreshes the 3 s hold that Attacking uses to drop the target.
 								this.timeAIattack = Time.time;
-							}else {
+							}else if (target == AIManager.Targets[i]) {
 								target = null;
 							}
 						}

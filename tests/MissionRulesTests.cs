@@ -158,6 +158,8 @@ public class MissionRulesTests : MissionWorld
         Vector3 start = Player.transform.position + new Vector3(0f, 0f, 450f);
         GameObject tank = Place(spawner.waves[2].enemyGround1, start, Vector3.back);
         tank.GetComponent<TankAI>().waypointNameLevel = "WayPointEG1";
+        // A second target, out of range, comes later in the list.
+        new GameObject("FarTarget") { tag = "Player" }.transform.position = start + new Vector3(0f, 0f, 5000f);
         Run("wait 1");
         Assert.True(Vector3.Distance(start, tank.transform.position) > 5f);
         Assert.True(Fires(tank, 3f));
