@@ -221,9 +221,9 @@ public class WaveSpawner : MonoBehaviour
         Transform _sp = spawnPoint[Random.Range(0, spawnPoint.Length)];
         // Offsets are whole numbers from -radius up to radius - 1, since int Random.Range excludes
         // the maximum.
-        Instantiate(_enemy, _sp.position+new Vector3((float)Random.Range(-radius,radius),0,(float)Random.Range(-radius,radius)), _sp.rotation);
+        GameObject spawnEnemy = Instantiate(_enemy, _sp.position+new Vector3((float)Random.Range(-radius,radius),0,(float)Random.Range(-radius,radius)), _sp.rotation);
 
-        _enemy.SetActive(true);
+        spawnEnemy.SetActive(true);
     }
 
 
@@ -239,7 +239,7 @@ public class WaveSpawner : MonoBehaviour
     IEnumerator ScoreToNextWave()
     {
         m_Animator.SetTrigger("ScoreToWave");
-        vaweMassege.text = Fa.faConvert("شروع موج "+nextWave);
+        vaweMassege.text = Fa.faConvert("شروع موج "+NextWave);
         yield return new WaitForSeconds(2f);
         m_Animator.SetTrigger("WaveToScore");
     }

@@ -310,7 +310,7 @@ public class WaveSpawnerLoop : MonoBehaviour
         // Random.Range with ints gives an offset from -radius to radius-1 on X and Z, so radius 10
         // gives -10 to 9.
         GameObject spawnEnemy = Instantiate(_enemy, (_sp.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius))), _sp.rotation);
-        _enemy.SetActive(true);
+        spawnEnemy.SetActive(true);
     }
     #region Functions Spawn
     IEnumerator startLevelMassage()

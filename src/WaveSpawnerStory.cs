@@ -286,7 +286,7 @@ public class WaveSpawnerStory : MonoBehaviour
         // Offset on X and Z runs from -radius to radius-1 because the int overload excludes the
         // upper bound.
         GameObject spawnEnemy = Instantiate(_enemy, (_sp.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius))), _sp.rotation);
-        _enemy.SetActive(true);
+        spawnEnemy.SetActive(true);
     }
     /// <summary>
     /// Endless spawner with no caller in this class; it stops once enemyCount objects carry Tag.

@@ -192,6 +192,46 @@ public class MissionRulesTests : MissionWorld
     }
 
     [Fact]
+    public void EverySpawnerBringsTheCopyOfAnInactiveWaveEnemyToLifeAndLeavesTheTemplate()
+    {
+        // The first launch's second wave, a survival wave, a story wave.
+        ToQuestion(fresh: true);
+        Answer(yes: false);
+        Run("wait 6");
+        GameObject template = Inactive();
+        Object.FindObjectOfType<WaveSpawner>().waves[1].enemy2 = template;
+        for (int s = 0; s < 12 && !Enemies().Any(e => e.name == "Template(Clone)"); s++)
+        {
+            foreach (GameObject enemy in Enemies()) enemy.SendMessage("ApplyDamage", 1000);
+            Run("wait 1");
+        }
+        Spawned(template);
+
+        LoadSurvival().waves[1].enemy = template = Inactive();
+        Run("wait 7");
+        Spawned(template);
+
+        ReloadHangar();
+        StartStory(0);
+        Object.FindObjectOfType<WaveSpawnerStory>().waves[0].enemy = template = Inactive();
+        Run("wait 5");
+        Spawned(template);
+    }
+
+    private static GameObject Inactive()
+    {
+        var template = new GameObject("Template") { tag = "Enemy" };
+        template.SetActive(false);
+        return template;
+    }
+
+    private static void Spawned(GameObject template)
+    {
+        Assert.False(template.activeSelf);
+        Assert.Contains("Template(Clone)", Enemies().Select(e => e.name));
+    }
+
+    [Fact]
     public void FirstLaunchShowsTheHintsAndItsLastWaveEndsTheMissionThroughGameOverPlay()
     {
         ToQuestion(fresh: true);
