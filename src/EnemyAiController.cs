@@ -362,8 +362,10 @@ public class EnemyAiController : MonoBehaviour {
 	}
 
 	private void CheckBehavTarget(int num) {
+		// Runs on the motor, so a state change, which stops this component's coroutines, does not
+		// leave featureBehav set for good.
+		this.flight.StartCoroutine(FeatureBehavior());
 		if (Time.time > timeToDecided + timePilot) {
-			StartCoroutine(FeatureBehavior());
 			switch (num) {
 				case 0:
 				flight.WeaponControl.LunchAntiMissile();

@@ -1,6 +1,7 @@
 // The rules the missions rest on: the level band picks the spawn slot, the saved wave resumes a band, the wave sets
 // the enemies' level, damage kills once and rewards, the enemies fight back, and the first launch's waves (the boot of a
 // fresh install opens them) end the mission through GameOverPlay. Other levels are loaded with the state the hangar leaves.
+using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameStart;
@@ -135,6 +136,29 @@ public class MissionRulesTests : MissionWorld
         Assert.True(jet != null);
         bool flares = Object.FindObjectsOfType<DamageBase>().Any(d => d.Owner == jet && d.name == "Flare(Clone)");
         Assert.True(flares || motor.airFighterSpeed != speed);
+    }
+
+    [Fact]
+    public void AJetThatChangesStateAfterEvadingEvadesAgainWhenItsHoldEnds()
+    {
+        ToHangar();
+        WaveSpawnerLoop spawner = LoadSurvival();
+        GameObject jet = Place(spawner.waves[1].enemy, Player.transform.position + new Vector3(0f, 50f, 400f), Vector3.back);
+        var motor = jet.GetComponent<EnemyMotor>();
+        Run("wait 0.1");
+        // A player missile stays in the air; the jet goes on to attack. Each evasion throws a flare or changes speed.
+        new GameObject("Missile") { tag = "PlayerMissile" };
+        float speed = motor.airFighterSpeed;
+        var flares = new HashSet<DamageBase>();
+        int evasions = 0;
+        for (int i = 0; i < 60; i++)
+        {
+            Run("wait 0.1");
+            bool flared = Object.FindObjectsOfType<DamageBase>().Count(d => d.Owner == jet && d.name == "Flare(Clone)" && flares.Add(d)) > 0;
+            if (flared || motor.airFighterSpeed != speed) evasions++;
+            speed = motor.airFighterSpeed;
+        }
+        Assert.Equal(2, evasions);
     }
 
     [Fact]
