@@ -59,6 +59,11 @@ public class AIFighter : MonoBehaviour
 
 
         m_Target = GameObject.FindGameObjectWithTag("Player");
+        // No player yet, or the player is destroyed: nothing to fly to this step.
+        if (m_Target == null)
+        {
+            return;
+        }
 
         // an AI with little care or variation - just seeks to directly reach a goal some way from
         // it in its vicinity, while wandering a little way to either side while doing so.

@@ -67,7 +67,7 @@ public static class Noise {
 				if (noiseHeight > maxLocalNoiseHeight) {
 					maxLocalNoiseHeight = noiseHeight;
 				}
-				else if (noiseHeight < minLocalNoiseHeight) {
+				if (noiseHeight < minLocalNoiseHeight) {
 					minLocalNoiseHeight = noiseHeight;
 				}
 				noiseMap[x,y] = noiseHeight;

@@ -65,7 +65,7 @@ namespace AirStrikeKit
                     break;
 
                 case "MissileLuncherPAC(Clone)":
-                    _GameController.EnemyDeathPacLuncher(100);
+                    _GameController.EnemyDeathPacLuncher(ScoreAdd);
                     break;
 
                 case "TankMissileLuncher(Clone)":
