@@ -1,6 +1,7 @@
 // The rules the missions rest on: the level band picks the spawn slot, the saved wave resumes a band, the wave sets
 // the enemies' level, damage kills once and rewards, the enemies fight back, and the first launch's waves (the boot of a
 // fresh install opens them) end the mission through GameOverPlay. Other levels are loaded with the state the hangar leaves.
+using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameStart;
@@ -138,6 +139,42 @@ public class MissionRulesTests : MissionWorld
     }
 
     [Fact]
+    public void AJetThatChangesStateAfterEvadingEvadesAgainWhenItsHoldEnds()
+    {
+        ToHangar();
+        WaveSpawnerLoop spawner = LoadSurvival();
+        GameObject jet = Place(spawner.waves[1].enemy, Player.transform.position + new Vector3(0f, 50f, 400f), Vector3.back);
+        var motor = jet.GetComponent<EnemyMotor>();
+        Run("wait 0.1");
+        // A player missile stays in the air; the jet goes on to attack. Each evasion throws a flare or changes speed.
+        new GameObject("Missile") { tag = "PlayerMissile" };
+        float speed = motor.airFighterSpeed;
+        var flares = new HashSet<DamageBase>();
+        int evasions = 0;
+        for (int i = 0; i < 60; i++)
+        {
+            Run("wait 0.1");
+            bool flared = Object.FindObjectsOfType<DamageBase>().Count(d => d.Owner == jet && d.name == "Flare(Clone)" && flares.Add(d)) > 0;
+            if (flared || motor.airFighterSpeed != speed) evasions++;
+            speed = motor.airFighterSpeed;
+        }
+        Assert.Equal(2, evasions);
+    }
+
+    [Fact]
+    public void HeldAntiMissileFiresAtItsRateFromTwoLaunchPointsWithOneShellPoint()
+    {
+        ToHangar();
+        LoadSurvival();
+        var flares = Player.GetComponentInChildren<AntiMissileLauncher>();
+        flares.MissileOuter = new[] { flares.transform, Player.transform };
+        flares.ShellOuter = new[] { flares.transform };
+        flares.Shell = new GameObject("Shell");
+        Run("press AntiMissileFire", "wait 0.5", "release AntiMissileFire");
+        Assert.Equal(5, Object.FindObjectsOfType<DamageBase>().Count(d => d.name == "Flare(Clone)"));
+    }
+
+    [Fact]
     public void TanksDriveTheirRouteAndShootThePlayerInRange()
     {
         ToHangar();
@@ -145,9 +182,77 @@ public class MissionRulesTests : MissionWorld
         Vector3 start = Player.transform.position + new Vector3(0f, 0f, 450f);
         GameObject tank = Place(spawner.waves[2].enemyGround1, start, Vector3.back);
         tank.GetComponent<TankAI>().waypointNameLevel = "WayPointEG1";
+        // A second target, out of range, comes later in the list.
+        new GameObject("FarTarget") { tag = "Player" }.transform.position = start + new Vector3(0f, 0f, 5000f);
         Run("wait 1");
         Assert.True(Vector3.Distance(start, tank.transform.position) > 5f);
         Assert.True(Fires(tank, 3f));
+    }
+
+    [Fact]
+    public void GoldChangedInFlightAndEveryKindOfKillAreSavedIntoTheTotals()
+    {
+        // A save from earlier games: 300 in jet kills, 50 in tank kills, and 10 gold.
+        foreach (var (key, value) in new[] { ("TotalEnemyF16Death", 300), ("TotalAirEnemyDeath", 300), ("TotalEnemyMisTanDeath", 50), ("TotalGroundEnemyDeath", 50), ("Gold", 10) })
+            ObscuredPrefs.SetInt(key, value);
+        ToHangar();
+        StartSurvival();
+        Run("press PuseButton", "release PuseButton", "click CoinShopButton", "slide GoldToCoinSlider 3", "click BuyCoinToGold");
+        Assert.Equal((7, 2060), (ObscuredPrefs.GetInt("Gold"), ObscuredPrefs.GetInt("Coin")));
+        Run("click CoinMassageOkButton", "click CoinBackButton", "press PuseButton", "release PuseButton");
+
+        // A tank is destroyed, then the player dies; the summary is collected in the hangar.
+        GameObject tank = Place(Object.FindObjectOfType<WaveSpawnerLoop>().waves[2].enemyGround1, Player.transform.position + new Vector3(0f, 0f, 800f), Vector3.back);
+        tank.SendMessage("ApplyDamage", 1000);
+        Run("wait 0.1");
+        int tanks = 50 + Game.enemyMissileTankInGame;
+        Game.GameOverPlay();
+        Run("click GoToHangerButton", "wait 7", "click CollectButton");
+        string[] keys = { "TotalEnemyF16Death", "TotalAirEnemyDeath", "TotalEnemyMisTanDeath", "TotalGroundEnemyDeath" };
+        Assert.Equal(new[] { 300, 300, tanks, tanks }, keys.Select(k => ObscuredPrefs.GetInt(k)));
+        // A later save keeps them.
+        Data.Save();
+        Assert.Equal(new[] { 300, 300, tanks, tanks }, keys.Select(k => ObscuredPrefs.GetInt(k)));
+    }
+
+    [Fact]
+    public void EverySpawnerBringsTheCopyOfAnInactiveWaveEnemyToLifeAndLeavesTheTemplate()
+    {
+        // The first launch's second wave, a survival wave, a story wave.
+        ToQuestion(fresh: true);
+        Answer(yes: false);
+        Run("wait 6");
+        GameObject template = Inactive();
+        Object.FindObjectOfType<WaveSpawner>().waves[1].enemy2 = template;
+        for (int s = 0; s < 12 && !Enemies().Any(e => e.name == "Template(Clone)"); s++)
+        {
+            foreach (GameObject enemy in Enemies()) enemy.SendMessage("ApplyDamage", 1000);
+            Run("wait 1");
+        }
+        Spawned(template);
+
+        LoadSurvival().waves[1].enemy = template = Inactive();
+        Run("wait 7");
+        Spawned(template);
+
+        ReloadHangar();
+        StartStory(0);
+        Object.FindObjectOfType<WaveSpawnerStory>().waves[0].enemy = template = Inactive();
+        Run("wait 5");
+        Spawned(template);
+    }
+
+    private static GameObject Inactive()
+    {
+        var template = new GameObject("Template") { tag = "Enemy" };
+        template.SetActive(false);
+        return template;
+    }
+
+    private static void Spawned(GameObject template)
+    {
+        Assert.False(template.activeSelf);
+        Assert.Contains("Template(Clone)", Enemies().Select(e => e.name));
     }
 
     [Fact]
