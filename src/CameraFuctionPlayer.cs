@@ -297,19 +297,24 @@ public class CameraFuctionPlayer : MonoBehaviour {
 		}
 		else if (transition < 0f)
 		{
-			// Played backward after a ping-pong bounce: the segment before, and at the first node a
-			// bounce forward again.
-			transition = 1f;
-			currentSegLanding--;
-			if (currentSegLanding == -1)
-			{
-				transition = 0f;
-				currentSegLanding = 0;
-				isReversed = !isReversed;
-			}
+			StepBack(ref currentSegLanding);
 		}
 		transform.position = cinematicCamLanding.PositionalRail(currentSegLanding, transition, mode);
 		transform.rotation = cinematicCamLanding.Orientation(currentSegLanding, transition);
+	}
+
+	// Played backward after a ping-pong bounce: the segment before, and at the first node a bounce
+	// forward again.
+	void StepBack(ref int segment)
+	{
+		transition = 1f;
+		segment--;
+		if (segment == -1)
+		{
+			transition = 0f;
+			segment = 0;
+			isReversed = !isReversed;
+		}
 	}
 
 	void PlayTakeOff(bool forward = true)
@@ -355,16 +360,7 @@ public class CameraFuctionPlayer : MonoBehaviour {
 		}
 		else if (transition < 0f)
 		{
-			// Played backward after a ping-pong bounce: the segment before, and at the first node a
-			// bounce forward again.
-			transition = 1f;
-			currentSegtakeOff--;
-			if (currentSegtakeOff == -1)
-			{
-				transition = 0f;
-				currentSegtakeOff = 0;
-				isReversed = !isReversed;
-			}
+			StepBack(ref currentSegtakeOff);
 		}
 		transform.position = cinematicCamTakOff.PositionalRail(currentSegtakeOff, transition, mode);
 		transform.rotation = cinematicCamTakOff.Orientation(currentSegtakeOff, transition);
