@@ -55,7 +55,7 @@ public class LockAbility : MonoBehaviour
     private float m_SpeedEffect = 0.01f;                  // The effect the forward speed of the vehicle has on the steering
     [SerializeField]
     private float m_TakeoffHeight = 20f;                  // How high the vehicle must get from the ground before it will take off
-    AeroplaneController m_LockAbility;
+    AeroplaneController m_AeroplaneController;
     float m_RandomPerlin;                                 // Used for adding random roll
     bool m_TakenOff;              
 	public Texture2D LockAbilityTex;
@@ -69,7 +69,7 @@ public class LockAbility : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        m_LockAbility = GetComponent<AeroplaneController>();
+        m_AeroplaneController = GetComponent<AeroplaneController>();
         m_RandomPerlin = Random.Range(0f, 1f);
 
         inst = this;
@@ -155,7 +155,7 @@ public class LockAbility : MonoBehaviour
                                 float targetPitchAngle = -Mathf.Atan2(localAimingAt.y, localAimingAt.z);
 
                                 targetPitchAngle = Mathf.Clamp(targetPitchAngle, -m_MaxClimbAngle * Mathf.Deg2Rad, m_MaxClimbAngle * Mathf.Deg2Rad);
-                                float pitchError = targetPitchAngle - m_LockAbility.PitchAngle;
+                                float pitchError = targetPitchAngle - m_AeroplaneController.PitchAngle;
                                 float pitch = pitchError * m_PitchSensitivity;
 
                                 // Clamp the roll
@@ -166,7 +166,7 @@ public class LockAbility : MonoBehaviour
                                 // If we are not taken off, we need to make sure that we do so to avoid ground collisions
                                 if (!m_TakenOff)
                                 {
-                                    if (m_LockAbility.Altitude > m_TakeoffHeight)
+                                    if (m_AeroplaneController.Altitude > m_TakeoffHeight)
                                     {
                                         m_TakenOff = true;
                                     }
@@ -174,16 +174,16 @@ public class LockAbility : MonoBehaviour
                                 else
                                 {
                                     yaw = targetRollAngle;  // Use the roll to yaw if the vehicle is in the air. This makes the vehicle more fun and dynamic to fly.
-                                    roll = -(m_LockAbility.RollAngle - clampedRollAngle) * m_RollSensitivity;  // Apply the roll
+                                    roll = -(m_AeroplaneController.RollAngle - clampedRollAngle) * m_RollSensitivity;  // Apply the roll
                                 }
 
                                 // Work out the speed factor and apply any extra pitch and roll based on speed. The faster the vehicle is going, 
                                 // the more it will pitch and roll based on the input values
-                                float speedFactor = 1 + (m_LockAbility.ForwardSpeed * m_SpeedEffect);
+                                float speedFactor = 1 + (m_AeroplaneController.ForwardSpeed * m_SpeedEffect);
                                 roll *= speedFactor;
                                 pitch *= speedFactor;
                                 yaw *= speedFactor;
-                                m_LockAbility.Move(roll, pitch, yaw, 0.3f, true);
+                                m_AeroplaneController.Move(roll, pitch, yaw, 0.3f, true);
                             }
                         }
                     }
