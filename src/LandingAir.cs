@@ -87,7 +87,7 @@ public class LandingAir : MonoBehaviour {
         }
     }
 
-    private bool InFOV()
+    private bool InLandingRange()
     {
         float distance = Vector3.Distance(player.transform.position, transform.position);
         if (distance <= 500)
@@ -100,7 +100,7 @@ public class LandingAir : MonoBehaviour {
         // This runs on every physics step while any collider stays inside, so the player is looked
         // up again each time.
         player = GameObject.FindGameObjectWithTag("Player");
-        if (player != null && InFOV())
+        if (player != null && InLandingRange())
         {
             ButtonFuction.inst.ActiveLandingButton();
             // The button stays shown while the player is within 500 units, and a press fires landing
