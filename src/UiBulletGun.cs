@@ -8,8 +8,8 @@ using UnityEngine;
 public class UiBulletGun : MonoBehaviour
 {
     public GameObject[] bulletPic;
-    int z;
-    float timez;
+    int nextIcon;
+    float iconDelay;
     
     // Start is called before the first frame update
     void Start()
@@ -25,27 +25,27 @@ public class UiBulletGun : MonoBehaviour
 
     public void reload(float time, int maxAmmo)
     {
-        z = 0;
+        nextIcon = 0;
         time = time - 1;
         // One second is taken off first. For example time 3 and maxAmmo 10 give 2 / 10 * 0.8 =
         // 0.16 seconds per icon.
-        timez = time / maxAmmo*0.8f;
-        StartCoroutine(reloading(timez));
+        iconDelay = time / maxAmmo*0.8f;
+        StartCoroutine(reloading(iconDelay));
     }
     IEnumerator reloading(float time)
     {
-        while (z < bulletPic.Length)
+        while (nextIcon < bulletPic.Length)
         {
-            bulletPic[z].SetActive(true);
-            z += 1;
+            bulletPic[nextIcon].SetActive(true);
+            nextIcon += 1;
             yield return new WaitForSeconds(time);
         }
     }
 
     public void getBullet(int ammo)
     {
-        // Setting z to the full length ends any running refill loop at its next step.
-        z = bulletPic.Length;
+        // Setting nextIcon to the full length ends any running refill loop at its next step.
+        nextIcon = bulletPic.Length;
         bulletPic[ammo].SetActive(false);
     }
 
