@@ -212,7 +212,7 @@ namespace SolvoVik {
 					
 					Quaternion rotM = transform.rotation;
 					
-					GameObject machineEff =  (GameObject) Instantiate(Muzzle, pos, rotM);
+					GameObject machineEff =  Instantiate(Muzzle, pos, rotM);
 					// Random roll varies each muzzle flash.
 					machineEff.transform.Rotate(Vector3.forward, Random.Range(0, 360));
 					
@@ -232,7 +232,7 @@ namespace SolvoVik {
 						
 						Vector3 fwd =  transform.forward + shootDir;
 						
-						GameObject missileInst =  (GameObject) Instantiate(Missile, pos , rot);
+						GameObject missileInst =  Instantiate(Missile, pos , rot);
 						
 						
 						// rootObj must be assigned before firing.
@@ -271,7 +271,7 @@ namespace SolvoVik {
 						trans = ShellOuter[currentOuter % ShellOuter.Length];
 					}
 					
-					GameObject machineEff = (GameObject) Instantiate(Shell, trans.position , Random.rotation);
+					GameObject machineEff = Instantiate(Shell, trans.position , Random.rotation);
 					Destroy(machineEff.gameObject , ShellLifeTime);
 					
 					if(machineEff.GetComponent<Rigidbody>()) {

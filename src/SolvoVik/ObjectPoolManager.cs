@@ -33,7 +33,7 @@ namespace SolvoVik {
 
             // A new instance starts with the prefab's rotation. The requested rotation reaches it
             // only through OnSpawn.
-            var gameObj = UnityEngine.Object.Instantiate(obj.gameObject, position, obj.transform.rotation) as GameObject;
+            var gameObj = UnityEngine.Object.Instantiate(obj.gameObject, position, obj.transform.rotation);
             ObjectPool objectPool = gameObj.GetComponent<ObjectPool>();
             // Only prefabs with an ObjectPool component are tracked. Others are created fresh on
             // every call and never reused.
@@ -58,7 +58,7 @@ namespace SolvoVik {
                 }
             }
 
-            var gameObj = UnityEngine.Object.Instantiate(obj.gameObject, position, obj.transform.rotation) as GameObject;
+            var gameObj = UnityEngine.Object.Instantiate(obj.gameObject, position, obj.transform.rotation);
             ObjectPool objectPool = gameObj.GetComponent<ObjectPool>();
             if (objectPool != null) {
                 objectPool.OnSpawn(position, gameObj.transform.localScale, rotation, obj, -1);
