@@ -210,9 +210,7 @@ namespace SolvoVik {
 				
 				if(Muzzle) {
 					
-					Quaternion rotM = transform.rotation;
-					
-					GameObject machineEff =  Instantiate(Muzzle, pos, rotM);
+					GameObject machineEff =  Instantiate(Muzzle, pos, transform.rotation);
 					// Random roll varies each muzzle flash.
 					machineEff.transform.Rotate(Vector3.forward, Random.Range(0, 360));
 					
