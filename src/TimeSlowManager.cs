@@ -26,11 +26,11 @@ public class TimeSlowManager : MonoBehaviour {
 			slowdownLenght = 3;
 			Invoke ("ResetTimeScale",3.0f);
 	}
-	public   void DoSlowMotionTuto(float x)
+	public   void DoSlowMotionTuto(float length)
 	{
 		
 		Time.timeScale = slowdownFactor;
-		slowdownLenght= x;
+		slowdownLenght= length;
 	}
 
 	public   void ResetTimeScale()
