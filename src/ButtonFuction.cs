@@ -349,14 +349,14 @@ public class ButtonFuction : MonoBehaviour
          // press.
          AntiMissileCount.gameObject.SetActive(false);
          AntiMissileCount.gameObject.SetActive(true);
-         AntiMissileCount.text = Fa.faConvert(("- " + ammoAntimissile + " COIN").ToString());
+         AntiMissileCount.text = Fa.faConvert("- " + ammoAntimissile + " COIN");
          gameData.Coin -= ammoAntimissile;
         }
         else
         {
                 AntiMissileCount.gameObject.SetActive(false);
                 AntiMissileCount.gameObject.SetActive(true);
-                AntiMissileCount.text = Fa.faConvert(("Not Enoght Coin").ToString());
+                AntiMissileCount.text = Fa.faConvert("Not Enoght Coin");
         }
     }
 
