@@ -37,7 +37,7 @@ public class AIFighter : MonoBehaviour
     [SerializeField] private float m_SpeedEffect = 0.01f;                       // This slightly increases the response of the inputs based on the plane's current airspeed (to mimic more critical control at high speed).
     [SerializeField] private float m_TakeoffHeight = 20f;                       // The AI will fly straight and level until reaching this height, then begin to manouvre	
     private GameObject m_Target;                                                // The 'target' that the AI is trying to fly to.
-    private AeroplaneController m_LockAbility;                                      // The aeroplane controller that is used to move the plane.
+    private AeroplaneController m_AeroplaneController;                              // The aeroplane controller that is used to move the plane.
     private float m_RandomPerlin;                                               // Used for generating pseudo-random values to govern the plane's wandering
     private bool m_TakenOff;                                                    // Determines whether the plane is currently taking off.
     Vector3 positionTargetUp;
@@ -45,7 +45,7 @@ public class AIFighter : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        m_LockAbility = GetComponent<AeroplaneController>();
+        m_AeroplaneController = GetComponent<AeroplaneController>();
         // Random row in the Perlin noise field, so each aircraft wanders along its own curve
         // instead of in step with the others.
         m_RandomPerlin = Random.Range(0f, 1f);
@@ -80,7 +80,7 @@ public class AIFighter : MonoBehaviour
         targetAnglePitch = Mathf.Clamp(targetAnglePitch, -m_MaxClimbAngle * Mathf.Deg2Rad, m_MaxClimbAngle * Mathf.Deg2Rad);
 
         // calculate the difference between current pitch and desired pitch
-        var changePitch = targetAnglePitch - m_LockAbility.PitchAngle;
+        var changePitch = targetAnglePitch - m_AeroplaneController.PitchAngle;
         // Pitch input is proportional to the remaining error; e.g. 0.4 rad short at sensitivity
         // 0.5 gives 0.2.
         var pitch = changePitch * m_PitchSensitivity;
@@ -97,7 +97,7 @@ public class AIFighter : MonoBehaviour
         // otherwise they tend to target the ground too much.
         if (!m_TakenOff)
         {
-            if (m_LockAbility.Altitude > m_TakeoffHeight)
+            if (m_AeroplaneController.Altitude > m_TakeoffHeight)
             {
                 // Never reset in this class, so dropping below the height later keeps roll and yaw
                 // active.
@@ -111,21 +111,21 @@ public class AIFighter : MonoBehaviour
             yaw = targetAngleYaw;
             // Worked: RollAngle 0.3 rad and target 0.785 rad (45 degrees) give -(0.3 - 0.785) *
             // 0.2 = 0.097, rolling further toward the target angle.
-            roll = -(m_LockAbility.RollAngle - targerRoll) * m_RollSensitivity;
+            roll = -(m_AeroplaneController.RollAngle - targerRoll) * m_RollSensitivity;
         }
 
         // increase the throttle/inputs slightly based on the speed of the plane,
         // to simulate increased response due to increased airflow
         // this is a cheat, but it helps the ai fly more realistically without
         // stalling and pull lots of Gs
-        var speedFactor = 1 + (m_LockAbility.ForwardSpeed * m_SpeedEffect);
+        var speedFactor = 1 + (m_AeroplaneController.ForwardSpeed * m_SpeedEffect);
 
         // At ForwardSpeed 100 and m_SpeedEffect 0.01 the factor is 2, doubling all three inputs.
         roll *= speedFactor;
         pitch *= speedFactor;
         yaw *= speedFactor;
 
-        m_LockAbility.Move(roll, pitch, yaw, 100f, false);
+        m_AeroplaneController.Move(roll, pitch, yaw, 100f, false);
 
        
 
