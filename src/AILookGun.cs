@@ -7,7 +7,7 @@ public class AILookGun : SolvoVik.WeaponBase
     public float timeAIattack;
     public bool lockTarget;
 
-    private Quaternion TempRotate;
+    private Quaternion restRotation;
 
 
 
@@ -15,14 +15,14 @@ public class AILookGun : SolvoVik.WeaponBase
     void Start()
     {
         // Captured once as the rest pose that returnRotation restores.
-        TempRotate = transform.localRotation;
+        restRotation = transform.localRotation;
     }
 
     public void returnRotation()
     {
         if (!lockTarget)
         {
-            transform.localRotation = TempRotate;
+            transform.localRotation = restRotation;
         }
     }
 
