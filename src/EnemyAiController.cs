@@ -131,9 +131,9 @@ public class EnemyAiController : MonoBehaviour {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Patrol) {
 			// The yaw angle is fed to roll so the jet banks into the turn. YawInput eases toward
 			// roll over about 0.2 s, which keeps the nose from snapping.
-			this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-			this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-			this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+			this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+			this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+			this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 			if (this.canSeeTarget) {
 				this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Following;
 				yield break;
@@ -151,9 +151,9 @@ public class EnemyAiController : MonoBehaviour {
 					this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Attacking;
 					yield break;
 				} else {
-					this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-					this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-					this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+					this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+					this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+					this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 				}
 			} else if (!this.canSeeTarget) {
 				this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Patrol;
@@ -167,9 +167,9 @@ public class EnemyAiController : MonoBehaviour {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Attacking) {
 			if (this.canSeeTarget) {
 				if (this.angel < this.attackAngel) {
-					this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-					this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-					this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+					this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+					this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+					this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 					// Gives 0..99. With AttackRate 60 it fires on 61 of 100 frames, and 99 or more
 					// fires every frame.
 					if (Random.Range(0, 100) <= this.AttackRate) {
@@ -321,7 +321,7 @@ public class EnemyAiController : MonoBehaviour {
 			if (targetCurrentState == TargetBehaviorFighterEnemy.Flying) {
 				// Guide point = target + dodge offset + lateral wander. Perlin 0..1 is mapped to
 				// -1..1, so the default wander is ±5 units sideways.
-				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 				Vector3 localTarget = this.transform.InverseTransformPoint(vectorTarget);
 				// Radians times 5. After the ±1 clamp, full input is reached at about 0.2 rad
 				// (11.5 degrees) off the nose.
@@ -338,7 +338,7 @@ public class EnemyAiController : MonoBehaviour {
 				}
 			}
 			if (targetCurrentState == TargetBehaviorFighterEnemy.Static || targetCurrentState == TargetBehaviorFighterEnemy.Moving) {
-				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 				Vector3 localTarget = this.transform.InverseTransformPoint(vectorTarget);
 				this.targetAngleYaw = (float)System.Math.Atan2(localTarget.x, localTarget.z) * 5;
 				// The +5 aims slightly above ground targets.
@@ -427,7 +427,7 @@ public class EnemyAiController : MonoBehaviour {
 	}
 
 	private void GoToBattleCenter() {
-		Vector3 guidePoint = this.patrolDist + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+		Vector3 guidePoint = this.patrolDist + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 		Vector3 localPoint = this.transform.InverseTransformPoint(guidePoint);
 		this.targetAngleYaw = (float)System.Math.Atan2(localPoint.x, localPoint.z) * 5;
 		this.targetAnglePitch = (float)System.Math.Atan2(localPoint.y, localPoint.z) * 5;
@@ -442,7 +442,7 @@ public class EnemyAiController : MonoBehaviour {
 	}
 
 	private void GoToBaseANDEnemy() {
-		Vector3 guidePoint = this.baselDist.transform.position + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+		Vector3 guidePoint = this.baselDist.transform.position + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 		Vector3 localPoint = this.transform.InverseTransformPoint(guidePoint);
 		this.targetAngleYaw = (float)System.Math.Atan2(localPoint.x, localPoint.z) * 5;
 		this.targetAnglePitch = (float)System.Math.Atan2(localPoint.y, localPoint.z) * 5;
