@@ -51,8 +51,8 @@ public class EnemyAiController : MonoBehaviour {
 	private Transform thisTransform;
 	private SphereCollider thisCollider;
 	public float radiusBattleArea;
-	private float angel;
-	private float airAtlitiud;
+	private float angleToTarget;
+	private float altitude;
 	[SerializeField]
 	private float m_LateralWanderDistance = 5f;
 	[SerializeField]
@@ -145,7 +145,7 @@ public class EnemyAiController : MonoBehaviour {
 	public IEnumerator AIFollowing() {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Following) {
 			if (this.canSeeTarget) {
-				if (this.angel <= this.attackAngel) {
+				if (this.angleToTarget <= this.attackAngel) {
 					// The int overload excludes the upper bound, so this picks 0 to Length-1.
 					this.WeaponSelected = Random.Range(0, this.flight.WeaponControl.WeaponLists.Length);
 					this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Attacking;
@@ -166,7 +166,7 @@ public class EnemyAiController : MonoBehaviour {
 	public IEnumerator AIAttacking() {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Attacking) {
 			if (this.canSeeTarget) {
-				if (this.angel < this.attackAngel) {
+				if (this.angleToTarget < this.attackAngel) {
 					this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
 					this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
 					this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
@@ -211,10 +211,10 @@ public class EnemyAiController : MonoBehaviour {
 	private bool InFOV() {
 		if (this.Target != null) {
 			Vector3 targetDir = this.Target.transform.position - this.eyePoint.position;
-			// Angle from 0 to 180 degrees, kept in angel for the attackAngel checks in Following
+			// Angle from 0 to 180 degrees, kept in angleToTarget for the attackAngel checks in Following
 			// and Attacking.
-			angel = Vector3.Angle(this.eyePoint.forward, targetDir);
-			if (angel <= this.fieldOfView) {
+			angleToTarget = Vector3.Angle(this.eyePoint.forward, targetDir);
+			if (angleToTarget <= this.fieldOfView) {
 				return true;
 			}
 		}
@@ -316,7 +316,7 @@ public class EnemyAiController : MonoBehaviour {
 		// With no hit, world height is used instead.
 		Ray ray = new Ray(this.transform.position - (Vector3.up * 10), -Vector3.up);
 		RaycastHit hit;
-		airAtlitiud = Physics.Raycast(ray, out hit) ? hit.distance + 10 : this.transform.position.y;
+		altitude = Physics.Raycast(ray, out hit) ? hit.distance + 10 : this.transform.position.y;
 		if (canSeeTarget) {
 			if (targetCurrentState == TargetBehaviorFighterEnemy.Flying) {
 				// Guide point = target + dodge offset + lateral wander. Perlin 0..1 is mapped to
@@ -333,7 +333,7 @@ public class EnemyAiController : MonoBehaviour {
 					this.directionTurn = Vector3.zero;
 				}
 				// Runs after the distance check so ground avoidance wins over clearing the offset.
-				if (airAtlitiud < 10) {
+				if (altitude < 10) {
 					TurnRandomPosition();
 				}
 			}
@@ -348,7 +348,7 @@ public class EnemyAiController : MonoBehaviour {
 				}else {
 					this.directionTurn = Vector3.zero;
 				}
-				if (airAtlitiud < 10) {
+				if (altitude < 10) {
 					TurnRandomPosition();
 				}
 			}
