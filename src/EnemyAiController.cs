@@ -361,12 +361,12 @@ public class EnemyAiController : MonoBehaviour {
 		}
 	}
 
-	private void CheckBehavTarget(int num) {
+	private void CheckBehavTarget(int evasion) {
 		// Runs on the motor, so a state change, which stops this component's coroutines, does not
 		// leave featureBehav set for good.
 		this.flight.StartCoroutine(FeatureBehavior());
 		if (Time.time > timeToDecided + timePilot) {
-			switch (num) {
+			switch (evasion) {
 				case 0:
 				flight.WeaponControl.LunchAntiMissile();
 				break;
@@ -393,8 +393,7 @@ public class EnemyAiController : MonoBehaviour {
 				// Blocks a new roll until FeatureBehavior clears the flag timePilot seconds later.
 				featureBehav = true;
 				// The int range gives 0..2, so the choice is anti-missile, speed up or slow down.
-				int i = Random.Range(0, 3);
-				this.CheckBehavTarget(i);
+				this.CheckBehavTarget(Random.Range(0, 3));
 			}
 		}
 	}
