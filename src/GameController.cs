@@ -473,9 +473,9 @@ public class GameController : MonoBehaviour
     /// The aircraft prefab comes from playerNumber, and the spawn point comes from the level slot
     /// passed in.
     /// </summary>
-    void RespawnPlayer(int playeNum)
+    void RespawnPlayer(int levelSlot)
     {        
-        Instantiate(airPlayer[playerNumber], levelTransform[playeNum].playerMissionTransform.position, levelTransform[playeNum].playerMissionTransform.rotation);
+        Instantiate(airPlayer[playerNumber], levelTransform[levelSlot].playerMissionTransform.position, levelTransform[levelSlot].playerMissionTransform.rotation);
     }
 
     void FirstLunchRespawn()
