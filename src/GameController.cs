@@ -793,16 +793,16 @@ public class GameController : MonoBehaviour
             goldCH = (int)changeSliderCoin.value;
             coinCH = (int)changeSliderCoin.value * 20;
 
-            string text1 = goldCH.ToString();
-            string text2 = coinCH.ToString();
+            string goldText = goldCH.ToString();
+            string coinText = coinCH.ToString();
 
             if (ObscuredPrefs.GetString("locale") == "Farsi")
             {
-                goldToCoin.text = "<color=withe>ﻩﺮﻘﻧ   </color><size=44><color=withe>" + text2 + "</color></size><color=withe>   =   </color><size=44>" + text1 + "</size>   ﻼﻃ";
+                goldToCoin.text = "<color=withe>ﻩﺮﻘﻧ   </color><size=44><color=withe>" + coinText + "</color></size><color=withe>   =   </color><size=44>" + goldText + "</size>   ﻼﻃ";
             }
             else
             {
-                goldToCoin.text = "<color=withe>Coins   </color><size=44><color=withe>" + text2 + "</color></size><color=withe>   =   </color><size=44>" + text1 + "</size>   Golds";
+                goldToCoin.text = "<color=withe>Coins   </color><size=44><color=withe>" + coinText + "</color></size><color=withe>   =   </color><size=44>" + goldText + "</size>   Golds";
             }
         }
         else
