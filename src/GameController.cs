@@ -459,13 +459,13 @@ public class GameController : MonoBehaviour
     {
         // FindObjectOfType needs a live PlayerMotor in the scene. Without one, the next line
         // throws.
-        PlayerMotor InvertController = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));        
-        InvertController.invertController = false;       
+        PlayerMotor playerMotor = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));        
+        playerMotor.invertController = false;       
     }
     public void ONInvert()
     {
-        PlayerMotor InvertController = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));
-        InvertController.invertController = true;
+        PlayerMotor playerMotor = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));
+        playerMotor.invertController = true;
     }
 
 
