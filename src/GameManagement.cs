@@ -545,9 +545,9 @@ public class GameManagement : MonoBehaviour {
 
     }
 
-    public void plusScore(int x)
+    public void plusScore(int enemyScore)
     {
-        valuScoreEnemy += x;
+        valuScoreEnemy += enemyScore;
     }
 
     /// <summary>
