@@ -512,8 +512,7 @@ public class GameManagement : MonoBehaviour {
         // game was left paused.
         Time.timeScale = 1;
         StartCoroutine(loadLevelMainMenu(mainMenu));
-        int newLevel = level;
-        PlayerPrefs.SetInt("level", newLevel);
+        PlayerPrefs.SetInt("level", level);
         loadingBarObj.SetActive(true);
         loadingPanel[Random.Range(0, 4)].SetActive(true);
         loadingTextObj[Random.Range(0, loadingTextObj.Length)].SetActive(true);
