@@ -53,17 +53,17 @@ public class TankAI : MonoBehaviour {
 				Debug.LogError("Need AIManager placed in this scene, please go to AirStrike/Prefabs/Game/AIManager and placing AIManager prefab to the scene");
 				return;
 			}
-			TargetCollector AIManager = AirStrike.AIPool.FindTargetTag(TargetTag[j]);
-			if (AIManager != null) {
-				if (AIManager.Targets.Length > 0) {
-					for (int i = 0; i < AIManager.Targets.Length; i++) {
-						if (AIManager.Targets[i] != null) {
-							float dist = Vector3.Distance(AIManager.Targets[i].transform.position, this.transform.position);
+			TargetCollector collector = AirStrike.AIPool.FindTargetTag(TargetTag[j]);
+			if (collector != null) {
+				if (collector.Targets.Length > 0) {
+					for (int i = 0; i < collector.Targets.Length; i++) {
+						if (collector.Targets[i] != null) {
+							float dist = Vector3.Distance(collector.Targets[i].transform.position, this.transform.position);
 							if (this.distanceToAttack > dist) {
-								target = AIManager.Targets[i];
+								target = collector.Targets[i];
 								// Refreshes the 3 s hold that Attacking uses to drop the target.
 								this.timeAIattack = Time.time;
-							}else if (target == AIManager.Targets[i]) {
+							}else if (target == collector.Targets[i]) {
 								target = null;
 							}
 						}
