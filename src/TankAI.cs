@@ -16,7 +16,7 @@ public class TankAI : MonoBehaviour {
 	public Transform gunRotate;
 	public TankAI.AIStateTank tankState;
 	private int currentWP;
-	private float gapNumber;
+	private float pathOffset;
 	private bool enemyshooting;
 	public int indexWeapon;
 	public float speedMax = 10;
@@ -41,7 +41,7 @@ public class TankAI : MonoBehaviour {
 		if (walkable) {
 			circuit = GameObject.Find(waypointNameLevel).GetComponent<UnityStandardAssets.Utility.WaypointCircuit>();
 			this.speedMax = Random.Range(10f, 25f);
-			this.gapNumber = Random.Range(-500f, 500f);
+			this.pathOffset = Random.Range(-500f, 500f);
 			this.speed = speedMax;
 			smokeTank_particle.Play();
 		}
@@ -136,7 +136,7 @@ public class TankAI : MonoBehaviour {
 		this.tankState = AIStateTank.Patrol;
 		// The same random gap is added to x and z, shifting each tank's path diagonally by up to
 		// ±500. y is kept level so the distance check is horizontal.
-		Vector3 TargetPos = new Vector3((this.circuit.Waypoints[this.currentWP]).transform.position.x + this.gapNumber, base.transform.position.y, (this.circuit.Waypoints[this.currentWP]).transform.position.z + this.gapNumber);
+		Vector3 TargetPos = new Vector3((this.circuit.Waypoints[this.currentWP]).transform.position.x + this.pathOffset, base.transform.position.y, (this.circuit.Waypoints[this.currentWP]).transform.position.z + this.pathOffset);
 		Vector3 direction = TargetPos - base.transform.position;
 		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(direction), Time.deltaTime * this.rotSpeed);
 		this.bodyRotate.localRotation = Quaternion.Slerp(this.bodyRotate.localRotation, Quaternion.LookRotation(direction), Time.deltaTime * this.rotSpeed);
