@@ -130,8 +130,8 @@ public class WaveSpawner : MonoBehaviour
         if(nextWave + 1 > waves.Length -1)
         {
 
-            GameController inf = (GameController)FindObjectOfType(typeof(GameController));
-            inf.GameOverPlay();
+            GameController gameController = (GameController)FindObjectOfType(typeof(GameController));
+            gameController.GameOverPlay();
             waveCountdown = 100000;
         }
 
