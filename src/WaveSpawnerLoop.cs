@@ -80,7 +80,7 @@ public class WaveSpawnerLoop : MonoBehaviour
     public string Tag = "Enemy";
     public GameObject[] Objectman;
     public int spawnRandomCount;
-    private float timetemp;
+    private float lastSpawnTime;
     private int indexSpawn;
     public bool finisheWave;
     public Animator m_Animator;
@@ -124,7 +124,7 @@ public class WaveSpawnerLoop : MonoBehaviour
         // Objectman is empty.
         indexSpawn = UnityEngine.Random.Range(0, Objectman.Length);
 
-        timetemp = Time.time;
+        lastSpawnTime = Time.time;
 
         GameDataManager.Instance.getWaveNumber(nextWave, currentLevel);
     }
@@ -337,14 +337,14 @@ public class WaveSpawnerLoop : MonoBehaviour
         GameObject[] allObjectMainTarget = GameObject.FindGameObjectsWithTag(Tag);
 
         //Spawn the MainTarget if the timer has exceeded the randomly calculated time
-        if (Time.time > timetemp + timeSpawn)
+        if (Time.time > lastSpawnTime + timeSpawn)
         {
             // Kept as SPAWNING during endless mode so the wave countdown in Update starts no
             // coroutine.
             state = SpawnState.SPAWNING;
 
             //find another Spawn position
-            timetemp = Time.time;
+            lastSpawnTime = Time.time;
             Transform spawnPos = spawnPoint[UnityEngine.Random.Range(0, spawnPoint.Length)];
 
             GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity) as GameObject;

@@ -80,7 +80,7 @@ public class WaveSpawnerStory : MonoBehaviour
     public string Tag = "Enemy";
     public GameObject[] Objectman;
     public int spawnRandomCount;
-    private float timetemp;
+    private float lastSpawnTime;
     private int indexSpawn;
     public bool finisheWave;
     public bool firstLunch;
@@ -101,7 +101,7 @@ public class WaveSpawnerStory : MonoBehaviour
         waveCountdown = timeBetweenWaves;
         indexSpawn = UnityEngine.Random.Range(0, Objectman.Length);
 
-        timetemp = Time.time;
+        lastSpawnTime = Time.time;
     }
 
     void Update()
@@ -298,12 +298,12 @@ public class WaveSpawnerStory : MonoBehaviour
         GameObject[] allObjectMainTarget = GameObject.FindGameObjectsWithTag(Tag);
 
         //Spawn the MainTarget if the timer has exceeded the randomly calculated time
-        if (Time.time > timetemp + timeSpawn)
+        if (Time.time > lastSpawnTime + timeSpawn)
         {
             state = SpawnState.SPAWNING;
 
             //find another Spawn position
-            timetemp = Time.time;
+            lastSpawnTime = Time.time;
             Transform spawnPos = spawnPoint[UnityEngine.Random.Range(0, spawnPoint.Length)];
 
             GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity) as GameObject;
