@@ -306,7 +306,7 @@ public class WaveSpawnerStory : MonoBehaviour
             lastSpawnTime = Time.time;
             Transform spawnPos = spawnPoint[UnityEngine.Random.Range(0, spawnPoint.Length)];
 
-            GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity) as GameObject;
+            GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity);
 
             //tag the new object the same as this object, that way the new object
             //will automatically be handled by the script
