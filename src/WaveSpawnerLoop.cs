@@ -304,9 +304,8 @@ public class WaveSpawnerLoop : MonoBehaviour
         yield break;
     }
 
-    void SpawnEnemy(GameObject _enemy, Transform _spawnPointKind)
+    void SpawnEnemy(GameObject _enemy, Transform _sp)
     {
-        Transform _sp = _spawnPointKind;
         // Random.Range with ints gives an offset from -radius to radius-1 on X and Z, so radius 10
         // gives -10 to 9.
         GameObject spawnEnemy = Instantiate(_enemy, (_sp.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius))), _sp.rotation);

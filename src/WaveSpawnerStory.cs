@@ -280,9 +280,8 @@ public class WaveSpawnerStory : MonoBehaviour
         yield break;
     }
 
-    void SpawnEnemy(GameObject _enemy, Transform _spawnPointKind)
+    void SpawnEnemy(GameObject _enemy, Transform _sp)
     {
-        Transform _sp = _spawnPointKind;
         // Offset on X and Z runs from -radius to radius-1 because the int overload excludes the
         // upper bound.
         GameObject spawnEnemy = Instantiate(_enemy, (_sp.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius))), _sp.rotation);
