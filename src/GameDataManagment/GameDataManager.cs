@@ -1110,19 +1110,19 @@ new Parameter(FirebaseAnalytics.ParameterItemName, "BUY_LEVEL_2"));
         }
 
         /// <summary>
-        /// m must be a valid mission index. The key built here matches Load's keys, for example m =
-        /// 3 gives "missin_3".
+        /// missionIndex must be a valid mission index. The key built here matches Load's keys, for
+        /// example missionIndex = 3 gives "missin_3".
         /// </summary>
-        public void MissionSaveStoryMode(int m)
+        public void MissionSaveStoryMode(int missionIndex)
         {
-            missionNumberActive = m;
+            missionNumberActive = missionIndex;
 
-            mission[m] = 1;
+            mission[missionIndex] = 1;
 
             ObscuredPrefs.SetInt("LastStoryMission", missionNumberActive);
-            ObscuredPrefs.SetInt("missin_" + m, 1);
+            ObscuredPrefs.SetInt("missin_" + missionIndex, 1);
 
-            Debug.Log("missin_" + m);
+            Debug.Log("missin_" + missionIndex);
         }
 
         /// <summary>
