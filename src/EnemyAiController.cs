@@ -51,8 +51,8 @@ public class EnemyAiController : MonoBehaviour {
 	private Transform thisTransform;
 	private SphereCollider thisCollider;
 	public float radiusBattleArea;
-	private float angel;
-	private float airAtlitiud;
+	private float angleToTarget;
+	private float altitude;
 	[SerializeField]
 	private float m_LateralWanderDistance = 5f;
 	[SerializeField]
@@ -131,9 +131,9 @@ public class EnemyAiController : MonoBehaviour {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Patrol) {
 			// The yaw angle is fed to roll so the jet banks into the turn. YawInput eases toward
 			// roll over about 0.2 s, which keeps the nose from snapping.
-			this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-			this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-			this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+			this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+			this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+			this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 			if (this.canSeeTarget) {
 				this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Following;
 				yield break;
@@ -145,15 +145,15 @@ public class EnemyAiController : MonoBehaviour {
 	public IEnumerator AIFollowing() {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Following) {
 			if (this.canSeeTarget) {
-				if (this.angel <= this.attackAngel) {
+				if (this.angleToTarget <= this.attackAngel) {
 					// The int overload excludes the upper bound, so this picks 0 to Length-1.
 					this.WeaponSelected = Random.Range(0, this.flight.WeaponControl.WeaponLists.Length);
 					this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Attacking;
 					yield break;
 				} else {
-					this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-					this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-					this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+					this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+					this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+					this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 				}
 			} else if (!this.canSeeTarget) {
 				this.EnemyCurrentState = EnemyAiController.AIStateFighterEnemy.Patrol;
@@ -166,10 +166,10 @@ public class EnemyAiController : MonoBehaviour {
 	public IEnumerator AIAttacking() {
 		while (this.enemyCurrentState == EnemyAiController.AIStateFighterEnemy.Attacking) {
 			if (this.canSeeTarget) {
-				if (this.angel < this.attackAngel) {
-					this.flight.RollInput = Mathf.Clamp((float)this.targetAngleYaw, -1f, 1f);
-					this.flight.PitchInput = Mathf.Clamp((float)this.targetAnglePitch, -1f, 1f);
-					this.flight.YawInput = Mathf.SmoothDamp((float)this.flight.YawInput, (float)this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
+				if (this.angleToTarget < this.attackAngel) {
+					this.flight.RollInput = Mathf.Clamp(this.targetAngleYaw, -1f, 1f);
+					this.flight.PitchInput = Mathf.Clamp(this.targetAnglePitch, -1f, 1f);
+					this.flight.YawInput = Mathf.SmoothDamp(this.flight.YawInput, this.flight.RollInput, ref this.tiltVelocityAir, 0.2f);
 					// Gives 0..99. With AttackRate 60 it fires on 61 of 100 frames, and 99 or more
 					// fires every frame.
 					if (Random.Range(0, 100) <= this.AttackRate) {
@@ -211,10 +211,10 @@ public class EnemyAiController : MonoBehaviour {
 	private bool InFOV() {
 		if (this.Target != null) {
 			Vector3 targetDir = this.Target.transform.position - this.eyePoint.position;
-			// Angle from 0 to 180 degrees, kept in angel for the attackAngel checks in Following
+			// Angle from 0 to 180 degrees, kept in angleToTarget for the attackAngel checks in Following
 			// and Attacking.
-			angel = Vector3.Angle(this.eyePoint.forward, targetDir);
-			if (angel <= this.fieldOfView) {
+			angleToTarget = Vector3.Angle(this.eyePoint.forward, targetDir);
+			if (angleToTarget <= this.fieldOfView) {
 				return true;
 			}
 		}
@@ -316,12 +316,12 @@ public class EnemyAiController : MonoBehaviour {
 		// With no hit, world height is used instead.
 		Ray ray = new Ray(this.transform.position - (Vector3.up * 10), -Vector3.up);
 		RaycastHit hit;
-		airAtlitiud = Physics.Raycast(ray, out hit) ? hit.distance + 10 : this.transform.position.y;
+		altitude = Physics.Raycast(ray, out hit) ? hit.distance + 10 : this.transform.position.y;
 		if (canSeeTarget) {
 			if (targetCurrentState == TargetBehaviorFighterEnemy.Flying) {
 				// Guide point = target + dodge offset + lateral wander. Perlin 0..1 is mapped to
 				// -1..1, so the default wander is ±5 units sideways.
-				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 				Vector3 localTarget = this.transform.InverseTransformPoint(vectorTarget);
 				// Radians times 5. After the ±1 clamp, full input is reached at about 0.2 rad
 				// (11.5 degrees) off the nose.
@@ -333,12 +333,12 @@ public class EnemyAiController : MonoBehaviour {
 					this.directionTurn = Vector3.zero;
 				}
 				// Runs after the distance check so ground avoidance wins over clearing the offset.
-				if (airAtlitiud < 10) {
+				if (altitude < 10) {
 					TurnRandomPosition();
 				}
 			}
 			if (targetCurrentState == TargetBehaviorFighterEnemy.Static || targetCurrentState == TargetBehaviorFighterEnemy.Moving) {
-				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+				Vector3 vectorTarget = (this.Target.transform.position + directionTurn) + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 				Vector3 localTarget = this.transform.InverseTransformPoint(vectorTarget);
 				this.targetAngleYaw = (float)System.Math.Atan2(localTarget.x, localTarget.z) * 5;
 				// The +5 aims slightly above ground targets.
@@ -348,7 +348,7 @@ public class EnemyAiController : MonoBehaviour {
 				}else {
 					this.directionTurn = Vector3.zero;
 				}
-				if (airAtlitiud < 10) {
+				if (altitude < 10) {
 					TurnRandomPosition();
 				}
 			}
@@ -361,12 +361,12 @@ public class EnemyAiController : MonoBehaviour {
 		}
 	}
 
-	private void CheckBehavTarget(int num) {
+	private void CheckBehavTarget(int evasion) {
 		// Runs on the motor, so a state change, which stops this component's coroutines, does not
 		// leave featureBehav set for good.
 		this.flight.StartCoroutine(FeatureBehavior());
 		if (Time.time > timeToDecided + timePilot) {
-			switch (num) {
+			switch (evasion) {
 				case 0:
 				flight.WeaponControl.LunchAntiMissile();
 				break;
@@ -393,8 +393,7 @@ public class EnemyAiController : MonoBehaviour {
 				// Blocks a new roll until FeatureBehavior clears the flag timePilot seconds later.
 				featureBehav = true;
 				// The int range gives 0..2, so the choice is anti-missile, speed up or slow down.
-				int i = Random.Range(0, 3);
-				this.CheckBehavTarget(i);
+				this.CheckBehavTarget(Random.Range(0, 3));
 			}
 		}
 	}
@@ -427,7 +426,7 @@ public class EnemyAiController : MonoBehaviour {
 	}
 
 	private void GoToBattleCenter() {
-		Vector3 guidePoint = this.patrolDist + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+		Vector3 guidePoint = this.patrolDist + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 		Vector3 localPoint = this.transform.InverseTransformPoint(guidePoint);
 		this.targetAngleYaw = (float)System.Math.Atan2(localPoint.x, localPoint.z) * 5;
 		this.targetAnglePitch = (float)System.Math.Atan2(localPoint.y, localPoint.z) * 5;
@@ -442,7 +441,7 @@ public class EnemyAiController : MonoBehaviour {
 	}
 
 	private void GoToBaseANDEnemy() {
-		Vector3 guidePoint = this.baselDist.transform.position + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * (float)this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
+		Vector3 guidePoint = this.baselDist.transform.position + directionTurn + this.transform.right * ((Mathf.PerlinNoise(Time.time * this.m_LateralWanderSpeed, this.m_RandomPerlin) * 2f) - 1f) * this.m_LateralWanderDistance;
 		Vector3 localPoint = this.transform.InverseTransformPoint(guidePoint);
 		this.targetAngleYaw = (float)System.Math.Atan2(localPoint.x, localPoint.z) * 5;
 		this.targetAnglePitch = (float)System.Math.Atan2(localPoint.y, localPoint.z) * 5;

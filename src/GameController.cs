@@ -459,13 +459,13 @@ public class GameController : MonoBehaviour
     {
         // FindObjectOfType needs a live PlayerMotor in the scene. Without one, the next line
         // throws.
-        PlayerMotor InvertController = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));        
-        InvertController.invertController = false;       
+        PlayerMotor playerMotor = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));        
+        playerMotor.invertController = false;       
     }
     public void ONInvert()
     {
-        PlayerMotor InvertController = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));
-        InvertController.invertController = true;
+        PlayerMotor playerMotor = (PlayerMotor)FindObjectOfType(typeof(PlayerMotor));
+        playerMotor.invertController = true;
     }
 
 
@@ -473,9 +473,9 @@ public class GameController : MonoBehaviour
     /// The aircraft prefab comes from playerNumber, and the spawn point comes from the level slot
     /// passed in.
     /// </summary>
-    void RespawnPlayer(int playeNum)
+    void RespawnPlayer(int levelSlot)
     {        
-        Instantiate(airPlayer[playerNumber], levelTransform[playeNum].playerMissionTransform.position, levelTransform[playeNum].playerMissionTransform.rotation);
+        Instantiate(airPlayer[playerNumber], levelTransform[levelSlot].playerMissionTransform.position, levelTransform[levelSlot].playerMissionTransform.rotation);
     }
 
     void FirstLunchRespawn()
@@ -793,16 +793,16 @@ public class GameController : MonoBehaviour
             goldCH = (int)changeSliderCoin.value;
             coinCH = (int)changeSliderCoin.value * 20;
 
-            string text1 = goldCH.ToString();
-            string text2 = coinCH.ToString();
+            string goldText = goldCH.ToString();
+            string coinText = coinCH.ToString();
 
             if (ObscuredPrefs.GetString("locale") == "Farsi")
             {
-                goldToCoin.text = "<color=withe>ﻩﺮﻘﻧ   </color><size=44><color=withe>" + text2 + "</color></size><color=withe>   =   </color><size=44>" + text1 + "</size>   ﻼﻃ";
+                goldToCoin.text = "<color=withe>ﻩﺮﻘﻧ   </color><size=44><color=withe>" + coinText + "</color></size><color=withe>   =   </color><size=44>" + goldText + "</size>   ﻼﻃ";
             }
             else
             {
-                goldToCoin.text = "<color=withe>Coins   </color><size=44><color=withe>" + text2 + "</color></size><color=withe>   =   </color><size=44>" + text1 + "</size>   Golds";
+                goldToCoin.text = "<color=withe>Coins   </color><size=44><color=withe>" + coinText + "</color></size><color=withe>   =   </color><size=44>" + goldText + "</size>   Golds";
             }
         }
         else

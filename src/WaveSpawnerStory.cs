@@ -80,7 +80,7 @@ public class WaveSpawnerStory : MonoBehaviour
     public string Tag = "Enemy";
     public GameObject[] Objectman;
     public int spawnRandomCount;
-    private float timetemp;
+    private float lastSpawnTime;
     private int indexSpawn;
     public bool finisheWave;
     public bool firstLunch;
@@ -101,7 +101,7 @@ public class WaveSpawnerStory : MonoBehaviour
         waveCountdown = timeBetweenWaves;
         indexSpawn = UnityEngine.Random.Range(0, Objectman.Length);
 
-        timetemp = Time.time;
+        lastSpawnTime = Time.time;
     }
 
     void Update()
@@ -280,9 +280,8 @@ public class WaveSpawnerStory : MonoBehaviour
         yield break;
     }
 
-    void SpawnEnemy(GameObject _enemy, Transform _spawnPointKind)
+    void SpawnEnemy(GameObject _enemy, Transform _sp)
     {
-        Transform _sp = _spawnPointKind;
         // Offset on X and Z runs from -radius to radius-1 because the int overload excludes the
         // upper bound.
         GameObject spawnEnemy = Instantiate(_enemy, (_sp.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius))), _sp.rotation);
@@ -298,15 +297,15 @@ public class WaveSpawnerStory : MonoBehaviour
         GameObject[] allObjectMainTarget = GameObject.FindGameObjectsWithTag(Tag);
 
         //Spawn the MainTarget if the timer has exceeded the randomly calculated time
-        if (Time.time > timetemp + timeSpawn)
+        if (Time.time > lastSpawnTime + timeSpawn)
         {
             state = SpawnState.SPAWNING;
 
             //find another Spawn position
-            timetemp = Time.time;
+            lastSpawnTime = Time.time;
             Transform spawnPos = spawnPoint[UnityEngine.Random.Range(0, spawnPoint.Length)];
 
-            GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity) as GameObject;
+            GameObject mainTargetTemp = Instantiate(Objectman[indexSpawn], spawnPos.position + new Vector3(UnityEngine.Random.Range(-radius, radius), 0, UnityEngine.Random.Range(-radius, radius)), Quaternion.identity);
 
             //tag the new object the same as this object, that way the new object
             //will automatically be handled by the script
