@@ -5,11 +5,11 @@ public class ClickWeaponOne : MonoBehaviour
 {
     public Text m_Text;
     // The clicks counted so far; the text shows the count.
-    private int i = 0;
+    private int clicks = 0;
     private void OnMouseDown()
     {
-        i++;
-        m_Text.text = i.ToString();
+        clicks++;
+        m_Text.text = clicks.ToString();
         Debug.Log("Dariush joooonaaam");
     }
 }
