@@ -35,11 +35,11 @@ public class MoverCamCinema: MonoBehaviour {
     }
 
     void Play(bool forward = true) {
-        float vv = (cinemaCam.nodes[currentSeg + 1].position - cinemaCam.nodes[currentSeg].position).magnitude;
+        float segmentLength = (cinemaCam.nodes[currentSeg + 1].position - cinemaCam.nodes[currentSeg].position).magnitude;
         // Dividing by segment length makes speed a distance per second. A 10-unit segment at speed
         // 5 advances ratio by 0.5 per second.
-        float result = Time.deltaTime * 1 / vv * speed;   
-        transition += forward ? result : -result;
+        float step = Time.deltaTime * 1 / segmentLength * speed;   
+        transition += forward ? step : -step;
 
         if (transition > 1) {
             // Any overshoot past 1 is dropped, so each new segment starts exactly at its first
