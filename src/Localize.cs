@@ -103,8 +103,7 @@ public class Localize : LocalizeBase
 		{
 			// Stored strings hold a literal backslash followed by n, and it is replaced here with
 			// a real line break.
-			string dum = Locale.CurrentLanguageStrings[localizationKey].Replace("\\n", "" + '\n');
-			text.text = dum;
+			text.text = Locale.CurrentLanguageStrings[localizationKey].Replace("\\n", "" + '\n');
 		}
 	}
 
