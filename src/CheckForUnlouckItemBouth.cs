@@ -66,11 +66,11 @@ public class CheckForUnlouckItemBouth : MonoBehaviour
             // One gold buys three coins; a slider value of 5 gives 5 gold for 15 coins.
             coinCH = ((int)changeSliderCoin.value * 3);
             // gold of player trade return to text
-            string g = goldCH.ToString();
-            string c = coinCH.ToString();
+            string goldText = goldCH.ToString();
+            string coinText = coinCH.ToString();
             // Right-to-left text assembled with rich-text tags; coin and gold counts are inserted
             // between them.
-            goldToCoin.text = "<color=white>ﻪﮑﺳ   </color><size=44><color=white>" + c + "</color></size><color=white>   =   </color><size=44>" + g + "</size>   ﻼﻃ";
+            goldToCoin.text = "<color=white>ﻪﮑﺳ   </color><size=44><color=white>" + coinText + "</color></size><color=white>   =   </color><size=44>" + goldText + "</size>   ﻼﻃ";
         }
         else
         {
