@@ -16,7 +16,7 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler, IPointer
 
 	private Color normalColor;
 
-	private int x;
+	private int spriteIndex;
 
 	private void Start()
 	{
@@ -38,24 +38,24 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler, IPointer
 		containerImage.color = normalColor;
 		if (!(receivingImage == null))
 		{
-			// Maps the stored feature to a sprite index. An unmatched value keeps the previous x,
+			// Maps the stored feature to a sprite index. An unmatched value keeps the previous spriteIndex,
 			// which starts at 0.
 			switch (GameDataManagment.GameDataManager.Instance.featureActive1)
 			{
 			case "ANTIMISSILE":
-				x = 0;
+				spriteIndex = 0;
 				break;
 			case "SUPORTEDTEAM":
-				x = 1;
+				spriteIndex = 1;
 				break;
 			case "AC-13":
-				x = 2;
+				spriteIndex = 2;
 				break;
 			case " ":
-				x = 3;
+				spriteIndex = 3;
 				break;
 			}
-			Sprite sprite = onLoadSprit[x];
+			Sprite sprite = onLoadSprit[spriteIndex];
 			if (sprite != null)
 			{
 				receivingImage.overrideSprite = sprite;
