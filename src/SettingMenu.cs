@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine;
 
 using CodeStage.AntiCheat.ObscuredTypes;
-using UnityEngine;
 
 /// <summary>
 /// Settings menu that mirrors stored preferences into its toggles on start and writes each toggle
