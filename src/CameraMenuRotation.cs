@@ -152,8 +152,7 @@ public class CameraMenuRotation : MonoBehaviour
 		{
 			if (ObscuredPrefs.GetInt("XpDouble") == 2)
 			{
-				int multiplier = 2;
-				levelUpMNG.UpdateXp(multiplier * (int)gameData.xpGameNow);
+				levelUpMNG.UpdateXp(2 * (int)gameData.xpGameNow);
 			}
 			else
 			{
