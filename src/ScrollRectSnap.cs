@@ -49,8 +49,7 @@ public class ScrollRectSnap : MonoBehaviour {
         if (gameData == null) {
             gameData= GameObject.Find("GameDataManager").GetComponent<GameDataManager>();
         }
-        int panelGameLength = panelGame.Length;
-        distance = new float[panelGameLength];
+        distance = new float[panelGame.Length];
         // Needs at least two items. The spacing is taken from the first two items only, so all
         // items must be evenly spaced. For example, items at x = 0 and x = 300 give a spacing of
         // 300.
