@@ -35,8 +35,8 @@ public class CameraMenuFunction : MonoBehaviour {
 
 
 
-    private Vector3 r = Vector3.zero;
-	private float mag = 0f;
+    private Vector3 swipe = Vector3.zero;
+	private float swipeLength = 0f;
     public float x = 0.0f;
     public float y = 0.0f;
 
@@ -202,7 +202,7 @@ public class CameraMenuFunction : MonoBehaviour {
     {
 
        
-        // With two or more touches r is not updated and the last swipe vector is returned, so
+        // With two or more touches swipe is not updated and the last swipe vector is returned, so
         // pinching does not start a new orbit.
         if (Input.touchCount < 2)
         {
@@ -217,22 +217,22 @@ public class CameraMenuFunction : MonoBehaviour {
                 else if (touch.phase == TouchPhase.Ended)
                 {
                     initTouch = new Touch();
-                    r = new Vector3(0, 0, 0);
+                    swipe = new Vector3(0, 0, 0);
                 }
                 
                 else
                 {
-                    mag = 0.0f;
-                    r = (touch.position - initTouch.position);
+                    swipeLength = 0.0f;
+                    swipe = (touch.position - initTouch.position);
                     // The drag from the touch start is scaled so a 300-pixel drag gives length 1,
                     // and 150 pixels gives 0.5.
-                    mag = r.magnitude/300;
-                    r = r.normalized * mag;
+                    swipeLength = swipe.magnitude/300;
+                    swipe = swipe.normalized * swipeLength;
                 }
             }
         }
 
-        return r;
+        return swipe;
     }
     
 
