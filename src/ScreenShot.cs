@@ -43,7 +43,7 @@ public class ScreenShot : MonoBehaviour {
 
     string subject = "دانلود رایگان بازی نبرد عقاب ها";
     string body = "سلام خوبی ؟ این جنگنده من تو بازی نبرد عقاب ها است اگه دوست داشتی از کافه بازار رایگان نصبش کن ";
-    string fff = "/Users/builder/My project/Zaldedor Project/Unity/AirFighterProject/Unity 5.6.6/AirFighterCafeBazaar/";
+    string projectFolder = "/Users/builder/My project/Zaldedor Project/Unity/AirFighterProject/Unity 5.6.6/AirFighterCafeBazaar/";
 
 
     [SerializeField]
