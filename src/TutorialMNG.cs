@@ -33,19 +33,19 @@ public class TutorialMNG : MonoBehaviour {
         tutPanelint += 1;
         ActivePanel(tutPanelint);
     }
-    public void ActivePanel(int x) {
+    public void ActivePanel(int step) {
 
         // PassTutorial defaults to 0, so a player who never finished sees the tutorial. Once
         // EndTutorial stores 1, this method does nothing, not even showing mainPanel.
         if(CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("PassTutorial", 0) == 0) {
             mainPanel.SetActive(true);
 
-            if(x == 0) {
+            if(step == 0) {
                 tutorialPanel[0].SetActive(true);
                 // Only an exact "Farsi" locale picks the Farsi text. Any other value, including an
                 // unset one, falls through to English.
                 if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("locale") == "Farsi") {
-                    // The hint is picked by tutPanelint, not by x. matnSTR, matnSTR_EN, matnText
+                    // The hint is picked by tutPanelint, not by step. matnSTR, matnSTR_EN, matnText
                     // and nextTutButton therefore each need one entry per step, indexed 0 to 10.
                     StartCoroutine(TypeName(matnSTR[tutPanelint]));
                 }
@@ -58,7 +58,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 1) {
+            else if (step == 1) {
                 // Each step hides only the panels of earlier steps. It relies on panels of later
                 // steps still being inactive.
                 tutorialPanel[0].SetActive(false);
@@ -75,7 +75,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 2) {
+            else if (step == 2) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(true);
@@ -92,7 +92,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 3) {
+            else if (step == 3) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -114,7 +114,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 4) {
+            else if (step == 4) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -135,7 +135,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 5) {
+            else if (step == 5) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -154,7 +154,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 6) {
+            else if (step == 6) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -181,7 +181,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 7) {
+            else if (step == 7) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -206,7 +206,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 8) {
+            else if (step == 8) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -231,7 +231,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 9) {
+            else if (step == 9) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
@@ -257,7 +257,7 @@ public class TutorialMNG : MonoBehaviour {
 
 
             }
-            else if (x == 10) {
+            else if (step == 10) {
                 tutorialPanel[0].SetActive(false);
                 tutorialPanel[1].SetActive(false);
                 tutorialPanel[2].SetActive(false);
