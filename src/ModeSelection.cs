@@ -9,7 +9,7 @@ public class ModeSelection : MonoBehaviour {
     GameDataManagment.GameDataManager gameData;
     public EnergyManager energyMNG;
 
-    AsyncOperation aol;
+    AsyncOperation asyncLoad;
 
     public string level1Name = "Level1";
     public string level2Name = "Level2";
@@ -211,17 +211,15 @@ public class ModeSelection : MonoBehaviour {
     /// Prepares a survival stage: picks day or night, stores the level number, sets the energy cost
     /// and rewires StartBattle to the matching loader. No energy is spent here.
     /// </summary>
-    public void LevelSelected(int i)
+    public void LevelSelected(int level)
     {
 
-        switch (i)
+        switch (level)
         {
             case 1:
                 if (energyMNG.sumFual >= 1)
                 {
-                    int ran = Random.Range(0, 2);
-
-                    if (ran == 0)
+                    if (Random.Range(0, 2) == 0)
                     {
                         gameData.DayModeActive();
                     }
@@ -276,9 +274,7 @@ public class ModeSelection : MonoBehaviour {
                 // The second stage needs 2 energy, against 1 for the first.
                 if (energyMNG.sumFual >= 2)
                 {
-                    int ran = Random.Range(0, 2);
-
-                    if (ran == 0)
+                    if (Random.Range(0, 2) == 0)
                     {
                         gameData.DayModeActive();
                     }
@@ -366,24 +362,24 @@ public class ModeSelection : MonoBehaviour {
         // load starts.
         yield return new WaitForSeconds(2f);
 
-        aol = SceneManager.LoadSceneAsync(levelName);
+        asyncLoad = SceneManager.LoadSceneAsync(levelName);
         // Activation is held back so the new scene only replaces this one once TapToStartFun sets
         // the flag; until then isDone stays false and the loop keeps running every frame.
-        aol.allowSceneActivation = false;
+        asyncLoad.allowSceneActivation = false;
 
         
         // Runs once per frame until the scene is activated and the load finishes, feeding progress
         // into the bar (0 to 0.9 while held).
-        while (!aol.isDone)
+        while (!asyncLoad.isDone)
         {
             
 
-            loadingBar.value = aol.progress;
+            loadingBar.value = asyncLoad.progress;
 
             // With allowSceneActivation off, Unity holds the async load at a progress of 0.9 until
             // activation is allowed, so this branch is where the bar is swapped for the
             // tap-to-start prompt.
-            if (aol.progress == 0.9f)
+            if (asyncLoad.progress == 0.9f)
             {
                
                 loadingText.text = "ﺪﺷ ﻞﻣﺎﮐ ﯼﺭﺍﺬﮔﺭﺎﺑ";
@@ -400,9 +396,9 @@ public class ModeSelection : MonoBehaviour {
 
     public void TapToStartFun()
     {
-        // Requires that LoadLevelLoading has already created aol; the tap-to-start object is only
+        // Requires that LoadLevelLoading has already created asyncLoad; the tap-to-start object is only
         // shown after that, so the prompt and this handler stay in step.
-        aol.allowSceneActivation = true;
+        asyncLoad.allowSceneActivation = true;
     }
 
 
@@ -477,7 +473,7 @@ public class ModeSelection : MonoBehaviour {
     /// Called from Start with the saved mission and from the mission buttons. It only prepares the
     /// screen and the pending cost; energy is spent later in LevelStoryButtonFun.
     /// </summary>
-    public void LevelSelectedStoryMode(int i)
+    public void LevelSelectedStoryMode(int mission)
     {
         // missionNumberActive may go past the last arrow index, so it is clamped to 9 before being
         // used to index levelSelectorArrow; with ten arrows, 9 is the last valid index.
@@ -494,7 +490,7 @@ public class ModeSelection : MonoBehaviour {
         // Each case sets the scroll position, energy cost, target scene, arrow and day or night
         // mode for one mission. Cost is 1 for missions 0 to 2, 2 for missions 3 to 6 and 3 for
         // missions 7 to 9; the energy check in each case uses the same number as that cost.
-        switch (i)
+        switch (mission)
         {
 
 
