@@ -84,23 +84,23 @@ public class MainWeaponSelection : MonoBehaviour
 		BuyOffButtonSecondWeaponSection();
 	}
 	/// <summary>
-	/// Previews weapon MachinGunNum and updates its stat bars and buy buttons. The index must be in
+	/// Previews weapon weaponNum and updates its stat bars and buy buttons. The index must be in
 	/// range for gameData.mainWeapon and all three percent arrays.
 	/// </summary>
-	public void MainWeaponFun(int MachinGunNum)
+	public void MainWeaponFun(int weaponNum)
 	{	
 		// An unbought weapon is still previewed; the equipped main weapon stays, or falls back to
 		// index 0 when it is not owned. The main slot never stays set to something unowned.
-		if((bool)gameData.mainWeapon[MachinGunNum].bought)
+		if((bool)gameData.mainWeapon[weaponNum].bought)
 		{
-			gameData.ActiveMainWeapon(MachinGunNum);
+			gameData.ActiveMainWeapon(weaponNum);
 		}else if(!(bool)gameData.mainWeapon[(int)gameData.mainWeaponActive].bought){
 			gameData.ActiveMainWeapon(0);
 		}
-		ammoForBuy = MachinGunNum;
-        MainWeaponSelect(MachinGunNum);
-		PRMActive(mainWeaponPowerPrecent[MachinGunNum],mainWeaponReloadPrecent[MachinGunNum],mainWeaponMagazinePrecent[MachinGunNum]);
-		ActiveBuyButton(MachinGunNum);
+		ammoForBuy = weaponNum;
+        MainWeaponSelect(weaponNum);
+		PRMActive(mainWeaponPowerPrecent[weaponNum],mainWeaponReloadPrecent[weaponNum],mainWeaponMagazinePrecent[weaponNum]);
+		ActiveBuyButton(weaponNum);
 	}
 	/// <summary>
 	/// Unlike the main slot, an unbought pick leaves the current second weapon active, with no
