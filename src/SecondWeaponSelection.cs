@@ -53,14 +53,14 @@ public class SecondWeaponSelection : MonoBehaviour
     /// Each case indexes the image, name, detail and three stat arrays at the same position, so all
     /// six arrays need at least as many entries as the highest case used, up to sixteen.
     /// </summary>
-    public void MainWeaponFun(int MachinGunNum)
+    public void MainWeaponFun(int weaponNum)
     {
         // The previous name stops typing before the new one starts.
         StopAllCoroutines();
-        switch (MachinGunNum)
+        switch (weaponNum)
         {
             case 0:
-                // The models are respawned with the previously selected number, not MachinGunNum,
+                // The models are respawned with the previously selected number, not weaponNum,
                 // so the panel and the models can show different weapons until SecondWeaponSelect
                 // is called with the new value.
                 SecondWeaponSelect(secoWeaponNumber);
@@ -216,10 +216,10 @@ public class SecondWeaponSelection : MonoBehaviour
     /// Reveals the name one character per frame, so a ten-letter name takes ten frames. MainWeaponFun
     /// stops an earlier one first, so fast switching never interleaves letters from two names.
     /// </summary>
-    IEnumerator TypeName(string machinGunName)
+    IEnumerator TypeName(string weaponName)
     {
         mainWeaponNameText.text = string.Empty;
-        foreach (char letter in machinGunName.ToCharArray())
+        foreach (char letter in weaponName.ToCharArray())
         {
 
             mainWeaponNameText.text += letter;
