@@ -335,10 +335,10 @@ public class CameraMenuRotation : MonoBehaviour
 		UnityEngine.Debug.Log("CheckDays");
 	}
 
-	public void plussgold(int x)
+	public void plussgold(int amount)
 	{
-		gameData.PlusGold(x);
-		gameData.PlusCoin(x);
+		gameData.PlusGold(amount);
+		gameData.PlusCoin(amount);
 	}
 
 	public void sendinvite()
