@@ -156,11 +156,11 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler, IPointer
 		}
 		// Only dragged objects with an Image count, and their sprite is read, not their
 		// overrideSprite.
-		Image component = pointerDrag.GetComponent<Image>();
-		if (component == null)
+		Image srcImage = pointerDrag.GetComponent<Image>();
+		if (srcImage == null)
 		{
 			return null;
 		}
-		return component.sprite;
+		return srcImage.sprite;
 	}
 }
