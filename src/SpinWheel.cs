@@ -148,9 +148,9 @@ public class SpinWheel : MonoBehaviour {
 		x--;
 		if (x >= 0)
 		{
-			int h = x / 60;
-			int hour = h / 60;
-			int minute = h % 60;
+			int totalMinutes = x / 60;
+			int hour = totalMinutes / 60;
+			int minute = totalMinutes % 60;
 			int seconds = x % 60;
 			timeing.text = hour + ":" + minute + ":" + seconds;
 			timeing.gameObject.SetActive(true);
