@@ -152,8 +152,7 @@ public class CameraMenuRotation : MonoBehaviour
 		{
 			if (ObscuredPrefs.GetInt("XpDouble") == 2)
 			{
-				int multiplier = 2;
-				levelUpMNG.UpdateXp(multiplier * (int)gameData.xpGameNow);
+				levelUpMNG.UpdateXp(2 * (int)gameData.xpGameNow);
 			}
 			else
 			{
@@ -336,10 +335,10 @@ public class CameraMenuRotation : MonoBehaviour
 		UnityEngine.Debug.Log("CheckDays");
 	}
 
-	public void plussgold(int x)
+	public void plussgold(int amount)
 	{
-		gameData.PlusGold(x);
-		gameData.PlusCoin(x);
+		gameData.PlusGold(amount);
+		gameData.PlusCoin(amount);
 	}
 
 	public void sendinvite()
