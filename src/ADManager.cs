@@ -19,7 +19,7 @@ public class ADManager : MonoBehaviour {
     string videoRewardeID = "YOUR_ADMOB_REWARDED_ID";
 
 
-    int i, j, x, p;
+    int nowSeconds, j, secondsLeft, p;
     // Set while the back-to-menu ad is a rewarded video, which pays no gift.
     bool backToMenuVideo;
     public Text timeing;
@@ -184,13 +184,13 @@ public class ADManager : MonoBehaviour {
 
     void kamshodan()
     {
-        x--;
-        if (x >= 0)
+        secondsLeft--;
+        if (secondsLeft >= 0)
         {
-            int allSecond = x / 60;
-            int h = allSecond / 60;
-            int min = allSecond % 60;
-            int sec = x % 60;
+            int allMinutes = secondsLeft / 60;
+            int h = allMinutes / 60;
+            int min = allMinutes % 60;
+            int sec = secondsLeft % 60;
             timeing.text = min + ":" + sec;
             timeing.gameObject.SetActive(true);
         }
@@ -202,13 +202,13 @@ public class ADManager : MonoBehaviour {
 
     }
 
-    IEnumerator time(WWW goldMineTimeCollection)
+    IEnumerator time(WWW timeRequest)
     {
-        yield return goldMineTimeCollection;
-        if (goldMineTimeCollection.error == null)
+        yield return timeRequest;
+        if (timeRequest.error == null)
         {
-            i = int.Parse(goldMineTimeCollection.text);
-            if (i - PlayerPrefs.GetInt("timeVideo",0) > 600)
+            nowSeconds = int.Parse(timeRequest.text);
+            if (nowSeconds - PlayerPrefs.GetInt("timeVideo",0) > 600)
             {
                 if (Advertisement.IsReady(placementIdٍRewarded))
                 {
@@ -230,8 +230,8 @@ public class ADManager : MonoBehaviour {
             {
                 ButtonShowVideo.interactable = false;
                 timeing.gameObject.SetActive(true);
-                x = i - PlayerPrefs.GetInt("timeVideo");
-                x = 600 - x;
+                secondsLeft = nowSeconds - PlayerPrefs.GetInt("timeVideo");
+                secondsLeft = 600 - secondsLeft;
                 CancelInvoke("kamshodan");
                 InvokeRepeating("kamshodan", 1.0f, 1.0f);
             }
@@ -245,23 +245,23 @@ public class ADManager : MonoBehaviour {
 
     public void getTimeInServer()
     {
-        WWW goldMineTimeCollection = new WWW("http://time.example/time.php");
-        StartCoroutine(time(goldMineTimeCollection));
+        WWW timeRequest = new WWW("http://time.example/time.php");
+        StartCoroutine(time(timeRequest));
     }
 
     public void gift()
     {
-        PlayerPrefs.SetInt("timeVideo", i);
+        PlayerPrefs.SetInt("timeVideo", nowSeconds);
         giftMenu.SetActive(true);
         ButtonShowVideo.interactable = false;
         timeing.gameObject.SetActive(true);
-        x = i - PlayerPrefs.GetInt("timeVideo");
-        x = 600 - x;
+        secondsLeft = nowSeconds - PlayerPrefs.GetInt("timeVideo");
+        secondsLeft = 600 - secondsLeft;
         CancelInvoke("kamshodan");
         InvokeRepeating("kamshodan", 1.0f, 1.0f);
-        ObscuredInt p = 3000;
-        ObscuredPrefs.SetInt("coins", ObscuredPrefs.GetInt("coins") + p);
-        sumGift.text = p.ToString();
+        ObscuredInt giftCoins = 3000;
+        ObscuredPrefs.SetInt("coins", ObscuredPrefs.GetInt("coins") + giftCoins);
+        sumGift.text = giftCoins.ToString();
         AndroidJavaObject notificat = new AndroidJavaObject("com.zeljkosassets.notifications.Notifier");
         notificat.CallStatic("sendNotification", "FrontierBattle", "FrontierBattle", "Waiting time to see the video ended", 600);
     }
