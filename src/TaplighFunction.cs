@@ -46,8 +46,8 @@ public class TaplighFunction : MonoBehaviour {
 
     private RewardBasedVideoAd rewardBasedVideo;
 
-    private int i;
-    private int x;
+    private int nowSeconds;
+    private int secondsLeft;
 
     public Color grayButtonColor;
 
@@ -970,20 +970,20 @@ public class TaplighFunction : MonoBehaviour {
 
     /// <summary>
     /// Called once a second by InvokeRepeating while the cooldown runs, and by name only, so
-    /// renaming this method silently stops the countdown. x holds the seconds still to wait.
+    /// renaming this method silently stops the countdown. secondsLeft holds the seconds still to wait.
     /// </summary>
     void Kamshodan()
     {
-        x = x - 1;
-        if (x >= 0)
+        secondsLeft = secondsLeft - 1;
+        if (secondsLeft >= 0)
         {
-            int minute = x / 60; //minute
-            int hour = minute / 60;
-            int secend = minute % 60;
-            int s = x % 60;
-            // Worked example: x = 3725 gives minute 62, hour 1, secend 2, s 5, shown as "1:2:5".
+            int allMinutes = secondsLeft / 60; //minute
+            int hour = allMinutes / 60;
+            int minute = allMinutes % 60;
+            int second = secondsLeft % 60;
+            // Worked example: secondsLeft = 3725 gives allMinutes 62, hour 1, minute 2, second 5, shown as "1:2:5".
             // Fields are not zero-padded.
-            timmingText.text = hour.ToString() + ":" + secend.ToString() + ":" + s.ToString();
+            timmingText.text = hour.ToString() + ":" + minute.ToString() + ":" + second.ToString();
             timmingText.color = Color.white;
         }
         else
@@ -996,21 +996,21 @@ public class TaplighFunction : MonoBehaviour {
     }
 
     /// <summary>
-    /// Reads the current time into i, then sets the three gift buttons and the countdown from it.
-    /// Start calls this before any ad network is touched, so i and the button state are ready
+    /// Reads the current time into nowSeconds, then sets the three gift buttons and the countdown from it.
+    /// Start calls this before any ad network is touched, so nowSeconds and the button state are ready
     /// before a gift can be granted.
     /// </summary>
     private void GetTimeInServer()
     {
         TimeManager.sharedInstance.StopCoroutine("getTime");
-        i = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
+        nowSeconds = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
 
         if (TimeManager.sharedInstance.NoInternetConnection() == false)
         {
 
             // 18000 seconds is the five-hour cooldown. When timeVideo is unset or reset to 0, the
             // difference is the whole current time, so this branch runs and a button unlocks.
-            if ((i - ObscuredPrefs.GetInt("timeVideo", 0)) > 18000)
+            if ((nowSeconds - ObscuredPrefs.GetInt("timeVideo", 0)) > 18000)
             {
                 // video1 holds the next step of the gift chain: 0 for the first button, 1 for the
                 // second, 2 for the third. Only that one button is made interactable.
@@ -1044,13 +1044,13 @@ public class TaplighFunction : MonoBehaviour {
                 vidoeShowButton[1].interactable = false;
                 vidoeShowButton[2].interactable = false;
                 // Remaining wait is 18000 minus the elapsed seconds. For example, 3600 seconds
-                // since timeVideo leaves x = 14400, shown as "4:0:0".
-                x = i - ObscuredPrefs.GetInt("timeVideo");
-                x = 18000 - x;
+                // since timeVideo leaves secondsLeft = 14400, shown as "4:0:0".
+                secondsLeft = nowSeconds - ObscuredPrefs.GetInt("timeVideo");
+                secondsLeft = 18000 - secondsLeft;
 
 
                 // Cancelling first keeps a single timer. A second InvokeRepeating would decrement
-                // x twice a second.
+                // secondsLeft twice a second.
                 CancelInvoke("Kamshodan");
                 InvokeRepeating("Kamshodan", 1, 1);
             }
@@ -1156,13 +1156,13 @@ public class TaplighFunction : MonoBehaviour {
         vidoeShowButton[1].interactable = false;
         vidoeShowButton[2].interactable = false;
 
-        // i is read again here, so the cooldown starts when this gift is claimed, not when the
+        // nowSeconds is read again here, so the cooldown starts when this gift is claimed, not when the
         // time was last checked.
-        i = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
-        ObscuredPrefs.SetInt("timeVideo", i);
-        // Since timeVideo was just set to i, this is 0, so x starts at the full 18000 seconds.
-        x = i - ObscuredPrefs.GetInt("timeVideo");
-        x = 18000 - x;
+        nowSeconds = TimeManager.sharedInstance.getCurrentTimeNowSeconds();
+        ObscuredPrefs.SetInt("timeVideo", nowSeconds);
+        // Since timeVideo was just set to nowSeconds, this is 0, so secondsLeft starts at the full 18000 seconds.
+        secondsLeft = nowSeconds - ObscuredPrefs.GetInt("timeVideo");
+        secondsLeft = 18000 - secondsLeft;
 
         CancelInvoke("Kamshodan");
         InvokeRepeating("Kamshodan", 1, 1);
