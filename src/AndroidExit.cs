@@ -20,7 +20,7 @@ public class AndroidExit : MonoBehaviour {
 	/// </summary>
 	public static event OnExitPopupComplete onExitPopupComplete;
 	
-	private void RaiseOnOnDialogPopupComplete(MessageState state) {	
+	private void RaiseOnExitPopupComplete(MessageState state) {	
 		if (onExitPopupComplete != null) {
 			onExitPopupComplete(state);
 			}
@@ -52,11 +52,11 @@ public class AndroidExit : MonoBehaviour {
 		int index = System.Convert.ToInt16(buttonIndex);
 		switch(index) {
 		case 0:
-			RaiseOnOnDialogPopupComplete(MessageState.YES);
+			RaiseOnExitPopupComplete(MessageState.YES);
 			Application.Quit();
 			break;
 		case 1:
-			RaiseOnOnDialogPopupComplete(MessageState.NO);
+			RaiseOnExitPopupComplete(MessageState.NO);
 			// On No, the interstitial ad is destroyed only when the active scene is named exactly
 			// "MainMenu 1", space included.
 			if (SceneManager.GetActiveScene ().name == "MainMenu 1") {
