@@ -325,7 +325,7 @@ public class AccountInfo : MonoBehaviour
     {
         Debug.Log("UpdateDataINfo");
 
-        List<StatisticUpdate> players = new List<StatisticUpdate>();
+        List<StatisticUpdate> statistics = new List<StatisticUpdate>();
         StatisticUpdate playerUpdate = new StatisticUpdate();
         //If current lang is Farsi
         if (ObscuredPrefs.GetString("locale") == "Farsi")
@@ -339,11 +339,11 @@ public class AccountInfo : MonoBehaviour
         
         playerUpdate.Value = GameDataManager.Instance.totalScore;
 
-        players.Add(playerUpdate);
+        statistics.Add(playerUpdate);
 
         var request = new UpdatePlayerStatisticsRequest()
         {
-            Statistics = players
+            Statistics = statistics
         };
         PlayFabClientAPI.UpdatePlayerStatistics(request, UpdateStatInfo, OnAPIError);
     }
@@ -352,7 +352,7 @@ public class AccountInfo : MonoBehaviour
     {
         Debug.Log("UpdateDataINfoDayliWeekly");
 
-        List<StatisticUpdate> players = new List<StatisticUpdate>();
+        List<StatisticUpdate> statistics = new List<StatisticUpdate>();
         StatisticUpdate playerUpdate = new StatisticUpdate();
 
          //If current lang is Farsi
@@ -366,7 +366,7 @@ public class AccountInfo : MonoBehaviour
         }
         
         playerUpdate.Value = score;
-        players.Add(playerUpdate);
+        statistics.Add(playerUpdate);
 
         StatisticUpdate playerUpdateWeekly = new StatisticUpdate();
           //If current lang is Farsi
@@ -379,11 +379,11 @@ public class AccountInfo : MonoBehaviour
             playerUpdateWeekly.StatisticName = "PLAYER_SCORE_WEEKLY_EN";
         }
         playerUpdateWeekly.Value = score;
-        players.Add(playerUpdateWeekly);
+        statistics.Add(playerUpdateWeekly);
 
         var request = new UpdatePlayerStatisticsRequest()
         {
-            Statistics = players
+            Statistics = statistics
         };
         PlayFabClientAPI.UpdatePlayerStatistics(request, UpdateStatInfo, OnAPIError);
     }
