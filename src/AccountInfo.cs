@@ -421,7 +421,7 @@ public class AccountInfo : MonoBehaviour
 
     public static InAppItem CreateCard(CatalogItem item, int i)
     {
-        InAppItem newItem = new InAppItem()
+        return new InAppItem()
         {
             Index = i,
             Name = item.DisplayName,
@@ -430,7 +430,6 @@ public class AccountInfo : MonoBehaviour
             NewGold = int.Parse(GetCatalogCustomData(ITEM_NEWGOLD, item)),
             PriceDollar = GetCatalogCustomData(ITEM_PRICDOLLAR, item),
         };
-        return newItem;
     }
 
     public static string GetCatalogCustomData(int i,CatalogItem item)
