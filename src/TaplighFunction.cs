@@ -1088,13 +1088,11 @@ public class TaplighFunction : MonoBehaviour {
 
         if (ObscuredPrefs.GetString("locale") == "Farsi")
         {
-            string text = "ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun("ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ");
         }
         else
         {
-            string text = giftValue.ToString() + " Coins  Recived";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun(giftValue.ToString() + " Coins  Recived");
         }
 
 
@@ -1124,13 +1122,11 @@ public class TaplighFunction : MonoBehaviour {
 
         if (ObscuredPrefs.GetString("locale") == "Farsi")
         {
-            string text = "ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun("ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ");
         }
         else
         {
-            string text = giftValue.ToString() + " Coins  Recived";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun(giftValue.ToString() + " Coins  Recived");
         }
 
         ObscuredPrefs.SetInt("GetGiftButton", 0);
@@ -1172,13 +1168,11 @@ public class TaplighFunction : MonoBehaviour {
 
         if (ObscuredPrefs.GetString("locale") == "Farsi")
         {
-            string text = "ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun("ﺪﺷ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ  " + giftValue.ToString() + " ﺩﺍﺪﻌﺗ ");
         }
         else
         {
-            string text = giftValue.ToString() + " Coins  Recived";
-            LoadingManagerProgress.instance.PopUpMassageFun(text);
+            LoadingManagerProgress.instance.PopUpMassageFun(giftValue.ToString() + " Coins  Recived");
         }
         ObscuredPrefs.SetInt("GetGiftButton", 0);
 
