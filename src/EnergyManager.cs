@@ -29,7 +29,7 @@ public class EnergyManager : MonoBehaviour {
             sharedInstance = this;
         }
         // Energy defaults to 10 on first run, matching the full value FullFual writes.
-        sumFual = ObscuredPrefs.GetInt("EnergyFull", 10);//گرفتن میزان توان فعلی
+        sumFual = ObscuredPrefs.GetInt("EnergyFull", capFual);//گرفتن میزان توان فعلی
         energyText.text = sumFual + "";//تنظیم متن توان 
 
         if (!TimeManager.sharedInstance.NoInternetConnection()) //در صورت وجود اینترنت
@@ -96,7 +96,7 @@ public class EnergyManager : MonoBehaviour {
 
     public void FullFual()
     {
-        sumFual = 10;
+        sumFual = capFual;
         ObscuredPrefs.SetInt("EnergyFull", sumFual);
         energyText.text = sumFual + "";
         ObscuredPrefs.SetInt("ActivelastDay", 0);
@@ -152,7 +152,7 @@ public class EnergyManager : MonoBehaviour {
     {
 
         // The video is only offered when energy is below the full value of 10.
-        if (sumFual < 10)
+        if (sumFual < capFual)
         {
             TaplighFunction.Instance.ShowVideoForFullEnergy();
 
