@@ -344,17 +344,8 @@ namespace GameDataManagment
             enemyDeathNow = 0;
             playerDeathNow = 0;
 
-
             // enemyF16 through enemyPAC hold the lifetime totals, as Load, Save and SaveScore treat
-            // them: they go back to the stored totals, which SaveScore has just written.
-            enemyF16 = ObscuredPrefs.GetInt("TotalEnemyF16Death");
-            enemyF18 = ObscuredPrefs.GetInt("TotalEnemyF18Death");
-            enemyJ37 = ObscuredPrefs.GetInt("TotalEnemyJ37Death");
-            enemyMig29 = ObscuredPrefs.GetInt("TotalEnemyMig29Death");
-            enemyMig31 = ObscuredPrefs.GetInt("TotalEnemyMig31Death");
-            enemyMissileLuncher = ObscuredPrefs.GetInt("TotalEnemyMisLunDeath");
-            enemyMissileTank = ObscuredPrefs.GetInt("TotalEnemyMisTanDeath");
-            enemyPAC = ObscuredPrefs.GetInt("TotalEnemyPACDeath");
+            // them, so they are not reset here.
         }
 
         /// <summary>
